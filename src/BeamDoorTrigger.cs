@@ -88,7 +88,7 @@ namespace SYSAZA
             {
                 // The projectile is consumed only when the toggle happens; hits during the
                 // cooldown leave it alive.
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
                 coolDownTimer = 40;
                 if (ON)
                 {

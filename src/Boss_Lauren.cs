@@ -149,7 +149,7 @@ namespace SYSAZA
         {
             if (Health > 0)
             {
-                Game1.player.DamagePlayer(2, Vector2.Zero);
+                Game1.player.DamagePlayer(2, Vector2.Zero, 0);
 
             }
         }

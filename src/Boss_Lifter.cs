@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -33,7 +32,8 @@ namespace SYSAZA
             shakeHead = 8,
             grenadeExploded = 9,
             mouthSwarm = 10,
-            randomShooting = 11
+            randomShooting = 11,
+            creatingHand = 12
 
         }
         /// <summary>

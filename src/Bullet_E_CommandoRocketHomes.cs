@@ -49,7 +49,7 @@ namespace SYSAZA
                 else
                     knockBack = new Vector2(10f, -12f);
 
-                Game1.player.DamagePlayer(3, knockBack);
+                Game1.player.DamagePlayer(3, knockBack, 0);
             }
             Game1.explosions.Add(new Commando_Missile(Position, 1));
         }

@@ -37,11 +37,11 @@ namespace SYSAZA
             // knockback pushes away from the bunker's side.
             if (Position.X > Game1.player.position.X + 32)
             {
-                Game1.player.DamagePlayer(2, new Vector2(-10, -12));
+                Game1.player.DamagePlayer(2, new Vector2(-10, -12), 0);
             }
             else
             {
-                Game1.player.DamagePlayer(2, new Vector2(10, -12));
+                Game1.player.DamagePlayer(2, new Vector2(10, -12), 0);
             }
         }
 
@@ -54,7 +54,7 @@ namespace SYSAZA
                 Game1.playSoundCue("hero_takeDamage", Position);
                 DamageTimer = 60;
                 Health -= projectile.Power;
-                projectile.MakeParticlesG(Position);
+                projectile.MakeParticlesG(Position, 0);
                 projectile.KillProjectile(0,0);
             }
         }

@@ -60,11 +60,11 @@ namespace SYSAZA
         {
             if (Position.X > (Game1.player.position.X + 32))
             {
-                Game1.player.DamagePlayer(4, new Vector2(-10, -12));
+                Game1.player.DamagePlayer(4, new Vector2(-10, -12), 0);
             }
             else
             {
-                Game1.player.DamagePlayer(4, new Vector2(10, -12));
+                Game1.player.DamagePlayer(4, new Vector2(10, -12), 0);
             }
         }
 
@@ -77,7 +77,7 @@ namespace SYSAZA
                 // Any single projectile sets health to zero regardless of power.
                 DamageTimer = 100;
                 Health = 0;
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
 
@@ -347,25 +347,25 @@ namespace SYSAZA
         {
             if (DamageTimer > 0)
             {
-                spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(Frame * 20, 27, 20, 27), Color.White, 0, new Vector2(10, 13), 4f, SEffect, Zdepth);
+                spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(Frame * 20, 27, 20, 27), Color.White, 0, new Vector2(10, 13), 4f, Se, Zdepth);
             }
             else
             {
-                spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(Frame * 20, 0, 20, 27), Color.White, 0, new Vector2(10, 13), 4f, SEffect, Zdepth);
+                spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(Frame * 20, 0, 20, 27), Color.White, 0, new Vector2(10, 13), 4f, Se, Zdepth);
             }
 
             // Arms and blades are drawn at fixed offsets beside the body, with slightly lower
             // depth than the body.
-            spriteBatch.Draw(armSegement, new Vector2((int)Position.X - 24, (int)Position.Y + 24), new Rectangle(0, 0, 6, 2), Color.White, (float)-(Math.PI / 2), new Vector2(2, 1), 4f, SEffect, Zdepth - 0.1f);
+            spriteBatch.Draw(armSegement, new Vector2((int)Position.X - 24, (int)Position.Y + 24), new Rectangle(0, 0, 6, 2), Color.White, (float)-(Math.PI / 2), new Vector2(2, 1), 4f, Se, Zdepth - 0.1f);
             spriteBatch.Draw(bladeHand, new Vector2((int)Position.X - 40, (int)Position.Y + 32), new Rectangle(bladeFrameL * 16, 0, 16, 20), Color.White, 0, new Vector2(8, 10), 4f, SpriteEffects.FlipHorizontally, Zdepth - 0.2f);
 
-            spriteBatch.Draw(armSegement, new Vector2((int)Position.X + 24, (int)Position.Y + 24), new Rectangle(0, 0, 6, 2), Color.White, (float)-(Math.PI / 2), new Vector2(2, 1), 4f, SEffect, Zdepth - 0.1f);
+            spriteBatch.Draw(armSegement, new Vector2((int)Position.X + 24, (int)Position.Y + 24), new Rectangle(0, 0, 6, 2), Color.White, (float)-(Math.PI / 2), new Vector2(2, 1), 4f, Se, Zdepth - 0.1f);
             spriteBatch.Draw(bladeHand, new Vector2((int)Position.X + 40, (int)Position.Y + 32), new Rectangle(bladeFrameR * 16, 0, 16, 20), Color.White, 0, new Vector2(8, 10), 4f, SpriteEffects.None, Zdepth - 0.2f);
         }
 
         public override void Draw(SpriteBatch spriteBatch, Vector2 pos)
         {
-            spriteBatch.Draw(Sprite, pos, new Rectangle(Frame * 20, 0, 20, 27), Color.White, 0, new Vector2(10, 13), 4f, SEffect, Zdepth);
+            spriteBatch.Draw(Sprite, pos, new Rectangle(Frame * 20, 0, 20, 27), Color.White, 0, new Vector2(10, 13), 4f, Se, Zdepth);
         }
     }
 }

@@ -2280,9 +2280,9 @@ namespace SYSAZA
             }
             else if (number == 442)
             {
-                // This runs only before barracks_activateSwitches in enum order. After that,
+                // This runs only before deck1_FinishedLaurenAndAdaConvo in enum order. After that,
                 // nothing is queued.
-                if (Game1.Globals.CurrentObjective < Globaler.MainGameObjective.barracks_activateSwitches)
+                if (Game1.Globals.CurrentObjective < Globaler.MainGameObjective.deck1_FinishedLaurenAndAdaConvo)
                 {
                     // Ada speaks from (588, 400), where 12.5f * 32 = 400. The player's bubble is
                     // at (696, 448), where 14 * 32 = 448.

@@ -44,11 +44,11 @@ namespace SYSAZA
             // player's centre.
             if (Position.X > (Game1.player.position.X + 32))
             {
-                Game1.player.DamagePlayer(10, new Vector2(-10, -12));
+                Game1.player.DamagePlayer(10, new Vector2(-10, -12), 0);
             }
             else
             {
-                Game1.player.DamagePlayer(10, new Vector2(10, -12));
+                Game1.player.DamagePlayer(10, new Vector2(10, -12), 0);
             }
         }
 
@@ -62,7 +62,7 @@ namespace SYSAZA
                 Game1.playSoundCue("hero_takeDamage", Position);
                 DamageTimer = 60;
                 Health -= projectile.Power;
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
 
@@ -250,7 +250,7 @@ namespace SYSAZA
             // spawn at timer 100.
             if ((state == 1 && Frame > 7) || (state == 2 && Timer < 100))
             {
-                spriteBatch.Draw(miniBot, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(0, 0, 8, 10), Color.White, 0, new Vector2(4, 5), 4f, SEffect, Zdepth + 0.01f);
+                spriteBatch.Draw(miniBot, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(0, 0, 8, 10), Color.White, 0, new Vector2(4, 5), 4f, Se, Zdepth + 0.01f);
             }
         }
 
@@ -258,7 +258,7 @@ namespace SYSAZA
         {
             // This overload draws only the first body row at a given position, without fan or
             // damage rows.
-            spriteBatch.Draw(Sprite, pos + new Vector2(0, -32), new Rectangle(Frame * 47, 0, 47, 39), Color.White, 0, new Vector2(23, 19), 4f, SEffect, Zdepth);
+            spriteBatch.Draw(Sprite, pos + new Vector2(0, -32), new Rectangle(Frame * 47, 0, 47, 39), Color.White, 0, new Vector2(23, 19), 4f, Se, Zdepth);
         }
 
     }

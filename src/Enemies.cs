@@ -58,7 +58,7 @@ namespace SYSAZA
                 // Health only drops while it is above zero, so shots that land after death are not
                 // used up and pass through.
                 Health -= projectile.Power;
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
         public override void Update(GameTime gameTime)
@@ -229,7 +229,7 @@ namespace SYSAZA
                 // at the point of contact. It is then sent straight up at 20 px per frame and
                 // pushed two more steps, so it leaves the hitbox before it can collide again.
                 projectile.Position += projectile.Velocity;
-                projectile.MakeParticles(Position);
+                projectile.MakeParticles(Position, 0);
                 projectile.Velocity = new Vector2(0, -20);
                 projectile.Position += projectile.Velocity * 2;
             }

@@ -54,9 +54,9 @@ namespace SYSAZA
             // Knockback points away from the tank. The +32 offset measures from the player's
             // middle, not its left edge.
             if (this.Position.X > Game1.player.position.X + 32)
-                Game1.player.DamagePlayer(6, new Vector2(-10, -12), Player.DamageType.NORMAL);
+                Game1.player.DamagePlayer(6, new Vector2(-10, -12), 0);
             else
-                Game1.player.DamagePlayer(6, new Vector2(10, -12), Player.DamageType.NORMAL);
+                Game1.player.DamagePlayer(6, new Vector2(10, -12), 0);
         }
 
         public override void Update(GameTime gameTime)
@@ -403,7 +403,7 @@ namespace SYSAZA
                 {
                     v = new Vector2(10, -12);
                 }
-                Game1.player.DamagePlayer(3, v, Player.DamageType.NORMAL);
+                Game1.player.DamagePlayer(3, v, 0);
             }
             Game1.explosions.Add(new Explosion_Boss(Position, 1));
         }

@@ -97,11 +97,11 @@ namespace SYSAZA
                 // the player's centre, not the left edge.
                 if (Position.X > Game1.player.position.X + 32)
                 {
-                    Game1.player.DamagePlayer(2, new Vector2(-10, -12));
+                    Game1.player.DamagePlayer(2, new Vector2(-10, -12), 0);
                 }
                 else
                 {
-                    Game1.player.DamagePlayer(2, new Vector2(10, -12));
+                    Game1.player.DamagePlayer(2, new Vector2(10, -12), 0);
                 }
             }
         }
@@ -119,13 +119,13 @@ namespace SYSAZA
                 {
                     DamageTimer = 100;
                     Health -= projectile.Power;
-                    projectile.MakeParticles(Position);
-                    projectile.KillProjectile();
+                    projectile.MakeParticles(Position, 0);
+                    projectile.KillProjectile(0, 0);
                 }
                 else
                 {
                     Game1.playSoundCue("bulletDeflect", Position);
-                    projectile.MakeParticles(Position);
+                    projectile.MakeParticles(Position, 0);
                     // A deflected shot is sent straight up at 20 per update instead of being
                     // destroyed.
                     projectile.Velocity = new Vector2(0, -20);
@@ -491,7 +491,7 @@ namespace SYSAZA
                                     tileRect = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y + 8, 40, 56);
                                     if (playerRect.Intersects(tileRect))
                                     {
-                                        Game1.player.DamagePlayer(3, Vector2.Zero);
+                                        Game1.player.DamagePlayer(3, Vector2.Zero, 0);
                                     }
 
                                     Velocity.X = 0;
@@ -555,7 +555,7 @@ namespace SYSAZA
                                 {
                                     currentAnimation = Animations.handPump;
                                     Frame = 0;
-                                    Game1.player.DamagePlayer(3, Vector2.Zero);
+                                    Game1.player.DamagePlayer(3, Vector2.Zero, 0);
                                 }
                                 else
                                 {
@@ -578,7 +578,7 @@ namespace SYSAZA
                                 {
                                     currentAnimation = Animations.handPump;
                                     Frame = 0;
-                                    Game1.player.DamagePlayer(5, Vector2.Zero);
+                                    Game1.player.DamagePlayer(5, Vector2.Zero, 0);
                                 }
                                 else
                                 {

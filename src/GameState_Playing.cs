@@ -969,7 +969,7 @@ namespace SYSAZA
                         (Game1.CurrentLevel.Enemies[i].Health < 1 && (!(Game1.CurrentLevel.Enemies[i] is HelperBotContainer))
                         || (Game1.CurrentLevel.Enemies[i] is BasicSlime && ((BasicSlime)Game1.CurrentLevel.Enemies[i]).dropping)
                         || (Game1.CurrentLevel.Enemies[i] is BouncingSlime && !((BouncingSlime)Game1.CurrentLevel.Enemies[i]).onGround)
-                        || (Game1.CurrentLevel.Enemies[i] is OctoBot && ((OctoBot)Game1.CurrentLevel.Enemies[i]).currentAttack != OctoBot.Attacks.none)
+                        || (Game1.CurrentLevel.Enemies[i] is OctoBot && ((OctoBot)Game1.CurrentLevel.Enemies[i]).currentAttack != OctoBot.Attacks.hover)
                         || (Game1.CurrentLevel.Enemies[i] is LaserEye && ((LaserEye)Game1.CurrentLevel.Enemies[i]).Frame != 1)
                         || (Game1.CurrentLevel.Enemies[i] is WallCanon)
                         || (Game1.CurrentLevel.Enemies[i] is SlimeVatJumper)
@@ -1282,7 +1282,7 @@ namespace SYSAZA
                 }
                 // The last real interact option is kept so the prompt icon stays right while the
                 // prompt fades out.
-                if (Game1.player.canInteract != Player.InteractOptions.notInteracting)
+                if (Game1.player.canInteract != Player.InteractOptions.none)
                 {
                     mainInteractOption = Game1.player.canInteract;
                 }

@@ -113,7 +113,7 @@ namespace SYSAZA
             {
                 if (((Boss_Lifter)Game1.CurrentLevel.Enemies[0]).currentAnimation == Boss_Lifter.Animations.shootLaser ||
                     ((Boss_Lifter)Game1.CurrentLevel.Enemies[0]).currentAnimation == Boss_Lifter.Animations.shootOrbs ||
-                    ((Boss_Lifter)Game1.CurrentLevel.Enemies[0]).currentAnimation == Boss_Lifter.Animations.idle)
+                    ((Boss_Lifter)Game1.CurrentLevel.Enemies[0]).currentAnimation == Boss_Lifter.Animations.nothing)
                 {
                     Rectangle rect2 = new Rectangle((int)Position.X - 8, (int)Position.Y - 8, 16, 16);
 

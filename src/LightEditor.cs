@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rex_Rocket;
 using Microsoft.Xna.Framework.Input;
-using TiledSharp;
 using System.Xml;
 using System.Xml.Linq;
-using Pinwheel;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;

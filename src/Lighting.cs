@@ -1028,7 +1028,7 @@ namespace SYSAZA
                     {
                         // The muzzle glow shows only on attack frames above 10. -12 · direction ·
                         // -1 is 12 · direction, so the glow sits 12 pixels toward the facing.
-                        if ((E as Boss_Commando).currentAnimation == Boss_Commando.Animations.attack && E.Frame > 10)
+                        if ((E as Boss_Commando).currentAnimation == Boss_Commando.Animations.laserPrep && E.Frame > 10)
                         {
                             if ((E as Boss_Commando).laserTimer > 0 && (E as Boss_Commando).laserTimer < 600)
                             {

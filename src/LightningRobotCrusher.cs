@@ -80,7 +80,7 @@ namespace SYSAZA
                 // damage rows of the sheet.
                 DamageTimer = 60;
                 Health -= projectile.Power;
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
                 // Being hit forces chase mode for 120 updates, even when the player is outside the
                 // Radius box.
                 forceFollowTimer = 120;

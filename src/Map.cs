@@ -17,6 +17,7 @@ namespace SYSAZA
         /// in loadLevelObjects, not by this constant.
         /// </summary>
         public const int TILESIZE = 64; //tiled 2 size
+        public const float drawOrderBetween = 110.1f; // depth of the pause overlay, as the map and book overlays draw theirs
 
         public Vector2 scrollOffset = Vector2.Zero; //get offset from center (level)
 

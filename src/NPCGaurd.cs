@@ -50,7 +50,7 @@ namespace SYSAZA
                 // update.
                 if (Frame == 3)
                 {
-                    Game1.allProjectiles.Add(new Bullet_P_RegularSmall(Position + new Vector2(64, 40), new Vector2(10, 0)));
+                    Game1.allProjectiles.Add(new Bullet_P_RegularSmall(Position + new Vector2(64, 40), new Vector2(10, 0), 0));
                 }
 
                 if (Frame > 3)

@@ -8,7 +8,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -73,7 +72,7 @@ namespace SYSAZA
                     spriteBatch.Draw(Game1.square, new Vector2(x, y), LagialRectangle, new Color(255, 0, 0, 150), 0f, Vector2.Zero, 1f, SpriteEffects.None, 100.0001f);
                 }
 
-                if (ObjectsEditor.debugging == true)
+                if (debugging == true)
                 {
                     // This repeats the world-space mouse conversion from the drag box. It is
                     // recomputed because the drag box only runs while the right button is held,
@@ -138,7 +137,7 @@ namespace SYSAZA
                 }
 
                 #region objectProperties
-                if (ObjectsEditor.debugging == true)
+                if (debugging == true)
                 {
                     // Panel column offset from the camera center. The background spans center.X +
                     // 455 to + 635, which stays inside the right edge at + 640. The text starts at

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 
 #region Using Statements
-using System.Windows.Forms;
 
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;

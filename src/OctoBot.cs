@@ -71,8 +71,8 @@ namespace SYSAZA
                 Game1.playSoundCue("hero_takeDamage", Position);
                 DamageTimer = 60f;
                 Health -= projectile.Power;
-                projectile.MakeParticles(Position);
-                projectile.KillProjectile();
+                projectile.MakeParticles(Position, 0);
+                projectile.KillProjectile(0, 0);
             }
         }
         public override void Update(GameTime gameTime)

@@ -77,7 +77,7 @@ namespace SYSAZA
                 DamageTimer = 100;
                 Health -= projectile.Power;
                 projectile.MakeParticles(Position, 0);
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
 

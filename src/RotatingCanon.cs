@@ -42,9 +42,9 @@ namespace SYSAZA
             // Knocks the player away from the cannon: left when the cannon is more than 32 px to
             // the right of the player, otherwise right.
             if (Position.X > Game1.player.position.X + 32)
-                Game1.player.DamagePlayer(2, new Vector2(-10, -12));
+                Game1.player.DamagePlayer(2, new Vector2(-10, -12), 0);
             else
-                Game1.player.DamagePlayer(2, new Vector2(10, -12));
+                Game1.player.DamagePlayer(2, new Vector2(10, -12), 0);
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace SYSAZA
                 Game1.playSoundCue("hero_takeDamage", Position);
                 DamageTimer = 100;
                 Health -= projectile.Power;
-                projectile.MakeParticles(Position);
-                projectile.KillProjectile();
+                projectile.MakeParticles(Position, 0);
+                projectile.KillProjectile(0, 0);
             }
         }
 

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using AnotherPerspective;
 
 
 namespace SYSAZA
@@ -721,7 +720,7 @@ namespace SYSAZA
                     }
                 }
                 // Stop exit if needed.
-                if ( ( int ) Game1.Globals.CurrentObjective > ( int ) Globaler.MainGameObjective.deck2_ElectroBot_Converstaion && Game1.player.position.Y < 0 )
+                if ( ( int ) Game1.Globals.CurrentObjective > ( int ) Globaler.MainGameObjective.barracks_watchConverstaion && Game1.player.position.Y < 0 )
                 {
                     Game1.player.position.Y = 0;
                 }

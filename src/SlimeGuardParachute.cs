@@ -55,7 +55,7 @@ namespace SYSAZA
                 DamageTimer = 100;
                 Health -= projectile.Power;
                 projectile.MakeParticlesG(Position, 0);
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
 

@@ -45,7 +45,7 @@ namespace SYSAZA
                 Game1.playSoundCue("hero_takeDamage", Position);
                 DamageTimer = 60;
                 Health -= projectile.Power;
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
         public override void Update(GameTime gameTime)

@@ -82,14 +82,14 @@ namespace SYSAZA
                     Game1.playSoundCue("hero_takeDamage", Position);
                     DamageTimer = 60;
                     Health -= projectile.Power;
-                    projectile.KillProjectile();
+                    projectile.KillProjectile(0, 0);
                 }
                 else
                 {
                     if (!(projectile is Bullet_P_Rail))
                     {
                         Game1.playSoundCue("bulletDeflect", Position);
-                        projectile.MakeParticles(Position);
+                        projectile.MakeParticles(Position, 0);
                         // A deflected shot is sent straight up and nudged two steps along so it
                         // leaves the hit box at once instead of colliding again next frame.
                         projectile.Velocity = new Vector2(0, -20);

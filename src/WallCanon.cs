@@ -30,11 +30,11 @@ namespace SYSAZA
             // Knockback pushes the player away from the cannon's side.
             if (Position.X > Game1.player.position.X + 32)
             {
-                Game1.player.DamagePlayer(2, new Vector2(-10, -12));
+                Game1.player.DamagePlayer(2, new Vector2(-10, -12), 0);
             }
             else
             {
-                Game1.player.DamagePlayer(2, new Vector2(10, -12));
+                Game1.player.DamagePlayer(2, new Vector2(10, -12), 0);
             }
         }
 
@@ -45,7 +45,7 @@ namespace SYSAZA
                 Game1.playSoundCue("hero_takeDamage", Position);
                 DamageTimer = 60;
                 Health -= projectile.Power;
-                projectile.KillProjectile();
+                projectile.KillProjectile(0, 0);
             }
         }
 

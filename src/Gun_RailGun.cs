@@ -1,0 +1,6 @@
+namespace SYSAZA
+{
+    public class Gun_RailGun : Gun
+    {
+    }
+}
