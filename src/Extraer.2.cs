@@ -17,9 +17,9 @@ namespace SYSAZA
         public int showBook;
 
 
-        string[] pictureofdorian;
-        string[] aroundtheworld;
-        string[] princesofmars;
+        string[] pictureofdorian = System.IO.File.ReadAllLines("Content/Books/pictureofdorian.txt");
+        string[] aroundtheworld = System.IO.File.ReadAllLines("Content/Books/aroundtheworld.txt");
+        string[] princesofmars = System.IO.File.ReadAllLines("Content/Books/princesofmars.txt");
 
         public void Update(GameTime gameTime)
         {
