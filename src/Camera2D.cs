@@ -71,10 +71,14 @@ namespace SYSAZA
             shakeDecay = decay;
         }
 
+        /// <summary>
+        /// World draws use layer depths up to about 255, and a sprite batch keeps only 0..1, so
+        /// depth is scaled down here; sorting still uses the depths as given.
+        /// </summary>
         public Matrix GetTransformation()
         {
             Vector2 c = Center + shakeOffset;
-            return Matrix.CreateTranslation(-c.X, -c.Y, 0) * Matrix.CreateScale(Zoom, Zoom, 1) * Matrix.CreateTranslation(Game1.GAME_WIDTH / 2, Game1.GAME_HEIGHT / 2, 0);
+            return Matrix.CreateTranslation(-c.X, -c.Y, 0) * Matrix.CreateScale(Zoom, Zoom, .001f) * Matrix.CreateTranslation(Game1.GAME_WIDTH / 2, Game1.GAME_HEIGHT / 2, 0);
         }
 
         /// <summary>

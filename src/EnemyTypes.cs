@@ -254,6 +254,53 @@ namespace SYSAZA
                 return new LightningRobotRed(Vector2.Zero);
             }
 
+            // Bosses that no script spawns load from their rooms through these branches, which
+            // the editor list leaves out. Electro and Lifter take their targets and neck from the
+            // constructor position, so they are built where their rooms place them; Commando's
+            // patterns move the two platforms it is handed, which nothing else assigns.
+            if (type == "Boss_Electro")
+            {
+                return new Boss_Electro(new Vector2(1280, 344));
+            }
+
+            if (type == "Boss_Commando")
+            {
+                Boss_Commando boss = new Boss_Commando(Vector2.Zero);
+                boss.cb1 = new CommandoBotPlatform(new Vector2(88, 576));
+                boss.cb2 = new CommandoBotPlatform(new Vector2(1400, 576));
+                return boss;
+            }
+
+            if (type == "Fake_CommandoBoss")
+            {
+                return new Fake_CommandoBoss(Vector2.Zero);
+            }
+
+            if (type == "Boss_Crusher")
+            {
+                return new Boss_Crusher(Vector2.Zero);
+            }
+
+            if (type == "Boss_Lauren")
+            {
+                return new Boss_Lauren(Vector2.Zero);
+            }
+
+            if (type == "Fake_Lauren")
+            {
+                return new Fake_Lauren(Vector2.Zero);
+            }
+
+            if (type == "Boss_Lifter")
+            {
+                return new Boss_Lifter(new Vector2(1600, 320));
+            }
+
+            if (type == "Boss_Teleport")
+            {
+                return new Boss_Teleport(Vector2.Zero);
+            }
+
             // An unknown, misspelled or null name does not throw. It falls through to a plain
             // Enemy, so a bad entry in a level loads silently as a base enemy.
             return new Enemy();

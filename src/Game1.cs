@@ -175,7 +175,6 @@ namespace SYSAZA
             MusicCategory = audioEngine.GetCategory("Music");
             SfxCategory = audioEngine.GetCategory("Effects");
             MenuCategory = audioEngine.GetCategory("Menu");
-            LoadSettings();
             MusicCategory.SetVolume(MASTER_MusicVolume / 100f);
             SfxCategory.SetVolume(MASTER_SFXVolume / 100f);
             MenuCategory.SetVolume(MASTER_SFXVolume / 100f);
@@ -272,6 +271,7 @@ namespace SYSAZA
         protected override void Draw(GameTime gameTime)
         {
             drawCount++;
+            GraphicsDevice.Clear(Color.Black);
             if (!(currentState is GameState_Playing && CurrentLevel == null))
                 currentState.customDraw(spriteBatch);
             if (fadeAlpha > 0)

@@ -91,6 +91,12 @@ namespace SYSAZA
                 case "MechSuit": return new MechSuit(new Vector2());
                 case "NPC_LaurenHologram": return new NPC_LaurenHologram(new Vector2());
                 case "MTube": return new MTube(new Vector2());
+                case "LiftSceneController": return new LiftSceneController(new Vector2());
+                case "TramSceneController": return new TramSceneController(new Vector2());
+                case "Lifter": return new Lifter(new Vector2());
+                case "WasteTube": return new WasteTube(new Vector2());
+                case "KickstarterComputer": return new KickstarterComputer(new Vector2());
+                case "RecordPlayer": return new RecordPlayer(new Vector2());
             }
 
             // A plain LevelObject is the fallback for any name that matched no case.
