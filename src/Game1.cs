@@ -312,11 +312,10 @@ namespace SYSAZA
                 {
                     if (o is Door d && d.doorNumber == door)
                     {
-                        player.position = d.Position + new Vector2(d.Size.X / 2 - 32, d.Size.Y - 64);
+                        player.position = d.Position + new Vector2(d.Size.X / 2 - 34, 0);
                         d.row = 28;
                         d.frame = 7;
                         d.closing = true;
-                        player.facingBack = true;
                     }
                     else if (o is InvisibleDoor v && v.doorNumber == door)
                     {
@@ -334,6 +333,8 @@ namespace SYSAZA
             player.hyperTubing = player.hyperTubing && door == 42 && tube != null;
             player.startPosition = player.position;
             player.velocity = Vector2.Zero;
+            // Entering a door turned him to face it; he arrives facing the room.
+            player.facingBack = false;
             // A death reload in release play: the player comes back at the regen point a life less.
             if (player.deathTimer > 0)
             {
