@@ -143,6 +143,7 @@ namespace SYSAZA
             Content.RootDirectory = "Content";
             content = Content;
             IsMouseVisible = true;
+            StableSpriteSort.Apply();
         }
 
         protected override void LoadContent()

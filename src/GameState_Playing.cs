@@ -1205,11 +1205,23 @@ namespace SYSAZA
                                                     }
 
                     }
-                    if (Input.KeyPressed(Keys.F6))
+                    if (Input.KeyPressed(Keys.F6) || (Input.KeyPressed(Keys.R) && (Input.IsKeyDown(Keys.LeftControl) || Input.IsKeyDown(Keys.RightControl))))
                     {
-                        // F6 builds the level again from its name, which drops all changes made at
-                        // runtime.
+                        // F6 or Ctrl+R builds the level again from its name (the file S writes),
+                        // which drops all changes made at runtime and the editors' selection.
+                        Game1.selectedIndexes.Clear();
                         Game1.CurrentLevel = new Level(Game1.CurrentLevel.name);
+                    }
+                    // L, in an editor, asks for a map name and enters that map at door 0.
+                    if (Input.KeyPressed(Keys.L) && (Game1.tAEditor.debugging || Game1.lightEditor.debugging || Game1.objectEditor.debugging || Game1.enemyEditor.debugging))
+                    {
+                        string name = Game1.Save();
+                        if (System.IO.File.Exists(name) || System.IO.File.Exists(name + ".tmx"))
+                        {
+                            Game1.fadeOut = true;
+                            Game1.fadeNewLevelName = name;
+                            Game1.fadeNewDoorNumber = 0;
+                        }
                     }
                     if (Input.KeyPressed(Keys.F8))
                     {
