@@ -275,7 +275,7 @@ namespace SYSAZA
             GraphicsDevice.Clear(Color.Black);
             if (!(currentState is GameState_Playing && CurrentLevel == null))
                 currentState.customDraw(spriteBatch);
-            if (fadeAlpha > 0)
+            if (fadeAlpha > 0 && currentState is GameState_Playing)
             {
                 spriteBatch.Begin();
                 spriteBatch.Draw(square, new Rectangle(0, 0, GraphicsDevice.Viewport.Width, GraphicsDevice.Viewport.Height), new Color(0, 0, 0, Math.Min(255, fadeAlpha)));
@@ -295,7 +295,14 @@ namespace SYSAZA
             allProjectiles.Clear(); allGrenades.Clear(); giblets.Clear(); explosions.Clear();
             particles.Clear(); collectibles.Clear(); slime.Clear(); blankAnimations.Clear();
             selectedIndexes.Clear();
+            bool leavingCryo = CurrentLevel != null && CurrentLevel.name == "cryoRoom2.tmx";
             CurrentLevel = new Level(fadeNewLevelName);
+            // Leaving the cryo tube plays the deep-space cutscene; its end starts this room's music.
+            if (leavingCryo && CurrentLevel.name == "bad-cryoRoom2.tmx")
+            {
+                CutSceneController.Reset();
+                CutSceneController.PLAYING = true;
+            }
             int door = fadeNewDoorNumber;
             HyperTube tube = CurrentLevel.LevelObjects.OfType<HyperTube>().FirstOrDefault();
             if (door == -1)
@@ -353,6 +360,14 @@ namespace SYSAZA
             {
                 Globals.CurrentObjective = (Globaler.MainGameObjective)next;
                 MapUpdated();
+            }
+            // Commando's platforms stand in the room; the Lifter and Teleport fights track a boss that no trigger hands the health bar.
+            foreach (Enemy e in CurrentLevel.Enemies)
+            {
+                if (e is Boss_Commando c)
+                    CurrentLevel.LevelObjects.AddRange(new LevelObject[] { c.cb1, c.cb2 });
+                if (e is Boss_Lifter || e is Boss_Teleport)
+                    gui.boss = e;
             }
             StarGenerator = name.Contains("space-corridor") ? new CorridorStarGenerator(true) : new CorridorStars();
             Camera.Snap(player.position + new Vector2(32, 32), 1f);

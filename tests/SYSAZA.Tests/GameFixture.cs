@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework.Input;
 using SYSAZA;
@@ -15,12 +17,22 @@ namespace SYSAZA.Tests
     /// </summary>
     public sealed class GameFixture
     {
-        public static readonly Game1 Game = Start();
+        public static readonly Game1 Game;
+        // An explicit static constructor: any use of the fixture, a helper call too, starts the
+        // game first (so saves never reach the real data folder).
+        static GameFixture() => Game = Start();
         static List<Keys> Keyboard => (List<Keys>)typeof(Microsoft.Xna.Framework.Input.Keyboard)
             .GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         static Game1 Start()
         {
+            // Saves go to LocalApplicationData, which .NET takes from XDG_DATA_HOME on Linux:
+            // a temp folder keeps the user's own saves out of reach.
+            string data = Directory.CreateTempSubdirectory("sysaza-tests").FullName;
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            if (!Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).StartsWith(data))
+                throw new InvalidOperationException("saves would go to the user's own data folder");
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(data, true); } catch (IOException) { } };
             var game = new Game1();
             game.RunOneFrame();
             return game;
@@ -48,9 +60,35 @@ namespace SYSAZA.Tests
         {
             GameState_Menu.GetInstance(Game).Reset();
             Game.ChangeGameState(GameState_Menu.GetInstance(Game));
-            for (int i = 0; i < 900 && Get<int>(GameState_Menu.GetInstance(Game), "menuState") != 2; i++)
+            // The title intro is only waited through, not drawn.
+            for (int i = 0; i < 900 && MenuState != 2; i++)
+            {
+                Game.SuppressDraw();
+                Game.RunOneFrame();
+            }
+            Frames(2);
+        }
+
+        public static GameState_Menu Menu => GameState_Menu.GetInstance(Game);
+        public static GameState State => Get<GameState>(Game, "currentState");
+        public static int MenuState => Get<int>(Menu, "menuState");
+        /// <summary>Width of the menu's black box: each screen takes input once it has grown or shrunk to its size.</summary>
+        public static float MenuBox => Get<Microsoft.Xna.Framework.Vector2>(Menu, "blackBoxSize").X;
+
+        /// <summary>Runs frames until the condition holds, at most max of them; returns the condition.</summary>
+        public static bool Until(Func<bool> condition, int max = 600)
+        {
+            for (int i = 0; i < max && !condition(); i++)
                 Frames(1);
-            Frames(60);
+            return condition();
+        }
+
+        public static string SaveFile(int slot) => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Rex Rocket", "save_file_" + slot + ".txt");
+
+        public static void ClearSaves()
+        {
+            for (int i = 1; i <= 3; i++)
+                if (File.Exists(SaveFile(i))) File.Delete(SaveFile(i));
         }
 
         public static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
