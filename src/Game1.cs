@@ -138,7 +138,7 @@ namespace SYSAZA
             Instance = this;
             // Maps, save-as files and content are found from the game's own folder.
             Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             graphics = new GraphicsDeviceManager(this) { PreferredBackBufferWidth = 1280, PreferredBackBufferHeight = 720 };
             Content.RootDirectory = "Content";
             content = Content;
