@@ -99,6 +99,29 @@ namespace SYSAZA.Tests
         }
 
         [Fact]
+        public void ASaveMadeAtGameOverResumesAtTheRespawnRoom()
+        {
+            ClearSaves();
+            ToMainMenu();
+            Game1.SaveSlotSelected = 1;
+            Game1.fadeNewLevelName = "bridge_v2.tmx";
+            Game1.fadeNewDoorNumber = 1;
+            Game.ChangeGameState(GameState_Playing.GetInstance(Game));
+            Frames(1); // the room loads
+            Assert.True(Until(() => Game1.fadeAlpha == 0));
+            Game1.player.Lives = 0;
+            Game1.player.Die();
+            Assert.True(Until(() => Game1.GameOver > 0, 200));
+            Assert.True(File.Exists(SaveFile(1)));
+
+            ToSlot(1);
+            Press(Keys.Enter);
+            Assert.True(Until(() => State is GameState_Playing && Game1.CurrentLevel?.name == "game-over-respawn.tmx", 120));
+            Assert.Equal(new Microsoft.Xna.Framework.Vector2(928, 448), Game1.player.startPosition);
+            Assert.Equal(0, Game1.GameOver);
+        }
+
+        [Fact]
         public void YDeletesAFilledSlotOnlyAfterConfirmation()
         {
             ClearSaves();
