@@ -16,10 +16,9 @@ namespace SYSAZA
     /// </summary>
     public partial class Game1
     {
-        // the folder GameState_Menu deletes saves from
-        const string SaveFolder = "Rex Rocket";
         static readonly CultureInfo CI = CultureInfo.InvariantCulture;
-        static string SaveDir => Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/" + SaveFolder + "/";
+        /// <summary>The folder of the save files, which the menu also deletes from.</summary>
+        public static string SaveDir => Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/SYSAZA/";
         static string SlotPath(int n) => SaveDir + "save_file_" + n + ".txt";
         static string AchievementsPath => SaveDir + "achievements.txt";
         static readonly string[] PlayerFields = { "Lives", "Energy", "Ammo", "MaxAmmo", "Health", "MaxHealth", "Bombs", "MaxBombs",

@@ -122,7 +122,7 @@ namespace SYSAZA
         public static float makeBelieveTimer;
         public static int AmmoRechargeTimer, BombRechargeTimer;
         public static int AmmoRechangeWait = 1000;
-        public static int BombRechargeStep = 3000;
+        public static int BombRechargeStep;
         public static int updatefps, drawfps;
         static int updateCount, drawCount, fpsTimer;
 
@@ -219,6 +219,12 @@ namespace SYSAZA
             // Entering play loads the requested room before its first frame: the menu sets the
             // room after this call, so the load waits for the next Update.
             enteringPlay = newState is GameState_Playing;
+            // A fade left running by play would hold the menu, which waits for fadeAlpha < 1.
+            if (newState is GameState_Menu)
+            {
+                fadeOut = false;
+                fadeAlpha = 0;
+            }
         }
 
         protected override void Update(GameTime gameTime)
@@ -297,6 +303,8 @@ namespace SYSAZA
             selectedIndexes.Clear();
             bool leavingCryo = CurrentLevel != null && CurrentLevel.name == "cryoRoom2.tmx";
             CurrentLevel = new Level(fadeNewLevelName);
+            if (Crediter.isShowing)
+                Crediter.Reset(); // the credits end by fading into a room
             // Leaving the cryo tube plays the deep-space cutscene; its end starts this room's music.
             if (leavingCryo && CurrentLevel.name == "bad-cryoRoom2.tmx")
             {

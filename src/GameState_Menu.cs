@@ -1009,9 +1009,9 @@ namespace SYSAZA
                                 if (Input.MenuSelect())
                                 {
                                     shouldDeleteState = false;
-                                    // Save files live in LocalApplicationData under "Rex Rocket",
+                                    // Save files live in Game1.SaveDir (under LocalApplicationData),
                                     // as save_file_N.txt with N being the 1-based slot.
-                                    string mydocpath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Rex Rocket/";
+                                    string mydocpath = Game1.SaveDir;
 
                                     Game1.playSoundCue("dialogConfirm", Game1.Camera.Center);
                                     string filename = "save_file_1.txt";
@@ -1906,7 +1906,7 @@ namespace SYSAZA
 
                                         Game1.SaveSlot[0].exists = false;
 
-                                        string mydocpath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Rex Rocket/save_file_1.txt";
+                                        string mydocpath = Game1.SaveDir + "save_file_1.txt";
                                         Game1.playSoundCue("dialogConfirm", Game1.Camera.Center);
 
                                         //DELETE FILE
@@ -2030,7 +2030,7 @@ namespace SYSAZA
 
                                         Game1.SaveSlot[1].exists = false;
 
-                                        string mydocpath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Rex Rocket/save_file_2.txt";
+                                        string mydocpath = Game1.SaveDir + "save_file_2.txt";
                                         Game1.playSoundCue("dialogConfirm", Game1.Camera.Center);
 
                                         //DELETE FILE
@@ -2148,7 +2148,7 @@ namespace SYSAZA
 
                                         Game1.SaveSlot[2].exists = false;
 
-                                        string mydocpath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "/Rex Rocket/save_file_3.txt";
+                                        string mydocpath = Game1.SaveDir + "save_file_3.txt";
                                         Game1.playSoundCue("dialogConfirm", Game1.Camera.Center);
 
                                         //DELETE FILE

@@ -45,7 +45,12 @@ ROOMS = {
     'tram-start': (21, 12, 10, [door(0, 256, 576)], []),
     'tram-room': (21, 12, 9, [door(0, 1024, 512), obj('TramSceneController', 0, 0)],
                   [('Boss_Crusher', 96, -400)]),
-    'tram-end': (21, 12, 10, [door(9, 640, 576)], []),
+    'tram-end': (21, 12, 10, [door(9, 640, 576), obj('hyperTube', 896, 576)], []),
+    # Hyper-tube station 3 ("Barracks Room 4"), holding one of each interactive object.
+    'barracks-0': (21, 12, 10, [door(0, 128, 576), obj('infoNode', 256, 576, INGid=1, INpages=1),
+                                obj('keypad', 400, 608), obj('hyperTube', 512, 576), obj('checkPoint', 640, 616),
+                                obj('npc', 768, 576, totalTalks=1, talkP1=403), obj('RecordPlayer', 1024, 576),
+                                obj('KickstarterComputer', 1152, 576)], []),
 }
 
 HEAD = '<?xml version="1.0" encoding="UTF-8"?>\n<map version="1.0" orientation="orthogonal" width="%d" height="%d" tilewidth="16" tileheight="16">\n'

@@ -60,6 +60,9 @@ namespace SYSAZA.Tests
         {
             GameState_Menu.GetInstance(Game).Reset();
             Game.ChangeGameState(GameState_Menu.GetInstance(Game));
+            // The menu's own ways into play clear these; tests that enter play directly rely on it here.
+            Game1.pauser.isPaused = false;
+            Game1.GameOver = 0;
             // The title intro is only waited through, not drawn.
             for (int i = 0; i < 900 && MenuState != 2; i++)
             {
@@ -83,7 +86,7 @@ namespace SYSAZA.Tests
             return condition();
         }
 
-        public static string SaveFile(int slot) => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Rex Rocket", "save_file_" + slot + ".txt");
+        public static string SaveFile(int slot) => Game1.SaveDir + "save_file_" + slot + ".txt";
 
         public static void ClearSaves()
         {

@@ -84,7 +84,7 @@ namespace SYSAZA.Tests
 
             ToSlot(2);
             Press(Keys.Enter);
-            Assert.True(Until(() => State is GameState_Playing && Game1.CurrentLevel?.name == "bridge_v2.tmx", 120));
+            Assert.True(Until(() => State is GameState_Playing && !Get<bool>(Game, "enteringPlay") && Game1.CurrentLevel?.name == "bridge_v2.tmx", 120));
             p = Game1.player;
             Assert.Equal(new Microsoft.Xna.Framework.Vector2(640, 448), p.startPosition);
             Assert.Equal(Globaler.MainGameObjective.intro_getGun, g.CurrentObjective);
@@ -116,7 +116,7 @@ namespace SYSAZA.Tests
 
             ToSlot(1);
             Press(Keys.Enter);
-            Assert.True(Until(() => State is GameState_Playing && Game1.CurrentLevel?.name == "game-over-respawn.tmx", 120));
+            Assert.True(Until(() => State is GameState_Playing && !Get<bool>(Game, "enteringPlay") && Game1.CurrentLevel?.name == "game-over-respawn.tmx", 120));
             Assert.Equal(new Microsoft.Xna.Framework.Vector2(928, 448), Game1.player.startPosition);
             Assert.Equal(0, Game1.GameOver);
         }
