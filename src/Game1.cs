@@ -341,16 +341,14 @@ namespace SYSAZA
                     }
                 }
                 if (door == 666)
-                {
                     player.MarioTubeOffset = 63;
-                    player.elevating = true;
-                }
             }
             player.hyperTubing = player.hyperTubing && door == 42 && tube != null;
             player.startPosition = player.position;
             player.velocity = Vector2.Zero;
-            // Entering a door turned him to face it; he arrives facing the room.
+            // Entering a door turned him to face it; he arrives facing the room, off any lift he rode out.
             player.facingBack = false;
+            player.elevating = door == 666;
             // A death reload in release play: the player comes back at the regen point a life less.
             if (player.deathTimer > 0)
             {

@@ -46,6 +46,10 @@ ROOMS = {
     'tram-room': (21, 12, 9, [door(0, 1024, 512), obj('TramSceneController', 0, 0)],
                   [('Boss_Crusher', 96, -400)]),
     'tram-end': (21, 12, 10, [door(9, 640, 576), obj('hyperTube', 896, 576)], []),
+    # Ada's talk (22) opens the tube; closing it from inside moves on to bad-cryoRoom2 (Scripter_Levels).
+    'cryoRoom2': (21, 12, 10, [door(0, 128, 576), obj('npc', 384, 576, totalTalks=1, talkP1=22),
+                               obj('cryoTube', 768, 556)], []),
+    'bad-cryoRoom2': (21, 12, 10, [door(0, 768, 576)], []),
     # Hyper-tube station 3 ("Barracks Room 4"), holding one of each interactive object.
     'barracks-0': (21, 12, 10, [door(0, 128, 576), obj('infoNode', 256, 576, INGid=1, INpages=1),
                                 obj('keypad', 400, 608), obj('hyperTube', 512, 576), obj('checkPoint', 640, 616),

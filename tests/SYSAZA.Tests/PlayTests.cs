@@ -268,6 +268,26 @@ namespace SYSAZA.Tests
         }
 
         [Fact]
+        public void ClosingTheCryoTubeFromInsidePlaysDeepSpaceIntoTheBadCryoRoom()
+        {
+            Play("cryoRoom2.tmx");
+            var g = Game1.Globals;
+            g.CurrentObjective = Globaler.MainGameObjective.intro_GetInCryoTube;
+            var tube = Obj<CryoTube>();
+            StandAt(Obj<NPC>().Position.X - 32); Tap(Keys.Space); Assert.True(tube.opening); // Ada opens it
+            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            Assert.True(Wait(() => tube.lidOffset <= -128, 200));
+            StandAt(tube.Position.X + 32); Tap(Keys.Space); // inside it: interact closes the lid over him
+            Assert.True(P.elevating && !tube.opening);
+            Assert.True(Wait(() => Game1.CurrentLevel.name == "bad-cryoRoom2.tmx", 400));
+            Assert.Equal((true, Globaler.MainGameObjective.pre_GetOutTube), (Game1.CutSceneController.PLAYING, g.CurrentObjective));
+            Frames(2); // the starfield is drawn
+            Assert.True(Wait(() => !Game1.CutSceneController.PLAYING, 900));
+            Assert.Equal("bgMusic_002", Game1.CurrentMusic.Name);
+            g.CurrentObjective = 0;
+        }
+
+        [Fact]
         public void CreditsSkipOnTheSecondSelectIntoTheTeaserScene()
         {
             Play("captains-quarters.tmx", 42);
