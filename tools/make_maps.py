@@ -25,7 +25,8 @@ ROOMS = {
     'captains-quarters-final': (21, 12, 10, [door(0, 640, 576)], []),
     'teaserScene': (22, 24, 23, [door(0, 1280, 1396), door(666, 1280, 1396)], []),
     'boss-room-slime': (28, 12, 9, [door(0, 192, 512)], []),
-    'boss-room-enforcer': (26, 12, 10, [door(0, 192, 576), HOLO], []),
+    # Dialoguer drops the Enforcer in from above (y -200): a one-way ceiling (3) lets it through.
+    'boss-room-enforcer': (26, 12, 10, [door(0, 192, 576), HOLO], [], 3),
     # Electro and Lifter stand where EnemyTypes.ReturnEnemy builds them; Electro only updates in view.
     'boss-room-electroBot': (28, 12, 10, [door(0, 896, 576), HOLO], [('Boss_Electro', 1280, 344)]),
     'boss-room-commando': (26, 12, 9, [door(0, 192, 512), obj('NPC_LaurenHologram', 640, 320)],
