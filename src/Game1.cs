@@ -375,6 +375,18 @@ namespace SYSAZA
                 if (e is Boss_Lifter || e is Boss_Teleport)
                     gui.boss = e;
             }
+            // The tram rides: tram-start's tram waits on the bottom rail, tram-room's ride the top and bottom
+            // rails its scene controller drops, and at tram-end the tram from door 9 carries the player in.
+            if (name == "tram-start.tmx")
+                CurrentLevel.LevelObjects.Add(new TramPlatform(new Vector2(384, 560)));
+            else if (name == "tram-room.tmx")
+                CurrentLevel.LevelObjects.AddRange(new LevelObject[] { new TramPlatform(new Vector2(320, 272)), new TramPlatform(new Vector2(704, 560)) });
+            else if (name == "tram-end.tmx" && door == 9)
+            {
+                TramPlatform tram = new TramPlatform(player.position + new Vector2(-32, 60));
+                tram.desiredPosition.X += 512;
+                CurrentLevel.LevelObjects.Add(tram);
+            }
             StarGenerator = name.Contains("space-corridor") ? new CorridorStarGenerator(true) : new CorridorStars();
             Camera.Snap(player.position + new Vector2(32, 32), 1f);
             Camera.Update(player.position + new Vector2(32, 32));

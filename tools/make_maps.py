@@ -43,10 +43,13 @@ ROOMS = {
     'liftScene-MechFight': (20, 11, 8, [door(0, 256, 444), obj('Lifter', 0, 0),
                                         obj('LiftSceneController', 0, 0)], [], 3),
     'liftScene-Bottom': (21, 12, 8, [door(90, 256, 444), obj('Lifter', 0, -320, velocityY=4)], []),
-    'tram-start': (21, 12, 10, [door(0, 256, 576)], []),
-    'tram-room': (21, 12, 9, [door(0, 1024, 512), obj('TramSceneController', 0, 0)],
-                  [('Boss_Crusher', 96, -400)]),
-    'tram-end': (21, 12, 10, [door(9, 640, 576), obj('hyperTube', 896, 576)], []),
+    # The tram (Game1.LoadLevel) carries the player right past x 1280 into the invisible door to tram-room.
+    'tram-start': (26, 12, 10, [door(0, 256, 576), obj('invisibleDoor', 1280, 448, doorNumberID=1,
+                                nextLevelNameID='tram-room.tmx', sizeX=128, sizeY=128)], []),
+    # No floor and open on the right: the trams carry the player out; door 1 stands on the bottom one.
+    'tram-room': (21, 12, None, [door(1, 736, 496), obj('TramSceneController', 0, 0)],
+                  [('Boss_Crusher', 96, -400)], 1, True),
+    'tram-end': (21, 12, 10, [door(9, 256, 576), obj('hyperTube', 896, 576)], []),
     # Ada's talk (22) opens the tube; closing it from inside moves on to bad-cryoRoom2 (Scripter_Levels).
     'cryoRoom2': (21, 12, 10, [door(0, 128, 576), obj('npc', 384, 576, totalTalks=1, talkP1=22),
                                obj('cryoTube', 768, 556)], []),
@@ -79,11 +82,11 @@ def group(name, items):
     return '<objectgroup name="%s">\n%s</objectgroup>\n' % (name, ''.join(items))
 
 
-def room(name, w, h, floor, objs, enemies, ceiling=1):
+def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False):
     coll = [[0] * w for _ in range(h)]
     for r in range(h):
         for c in range(w):
-            if c in (0, w - 1) or (floor is not None and r >= floor):
+            if c == 0 or (c == w - 1 and not open_right) or (floor is not None and r >= floor):
                 coll[r][c] = 1
             elif r == 0:
                 coll[r][c] = ceiling

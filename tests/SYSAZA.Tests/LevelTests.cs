@@ -137,6 +137,26 @@ namespace SYSAZA.Tests
         }
 
         [Fact]
+        public void TheTramCarriesThePlayerFromTramStartThroughTheCrusherFightToTramEnd()
+        {
+            Play("tram-start.tmx", 0, Obj.engine_Crusher_TouchFloor - 1);
+            TramPlatform tram = Game1.CurrentLevel.LevelObjects.OfType<TramPlatform>().Single();
+            P.position = tram.Position + new Vector2(32, -80); // dropped onto it
+            Assert.True(Wait(() => Room == "tram-room.tmx", 1500), "in " + Room + " at " + P.position);
+            Assert.True(P.RemoveControls);
+            Assert.Equal(new[] { 272f, 560f }, Game1.CurrentLevel.LevelObjects.OfType<TramPlatform>().Select(t => t.Position.Y));
+            Assert.Equal(Obj.engine_Crusher_TouchFloor, Game1.Globals.CurrentObjective);
+            Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 600), "no dialogue");
+            for (int i = 0; i < 80 && P.RemoveControls; i++)
+                Press(Keys.Space); // the fight's opening talk hands the controls back
+            Assert.True(Wait(() => P.onGround, 100) && Game1.gui.showBossHealthBar, "at " + P.position);
+            Game1.CurrentLevel.Enemies[0].Die();
+            Assert.True(Wait(() => Room == "tram-end.tmx", 3000), "in " + Room + " at " + P.position);
+            Assert.True(Wait(() => !P.RemoveControls, 600));
+            Assert.True(P.position.X > 256 + 256, "at " + P.position);
+        }
+
+        [Fact]
         public void DyingRespawnsAtTheStartALifeLessAndTheLastLifeEndsInGameOverThenContinue()
         {
             Play("captains-quarters.tmx", 42);

@@ -215,6 +215,7 @@ namespace SYSAZA.Tests
         public void HyperTubeMenuCyclesStationsRefusesTheCurrentOneAndTravels()
         {
             Play("tram-end.tmx", 9);
+            Assert.True(Wait(() => !Game1.CurrentLevel.LevelObjects.OfType<TramPlatform>().Any() && P.onGround)); // the tram ride in
             Game1.HyperTuber.SelectedLocation = 0;
             Game1.HyperTuber.locationUnlocked = new[] { true, true, true, true, true, true, true, false };
             StandAt(Obj<HyperTube>().Position.X); Tap(Keys.Space); Assert.True(Game1.HyperTuber.isShowing);
