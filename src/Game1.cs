@@ -387,6 +387,15 @@ namespace SYSAZA
                 tram.desiredPosition.X += 512;
                 CurrentLevel.LevelObjects.Add(tram);
             }
+            // Lauren's arena over the lava: the nine platforms her controller raises and lowers (ids index its
+            // height table) and the side tubes her slimes and bats come out of.
+            else if (name == "boss-room-lauren.tmx")
+            {
+                CurrentLevel.LevelObjects.Add(new LaurenFightController(Vector2.Zero));
+                for (int i = 1; i < 10; i++)
+                    CurrentLevel.LevelObjects.Add(new TBarPlatform(new Vector2(i * 128 - 64, 14 * 64), i));
+                CurrentLevel.LevelObjects.AddRange(new LevelObject[] { new FinalRoomTubes(new Vector2(0, 480)), new FinalRoomTubes(new Vector2(1216, 480)) });
+            }
             StarGenerator = name.Contains("space-corridor") ? new CorridorStarGenerator(true) : new CorridorStars();
             Camera.Snap(player.position + new Vector2(32, 32), 1f);
             Camera.Update(player.position + new Vector2(32, 32));

@@ -35,7 +35,8 @@ ROOMS = {
     'boss-room-teleporter': (26, 12, 10, [door(0, 1216, 576)] + [
         obj('RotatingPlatform', 160 + 288 * i, 320 + 128 * (i % 2 == 0), RPlength=0) for i in range(5)],
         [('Boss_Teleport', 992, 608)]),
-    'boss-room-lauren': (21, 13, 12, [door(0, 192, 704)], [('Boss_Lauren', 640, -300)]),
+    # No floor (lava): the player stands on the platforms Game1.LoadLevel lays at y 896; door 0 is on the second.
+    'boss-room-lauren': (20, 16, None, [door(0, 192, 832)], [('Boss_Lauren', 640, -300)]),
     'liftScene-Top': (21, 12, None, [door(0, 256, 444), obj('Lifter', 0, 0),
                                      obj('beamDoorTrigger', 1152, 416)], []),
     # 11 rows keep the view above y 0, where the SlimeMech spawns (enemies update only in view);

@@ -157,6 +157,21 @@ namespace SYSAZA.Tests
         }
 
         [Fact]
+        public void LaurensControllerMovesTheArenaPlatformsWithThePlayerOnThem()
+        {
+            Play("boss-room-lauren.tmx");
+            var platforms = Game1.CurrentLevel.LevelObjects.OfType<TBarPlatform>().ToList();
+            Assert.Equal(Enumerable.Range(1, 9), platforms.Select(t => t.idNumber));
+            Assert.True(Wait(() => P.onGround, 100));
+            TBarPlatform under = platforms[1]; // door 0 stands on the second
+            Assert.Equal(under.Position.Y - 64, P.position.Y);
+            // As Lauren's changePlatforms pattern does: the first layout raises platform 2 to 11 tiles.
+            Game1.CurrentLevel.LevelObjects.OfType<LaurenFightController>().Single().platformSwitcher = 5;
+            Assert.True(Wait(() => under.Position.Y == 11 * 64, 1000), "platform at " + under.Position.Y);
+            Assert.Equal(under.Position.Y - 64, P.position.Y);
+        }
+
+        [Fact]
         public void DyingRespawnsAtTheStartALifeLessAndTheLastLifeEndsInGameOverThenContinue()
         {
             Play("captains-quarters.tmx", 42);
