@@ -63,6 +63,7 @@ namespace SYSAZA.Tests
             // The menu's own ways into play clear these; tests that enter play directly rely on it here.
             Game1.pauser.isPaused = false;
             Game1.GameOver = 0;
+            Game1.dialoguer.DLines.Clear(); // a talk an earlier test left running (LoadLevel keeps it)
             // The title intro is only waited through, not drawn.
             for (int i = 0; i < 900 && MenuState != 2; i++)
             {
