@@ -375,6 +375,14 @@ namespace SYSAZA
                 if (e is Boss_Lifter || e is Boss_Teleport)
                     gui.boss = e;
             }
+            // The lift is never saved with a room (ObjectsEditor.3.cs), so each lift room gets it here; at the
+            // bottom it comes down from above.
+            if (name.StartsWith("liftScene-"))
+            {
+                Lifter lift = new Lifter(new Vector2(0, name == "liftScene-Bottom.tmx" ? -320 : 0));
+                lift.Velocity.Y = lift.Position.Y < 0 ? 4 : 0;
+                CurrentLevel.LevelObjects.Add(lift);
+            }
             // The tram rides: tram-start's tram waits on the bottom rail, tram-room's ride the top and bottom
             // rails its scene controller drops, and at tram-end the tram from door 9 carries the player in.
             if (name == "tram-start.tmx")

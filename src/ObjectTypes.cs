@@ -93,7 +93,6 @@ namespace SYSAZA
                 case "MTube": return new MTube(new Vector2());
                 case "LiftSceneController": return new LiftSceneController(new Vector2());
                 case "TramSceneController": return new TramSceneController(new Vector2());
-                case "Lifter": return new Lifter(new Vector2());
                 case "WasteTube": return new WasteTube(new Vector2());
                 case "KickstarterComputer": return new KickstarterComputer(new Vector2());
                 case "RecordPlayer": return new RecordPlayer(new Vector2());

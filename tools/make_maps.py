@@ -37,13 +37,13 @@ ROOMS = {
         [('Boss_Teleport', 992, 608)]),
     # No floor (lava): the player stands on the platforms Game1.LoadLevel lays at y 896; door 0 is on the second.
     'boss-room-lauren': (20, 16, None, [door(0, 192, 832)], [('Boss_Lauren', 640, -300)]),
-    'liftScene-Top': (21, 12, None, [door(0, 256, 444), obj('Lifter', 0, 0),
+    'liftScene-Top': (21, 12, None, [door(0, 256, 444),
                                      obj('beamDoorTrigger', 1152, 416)], []),
     # 11 rows keep the view above y 0, where the SlimeMech spawns (enemies update only in view);
     # its ceiling is one-way (3) so the falling mech passes it.
-    'liftScene-MechFight': (20, 11, 8, [door(0, 256, 444), obj('Lifter', 0, 0),
+    'liftScene-MechFight': (20, 11, 8, [door(0, 256, 444),
                                         obj('LiftSceneController', 0, 0)], [], 3),
-    'liftScene-Bottom': (21, 12, 8, [door(90, 256, 444), obj('Lifter', 0, -320, velocityY=4)], []),
+    'liftScene-Bottom': (21, 12, 8, [door(90, 256, 444)], []),
     # The tram (Game1.LoadLevel) carries the player right past x 1280 into the invisible door to tram-room.
     'tram-start': (26, 12, 10, [door(0, 256, 576), obj('invisibleDoor', 1280, 448, doorNumberID=1,
                                 nextLevelNameID='tram-room.tmx', sizeX=128, sizeY=128)], []),

@@ -157,6 +157,16 @@ namespace SYSAZA.Tests
         }
 
         [Fact]
+        public void TheLitTriggerTakesTheLiftDownToTheMechFight()
+        {
+            Play("liftScene-Top.tmx");
+            Assert.True(Wait(() => P.onGround, 100));
+            Game1.CurrentLevel.LevelObjects.OfType<BeamDoorTrigger>().Single().ON = true; // as a shot lights it
+            Assert.True(Wait(() => Room == "liftScene-MechFight.tmx", 3000), "in " + Room + " at " + P.position);
+            Assert.Single(Game1.CurrentLevel.LevelObjects.OfType<Lifter>());
+        }
+
+        [Fact]
         public void LaurensControllerMovesTheArenaPlatformsWithThePlayerOnThem()
         {
             Play("boss-room-lauren.tmx");
