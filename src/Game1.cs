@@ -346,9 +346,10 @@ namespace SYSAZA
             player.hyperTubing = player.hyperTubing && door == 42 && tube != null;
             player.startPosition = player.position;
             player.velocity = Vector2.Zero;
-            // Entering a door turned him to face it; he arrives facing the room, off any lift he rode out.
+            // Entering a door turned him to face it; he arrives facing the room, off any lift or pipe he rode
+            // out (from a pipe, MarioTubeOffset lifts him out of the floor).
             player.facingBack = false;
-            player.elevating = door == 666;
+            player.elevating = false;
             // A death reload in release play: the player comes back at the regen point a life less.
             if (player.deathTimer > 0)
             {

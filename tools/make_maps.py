@@ -17,7 +17,20 @@ def obj(name, x, y, **p):
 
 
 HOLO = obj('NPC_LaurenHologram', 640, 384)
-# room: (width, height, floor row or None, objects, enemies [(name, x, y)], [ceiling value])
+
+
+def station(x=512):
+    # A hyper-tube station: arriving by tube (door 42) rides down into its tube.
+    return (21, 12, 10, [obj('hyperTube', x, 576)], [])
+
+
+def pipe_room():
+    # MTube pulls the player down through the floor to the other pipe room; door 666 is where he rises out of it.
+    return (21, 12, 10, [door(0, 128, 576), obj('MTube', 640, 576), door(666, 660, 636)], [])
+
+
+# room: (width, height, floor row or None, objects, enemies [(name, x, y)], [ceiling value], [open right],
+#        [extra collision runs (row, first column, last column, value)])
 ROOMS = {
     'captains-quarters': (21, 12, 10, [door(42, 256, 576), door(1, 1088, 576, 'bridge_v2.tmx')], []),
     'bridge_v2': (21, 12, 10, [door(1, 1088, 576, 'captains-quarters.tmx')], []),
@@ -59,8 +72,17 @@ ROOMS = {
     'barracks-0': (21, 12, 10, [door(0, 128, 576), obj('infoNode', 256, 576, INGid=1, INpages=1),
                                 obj('keypad', 400, 608), obj('hyperTube', 512, 576), obj('checkPoint', 640, 616),
                                 obj('npc', 768, 576, totalTalks=1, talkP1=403), obj('RecordPlayer', 1024, 576),
-                                obj('KickstarterComputer', 1152, 576)], []),
+                                obj('KickstarterComputer', 1152, 576)], [], 1, False,
+                   # a ladder (2) up to a solid ledge on the right, and a one-way platform (3) to drop through
+                   [(7, 14, 19, 1), (7, 13, 13, 2), (8, 13, 13, 2), (9, 13, 13, 2), (8, 4, 6, 3)]),
+    # Globaler's default regen point (448, 748) stands over this floor: a continue or death reload before any checkpoint.
+    'medical-bay': (21, 15, 13, [door(1, 1088, 768, 'bridge_v2.tmx')], []),
+    'intro-interior-2-bad-v1': pipe_room(),
+    't-extra-1': pipe_room(),
 }
+# The hyper-tube stations of HyperTubeMenu.levelNames (barracks-0 and tram-end above hold tubes too).
+for _n in ['bad-elevator', 'lower-deck-1-7', 'lower-deck-1-23', 'barracks-19', 'final-0', 'final-28-hyperTube', 'final-26-cutscene']:
+    ROOMS[_n] = station()
 
 HEAD = '<?xml version="1.0" encoding="UTF-8"?>\n<map version="1.0" orientation="orthogonal" width="%d" height="%d" tilewidth="16" tileheight="16">\n'
 TILESETS = ''.join('<tileset firstgid="%d" name="ts0%d" tilewidth="16" tileheight="16"><image source="ts0%d.png" width="960" height="960"/></tileset>\n'
@@ -83,7 +105,7 @@ def group(name, items):
     return '<objectgroup name="%s">\n%s</objectgroup>\n' % (name, ''.join(items))
 
 
-def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False):
+def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False, runs=()):
     coll = [[0] * w for _ in range(h)]
     for r in range(h):
         for c in range(w):
@@ -91,6 +113,8 @@ def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False):
                 coll[r][c] = 1
             elif r == 0:
                 coll[r][c] = ceiling
+    for r, c0, c1, v in runs:
+        coll[r][c0:c1 + 1] = [v] * (c1 + 1 - c0)
     art = [[1 if c else 0 for c in r] for r in coll]  # placeholder tile where the room is solid
     blank = [[0] * w for _ in range(h)]
     out = [HEAD % (w, h), TILESETS]

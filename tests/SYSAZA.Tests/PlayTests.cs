@@ -223,15 +223,26 @@ namespace SYSAZA.Tests
             Assert.Equal(6, Game1.HyperTuber.SelectedLocation);
             Tap(Keys.Down); // onto a locked station: back to the first
             Assert.Equal(0, Game1.HyperTuber.SelectedLocation);
-            for (int i = 0; i < 3; i++) Tap(Keys.Down);
-            Assert.Equal(3, Game1.HyperTuber.SelectedLocation); // Barracks Room 4
-            Tap(Keys.Enter); Assert.True(Wait(() => Game1.CurrentLevel.name == "barracks-0.tmx" && !P.hyperTubing, 600));
+            Tap(Keys.Enter); Assert.True(Wait(() => Game1.CurrentLevel.name == "bad-elevator.tmx" && !P.hyperTubing, 600)); // Upper Deck
             var tube = Obj<HyperTube>();
             Assert.Equal(tube.Position, P.position); // down its tube
-            StandAt(tube.Position.X); Tap(Keys.Space); Assert.Equal(3, Game1.HyperTuber.SelectedLocation);
+            StandAt(tube.Position.X); Tap(Keys.Space); Assert.Equal(0, Game1.HyperTuber.SelectedLocation);
             Tap(Keys.Enter); // the station the player is at is refused
             Assert.True(Game1.HyperTuber.isShowing);
             Tap(Keys.Back); Assert.False(Game1.HyperTuber.isShowing);
+        }
+
+        [Fact]
+        public void DownInAPipeCarriesThePlayerToTheOtherPipeRoomAndOutOfItsPipe()
+        {
+            Play("t-extra-1.tmx");
+            StandAt(Obj<MTube>().Position.X); Tap(Keys.Down); Assert.True(P.elevating);
+            Assert.True(Wait(() => Game1.CurrentLevel.name == "intro-interior-2-bad-v1.tmx" && Game1.fadeAlpha == 0, 600));
+            Assert.True(Wait(() => P.MarioTubeOffset == 0, 200), "at " + P.position); // up out of the pipe
+            Assert.True(Wait(() => P.onGround && P.position.Y == Obj<MTube>().Position.Y, 60), "at " + P.position); // on the floor
+            Assert.False(P.elevating);
+            Tap(Keys.Down); // and back
+            Assert.True(Wait(() => Game1.CurrentLevel.name == "t-extra-1.tmx", 600));
         }
 
         [Fact]

@@ -69,8 +69,9 @@ namespace SYSAZA.Tests
             var g = Game1.Globals;
             var p = Game1.player;
             g.CurrentObjective = Globaler.MainGameObjective.intro_getGun;
-            g.lastSavedLevel = "bridge_v2.tmx";
-            g.playerRegenPosition = new Microsoft.Xna.Framework.Vector2(640, 448);
+            var fresh = new Globaler(); // before any checkpoint: the default room and regen point
+            g.lastSavedLevel = fresh.lastSavedLevel;
+            g.playerRegenPosition = fresh.playerRegenPosition;
             g.inventory.Clear();
             g.inventory.AddRange(new[] { 0, 3 });
             p.Lives = 9;
@@ -84,9 +85,9 @@ namespace SYSAZA.Tests
 
             ToSlot(2);
             Press(Keys.Enter);
-            Assert.True(Until(() => State is GameState_Playing && !Get<bool>(Game, "enteringPlay") && Game1.CurrentLevel?.name == "bridge_v2.tmx", 120));
+            Assert.True(Until(() => State is GameState_Playing && !Get<bool>(Game, "enteringPlay") && Game1.CurrentLevel?.name == "medical-bay.tmx", 120));
             p = Game1.player;
-            Assert.Equal(new Microsoft.Xna.Framework.Vector2(640, 448), p.startPosition);
+            Assert.Equal(new Microsoft.Xna.Framework.Vector2(448, 748), p.startPosition);
             Assert.Equal(Globaler.MainGameObjective.intro_getGun, g.CurrentObjective);
             Assert.Equal(10, p.Lives); // a continue gives one life more
             Assert.IsType<Gun_TriGun>(Assert.Single(p.GunsHas));
@@ -95,7 +96,8 @@ namespace SYSAZA.Tests
             Assert.False(Game1.GENDER);
             Assert.Contains("Rexanna", Get<Texture2D>(p, "spritesheet").Name);
             Assert.Equal("bgMusic_001", Game1.CurrentMusic.Name);
-            Assert.True(Until(() => Game1.fadeAlpha == 0));
+            Assert.True(Until(() => Game1.fadeAlpha == 0 && p.onGround));
+            Assert.Equal(448, p.position.X); // stands where it was saved
         }
 
         [Fact]
