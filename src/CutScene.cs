@@ -383,6 +383,9 @@ namespace SYSAZA
                     // The return keeps the general lastPlayingSong swap below from also running.
                     if (Game1.CurrentLevel.name == "bad-cryoRoom2.tmx" && Game1.CurrentMusic.Name != "bgMusic_002")
                     {
+                        // Out of the tube: the room's script starts the dying scientist's talk.
+                        if (Game1.Globals.CurrentObjective == Globaler.MainGameObjective.pre_GetOutTube)
+                            Game1.Globals.CurrentObjective = Globaler.MainGameObjective.pre_SayHelloAnybody;
                         // The old cue is stopped and disposed before it is replaced, so only one
                         // music cue stays referenced.
                         Game1.CurrentMusic.Stop(AudioStopOptions.Immediate);

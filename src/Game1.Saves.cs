@@ -145,12 +145,12 @@ namespace SYSAZA
         }
 
         /// <summary>
-        /// The editors' "Save As": asks on the console the game was started from and blocks until a
+        /// The editors' "Save As" and L's room to load: asks on the console the game was started from and blocks until a
         /// line comes. Empty or end of input cancels (""). Callers add ".tmx" when it is missing.
         /// </summary>
         public static string Save()
         {
-            Console.Write("Save map as (empty = cancel): ");
+            Console.Write("Map file name (empty = cancel): ");
             Console.Out.Flush();
             return (Console.In.ReadLine() ?? "").Trim();
         }

@@ -367,7 +367,9 @@ namespace SYSAZA
                 Globals.CurrentObjective = (Globaler.MainGameObjective)next;
                 MapUpdated();
             }
-            // Commando's platforms stand in the room; the Lifter and Teleport fights track a boss that no trigger hands the health bar.
+            // No room starts with the last room's boss bar. Commando's platforms stand in the room; the Lifter and
+            // Teleport fights track a boss that no trigger hands the health bar.
+            gui.showBossHealthBar = false;
             foreach (Enemy e in CurrentLevel.Enemies)
             {
                 if (e is Boss_Commando c)
@@ -404,6 +406,9 @@ namespace SYSAZA
                     CurrentLevel.LevelObjects.Add(new TBarPlatform(new Vector2(i * 128 - 64, 14 * 64), i));
                 CurrentLevel.LevelObjects.AddRange(new LevelObject[] { new FinalRoomTubes(new Vector2(0, 480)), new FinalRoomTubes(new Vector2(1216, 480)) });
             }
+            // After Lauren's fall Rex wakes in his bed; once the objective is over, the scene starts Ada's talk (701).
+            else if (name == "captains-quarters-final.tmx")
+                blankAnimations.Add(new BlankAnimation(2));
             StarGenerator = name.Contains("space-corridor") ? new CorridorStarGenerator(true) : new CorridorStars();
             Camera.Snap(player.position + new Vector2(32, 32), 1f);
             Camera.Update(player.position + new Vector2(32, 32));

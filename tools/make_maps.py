@@ -100,6 +100,8 @@ def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False):
     items = []
     for n, x, y, props in objs:
         assert x % 4 == 0 and y % 4 == 0, (name, n)
+        if n == 'npc':  # NPC.cs walks to its three waypoints (world px, unscaled): all at its own spot, it stays there
+            props = props + [('wayPointPos%d%s' % (i, a), v) for i in (1, 2, 3) for a, v in (('X', x), ('Y', y))]
         p = ''.join('<property name="%s" value="%s"/>' % (k, val(v).replace('@', name + '.tmx')) for k, v in props)
         items.append('<object name="%s" x="%d" y="%d"%s\n' % (n, x // 4, y // 4,
                      '><properties>%s</properties></object>' % p if p else '/>'))
