@@ -33,7 +33,6 @@ namespace SYSAZA.Tests
             // As the menu's own entries do (GameState_Menu.cs:2281); pause's Exit To Main Menu leaves isPaused set.
             Game1.pauser.isPaused = false;
             Game1.GameOver = 0;
-            Game1.gui.showBossHealthBar = false; // left from an earlier fight: nothing resets it
             Game1.Globals.CurrentObjective = objective;
             Game1.fadeNewLevelName = room;
             Game1.fadeNewDoorNumber = door;
@@ -134,6 +133,12 @@ namespace SYSAZA.Tests
                 return e.Health < health;
             }, 3000);
             Assert.True(hurt, "health " + e.Health + "/" + health);
+            P.Lives = 0; // the fight lost: game over, Continue, and the next room has no boss bar
+            P.Die();
+            Assert.True(Wait(() => Game1.GameOver > 254, 3000), "GameOver " + Game1.GameOver);
+            Press(Keys.Space);
+            Assert.True(Wait(() => Room == "game-over-respawn.tmx" && Game1.fadeAlpha == 0));
+            Assert.False(Game1.gui.showBossHealthBar);
         }
 
         [Fact]

@@ -269,13 +269,16 @@ namespace SYSAZA.Tests
         }
 
         [Fact]
-        public void ClosingTheCryoTubeFromInsidePlaysDeepSpaceIntoTheBadCryoRoom()
+        public void AdasTalkOpensTheCryoTubeAndClosingItFromInsidePlaysDeepSpaceIntoTheDyingScientistsTalk()
         {
             Play("cryoRoom2.tmx");
             var g = Game1.Globals;
-            g.CurrentObjective = Globaler.MainGameObjective.intro_GetInCryoTube;
+            g.CurrentObjective = Globaler.MainGameObjective.intro_TalkToAdaInCryoRoom;
             var tube = Obj<CryoTube>();
-            StandAt(Obj<NPC>().Position.X - 32); Tap(Keys.Space); Assert.True(tube.opening); // Ada opens it
+            float ada = Obj<NPC>().Position.X;
+            Run(300); // she keeps to her spot
+            StandAt(ada - 32); Tap(Keys.Space); Assert.True(tube.opening); // Ada opens it
+            Assert.Equal(Globaler.MainGameObjective.intro_GetInCryoTube, g.CurrentObjective);
             for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
             Assert.True(Wait(() => tube.lidOffset <= -128, 200));
             StandAt(tube.Position.X + 32); Tap(Keys.Space); // inside it: interact closes the lid over him
@@ -285,25 +288,30 @@ namespace SYSAZA.Tests
             Frames(2); // the starfield is drawn
             Assert.True(Wait(() => !Game1.CutSceneController.PLAYING, 900));
             Assert.Equal("bgMusic_002", Game1.CurrentMusic.Name);
+            Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 120), "no talk"); // Rex wakes; the dying scientist's talk
+            Assert.Equal(Globaler.MainGameObjective.pre_TalkToDyingScientist, g.CurrentObjective);
             g.CurrentObjective = 0;
         }
 
         [Fact]
-        public void CreditsSkipOnTheSecondSelectIntoTheTeaserScene()
+        public void TheEndingRunsFromTheBedSceneThroughTheMedalSceneToTheCreditsAndSkipsIntoTheTeaserScene()
         {
-            Play("captains-quarters.tmx", 42);
+            Game1.Globals.CurrentObjective = Globaler.MainGameObjective.over; // as Lauren's death leaves it
+            Play("captains-quarters-final.tmx");
             Steam.Clear();
             Game1.Achievementer = new Achievements_Steam();
-            Game1.Crediter.isShowing = true; // as the final dialogue's step 35 starts them
-            Game1.CurrentMusic.Stop(AudioStopOptions.Immediate);
-            Game1.CurrentMusic = Game1.soundBank.GetCue("bgMusic_403");
-            Game1.CurrentMusic.Play();
+            Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 600), "no wake-up talk"); // Ada, once he is out of bed
+            for (int i = 0; i < 300 && !Game1.Crediter.isShowing; i++) Tap(Keys.Space); // her talk, the medal scene's speech
+            Assert.True(Game1.Crediter.isShowing);
+            Assert.True(Obj<FinalSceneController>().stage == 1 && Game1.CurrentMusic.Name == "bgMusic_403");
+            Game1.Globals.CurrentObjective = 0;
             Frames(1); Assert.True(Wait(() => Game1.Crediter.whipeFrame >= 9, 120));
             Assert.Contains("a17_FinishGame", Steam); // the wipe's end counts a finished game
             Tap(Keys.Enter); Assert.Equal((true, false), (Get<bool>(Game1.Crediter, "skipMenu"), Game1.fadeOut));
             Tap(Keys.Enter); Assert.Equal(("teaserScene.tmx", 666), (Game1.fadeNewLevelName, Game1.fadeNewDoorNumber));
             Assert.True(Wait(() => Game1.CurrentLevel.name == "teaserScene.tmx", 120));
             Assert.False(Game1.Crediter.isShowing);
+            Assert.True(Wait(() => State is GameState_Menu, 3000), "at " + P.position); // the teaser ends at the menu
         }
 
         [Theory]
