@@ -17,21 +17,29 @@ def obj(name, x, y, **p):
 
 
 HOLO = obj('NPC_LaurenHologram', 640, 384)
-# room: (width, height, floor row or None, objects, enemies [(name, x, y)], [ceiling value])
+# room: (width, height, floor row or None, objects, enemies [(name, x, y)], [ceiling value, open right, left column])
 ROOMS = {
     'captains-quarters': (21, 12, 10, [door(42, 256, 576), door(1, 1088, 576, 'bridge_v2.tmx')], []),
     'bridge_v2': (21, 12, 10, [door(1, 1088, 576, 'captains-quarters.tmx')], []),
     'game-over-respawn': (21, 12, 8, [door(1, 1088, 448, 'bridge_v2.tmx')], []),
     'captains-quarters-final': (21, 12, 10, [door(0, 640, 576)], []),
     'teaserScene': (22, 24, 23, [door(0, 1280, 1396), door(666, 1280, 1396)], []),
-    'boss-room-slime': (28, 12, 9, [door(0, 192, 512)], []),
+    # Boss_Slime opens the Cocoons as it loses health and, dead, the PillarDoor right of x 1280.
+    'boss-room-slime': (28, 12, 9, [door(0, 192, 512), obj('pillarDoor', 1536, 384)] + [
+        obj('Cocoon', 320 + 256 * i, 192) for i in range(5)], []),
     # Dialoguer drops the Enforcer in from above (y -200): a one-way ceiling (3) lets it through.
     'boss-room-enforcer': (26, 12, 10, [door(0, 192, 576), HOLO], [], 3),
-    # Electro and Lifter stand where EnemyTypes.ReturnEnemy builds them; Electro only updates in view.
-    'boss-room-electroBot': (28, 12, 10, [door(0, 896, 576), HOLO], [('Boss_Electro', 1280, 344)]),
+    # Electro and Lifter stand where EnemyTypes.ReturnEnemy builds them, in one-screen arenas from x 640 (Electro
+    # only updates in view). Its column attack fires lightning column i (ceiling to floor) over the player's X band i
+    # (200 px from 904).
+    'boss-room-electroBot': (30, 12, 10, [door(0, 896, 576), obj('NPC_LaurenHologram', 768, 384)] + [
+        obj('lightningColumn', 768 + 200 * i, 184, LCGid=i) for i in range(5)], [('Boss_Electro', 1280, 344)], 1, False, 10),
     'boss-room-commando': (26, 12, 9, [door(0, 192, 512), obj('NPC_LaurenHologram', 640, 320)],
                            [('Boss_Commando', 896, 524)]),
-    'boss-room-lifterBot': (29, 12, 10, [door(0, 192, 576)], [('Boss_Lifter', 1600, 320)]),
+    # The fight runs the belts (still until then) on the floor right at the boss, whose ground smash reaches the
+    # belts' top; its ceiling slams jolt the WasteTubes hanging where the debris never falls.
+    'boss-room-lifterBot': (30, 12, 10, [door(0, 768, 512), obj('WasteTube', 896, 64), obj('WasteTube', 1152, 64)] + [
+        obj('conveyor', 704 + 192 * i, 576, velocityX=0) for i in range(6)], [('Boss_Lifter', 1600, 320)], 1, False, 10),
     'boss-room-teleporter': (26, 12, 10, [door(0, 1216, 576)] + [
         obj('RotatingPlatform', 160 + 288 * i, 320 + 128 * (i % 2 == 0), RPlength=0) for i in range(5)],
         [('Boss_Teleport', 992, 608)]),
@@ -60,6 +68,11 @@ ROOMS = {
                                 obj('keypad', 400, 608), obj('hyperTube', 512, 576), obj('checkPoint', 640, 616),
                                 obj('npc', 768, 576, totalTalks=1, talkP1=403), obj('RecordPlayer', 1024, 576),
                                 obj('KickstarterComputer', 1152, 576)], []),
+    # At barracks_talkToAdaTyler, walking past x 690 runs Tyler's talk (667), whose last line throws the grenades
+    # (Dialoguer trigger 14) from x 950 down onto the player. His waypoints (world px) keep him at his spot.
+    'barracks-prison-1': (21, 12, 8, [door(0, 128, 448), obj('npc', 896, 448, spriteNumber=15, totalTalks=1, talkP1=242,
+                                      wayPointPos1X=896, wayPointPos1Y=448, wayPointPos2X=864, wayPointPos2Y=448,
+                                      wayPointPos3X=928, wayPointPos3Y=448)], []),
 }
 
 HEAD = '<?xml version="1.0" encoding="UTF-8"?>\n<map version="1.0" orientation="orthogonal" width="%d" height="%d" tilewidth="16" tileheight="16">\n'
@@ -83,11 +96,14 @@ def group(name, items):
     return '<objectgroup name="%s">\n%s</objectgroup>\n' % (name, ''.join(items))
 
 
-def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False):
+def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False, left=0):
+    # left > 0: the room is columns left..w-1 of a grid one column wider and empty around it, so Level's camera
+    # bounds (the run of solid cells from the first one) hold the room alone.
+    w, l = w + (left > 0), w
     coll = [[0] * w for _ in range(h)]
     for r in range(h):
-        for c in range(w):
-            if c == 0 or (c == w - 1 and not open_right) or (floor is not None and r >= floor):
+        for c in range(left, l):
+            if c == left or (c == l - 1 and not open_right) or (floor is not None and r >= floor):
                 coll[r][c] = 1
             elif r == 0:
                 coll[r][c] = ceiling

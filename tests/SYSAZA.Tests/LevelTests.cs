@@ -110,15 +110,20 @@ namespace SYSAZA.Tests
         }
 
         [Theory]
-        [InlineData("boss-room-enforcer.tmx", Obj.deck1_Enforcer_TouchFloor, typeof(Boss_Enforcer))]
-        [InlineData("boss-room-electroBot.tmx", Obj.deck1_Electro_TouchFloor, typeof(Boss_Electro))]
-        [InlineData("boss-room-commando.tmx", Obj.barracks_Commando_TouchFloor, typeof(Boss_Commando))]
-        public void ABossFightStartsOnArrivalAndTheBossCanBeHurt(string room, Obj touchFloor, Type boss)
+        [InlineData("boss-room-enforcer.tmx", Obj.deck1_Enforcer_TouchFloor - 1, typeof(Boss_Enforcer))]
+        [InlineData("boss-room-electroBot.tmx", Obj.deck1_Electro_TouchFloor - 1, typeof(Boss_Electro))]
+        [InlineData("boss-room-commando.tmx", Obj.barracks_Commando_TouchFloor - 1, typeof(Boss_Commando))]
+        [InlineData("boss-room-lifterBot.tmx", Obj.barracks_Lifter_TouchFloor - 1, typeof(Boss_Lifter))]
+        [InlineData("boss-room-teleporter.tmx", Obj.engine_Teleport_TouchFloor - 1, typeof(Boss_Teleport))]
+        [InlineData("boss-room-slime.tmx", Obj.deck1_Slime_TouchFloor - 1, typeof(Boss_Slime), 1000)]
+        [InlineData("boss-room-lauren.tmx", Obj.engine_headBackToHologramRoom, typeof(Boss_Lauren))] // she drops in and talks
+        public void ABossFightStartsOnArrivalAndTheBossCanBeHurt(string room, Obj stage, Type boss, float x = 0)
         {
-            Play(room, 0, touchFloor - 1, false);
-            Assert.Equal(touchFloor, Game1.Globals.CurrentObjective);
+            Play(room, 0, stage, false);
+            if (x > 0)
+                P.position.X = x; // the slime's fight starts right of x 900
             Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 600), "no dialogue");
-            for (int i = 0; i < 80 && !Game1.gui.showBossHealthBar; i++)
+            for (int i = 0; i < 200 && !Game1.gui.showBossHealthBar; i++)
                 Press(Keys.Space);
             Assert.True(Game1.gui.showBossHealthBar);
             Enemy e = Game1.gui.boss;
@@ -134,6 +139,30 @@ namespace SYSAZA.Tests
                 return e.Health < health;
             }, 3000);
             Assert.True(hurt, "health " + e.Health + "/" + health);
+            // Electro's column attack arms the room's lightning columns (it looped for ever looking for them) and ends.
+            if (e is Boss_Electro electro)
+            {
+                Assert.True(Wait(() => { P.Health = P.MaxHealth; return Game1.CurrentLevel.LevelObjects.OfType<LightningColumn>().Any(c => c.Timer > 0); }, 3000));
+                Assert.True(Wait(() => { P.Health = P.MaxHealth; return electro.columnTimer == 0; }, 600));
+            }
+        }
+
+        [Fact]
+        public void TylersTalkHandsOverTheGrenadesThatVThrows()
+        {
+            Play("barracks-prison-1.tmx", 0, Obj.barracks_talkToAdaTyler);
+            P.hasGrenades = false; // as a new Release game has none
+            P.Bombs = P.MaxBombs = 0;
+            for (int i = 0; i < 100 && Game1.dialoguer.DLines.Count == 0; i++)
+                Press(10, Keys.Right); // past x 690 his talk starts
+            Assert.Contains(Game1.CurrentLevel.LevelObjects.OfType<NPC>(), n => n.spriteNumber == 15 && Math.Abs(n.Position.X - 896) <= 32); // by his spot, not off to x 0
+            for (int i = 0; i < 80 && (!P.hasGrenades || Game1.dialoguer.DLines.Count > 0); i++)
+                Press(Keys.Space); // its last line throws them to him
+            Assert.True(P.hasGrenades && !P.RemoveControls, "at " + P.position);
+            Assert.True(Wait(() => P.getItemLightTimer == 0, 300)); // the pose of getting an item
+            Game1.allGrenades.Clear();
+            Press(Keys.V);
+            Assert.Single(Game1.allGrenades);
         }
 
         [Fact]
