@@ -340,16 +340,15 @@ namespace SYSAZA
                         player.position = new Vector2(leftEdge ? v.Position.X + v.Size.X + 16 : v.Position.X - 80, v.Position.Y + v.Size.Y - 64);
                     }
                 }
-                if (door == 666)
-                    player.MarioTubeOffset = 63;
             }
             player.hyperTubing = player.hyperTubing && door == 42 && tube != null;
             player.startPosition = player.position;
             player.velocity = Vector2.Zero;
-            // Entering a door turned him to face it; he arrives facing the room, off any lift or pipe he rode
-            // out (from a pipe, MarioTubeOffset lifts him out of the floor).
+            // Entering a door turned him to face it; he arrives facing the room, off any lift he rode out. From a
+            // pipe (door 666) he rises out of the room's MTube; where there is none (the teaser) its script moves him.
             player.facingBack = false;
-            player.elevating = false;
+            player.elevating = door == 666 && !CurrentLevel.LevelObjects.OfType<MTube>().Any();
+            player.MarioTubeOffset = door == 666 && !player.elevating ? 63 : 0;
             // A death reload in release play: the player comes back at the regen point a life less.
             if (player.deathTimer > 0)
             {

@@ -323,6 +323,7 @@ namespace SYSAZA.Tests
             Assert.True(Wait(() => Game1.CurrentLevel.name == "teaserScene.tmx", 120));
             Assert.False(Game1.Crediter.isShowing);
             Assert.True(Wait(() => State is GameState_Menu, 3000), "at " + P.position); // the teaser ends at the menu
+            Assert.Empty(Game1.dialoguerFree.DLines); // its talk ran once: none is left to send the next game back
         }
 
         [Theory]
