@@ -347,8 +347,9 @@ namespace SYSAZA
             // Entering a door turned him to face it; he arrives facing the room, off any lift he rode out. From a
             // pipe (door 666) he rises out of the room's MTube; where there is none (the teaser) its script moves him.
             player.facingBack = false;
-            player.elevating = door == 666 && !CurrentLevel.LevelObjects.OfType<MTube>().Any();
-            player.MarioTubeOffset = door == 666 && !player.elevating ? 63 : 0;
+            bool pipe = door == 666 && CurrentLevel.LevelObjects.OfType<MTube>().Any();
+            player.elevating = door == 666 && !pipe;
+            player.MarioTubeOffset = pipe ? 63 : 0;
             // A death reload in release play: the player comes back at the regen point a life less.
             if (player.deathTimer > 0)
             {

@@ -120,11 +120,11 @@ def group(name, items):
 def room(name, w, h, floor, objs, enemies, ceiling=1, open_right=False, left=0, runs=()):
     # left > 0: the room is columns left..w-1 of a grid one column wider and empty around it, so Level's camera
     # bounds (the run of solid cells from the first one) hold the room alone.
-    w, l = w + (left > 0), w
+    right, w = w - 1, w + (left > 0)
     coll = [[0] * w for _ in range(h)]
     for r in range(h):
-        for c in range(left, l):
-            if c == left or (c == l - 1 and not open_right) or (floor is not None and r >= floor):
+        for c in range(left, right + 1):
+            if c == left or (c == right and not open_right) or (floor is not None and r >= floor):
                 coll[r][c] = 1
             elif r == 0:
                 coll[r][c] = ceiling
