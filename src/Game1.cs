@@ -360,8 +360,10 @@ namespace SYSAZA
             string name = CurrentLevel.name;
             if (!Globals.discoveredLevels.Contains(name))
                 Globals.discoveredLevels.Add(name);
-            // Reaching the room of a boss's *_TouchFloor stage, one stage before, arms its fight.
-            int next = (int)Globals.CurrentObjective + 1;
+            // Reaching the room of a boss's *_TouchFloor stage, one stage before, arms its fight; so does coming
+            // back into it while that fight has started (a lost fight), so the room's script starts it again.
+            string stage = Globals.CurrentObjective.ToString();
+            int next = (int)Globals.CurrentObjective + (stage.EndsWith("_StartFight") ? -1 : stage.EndsWith("_Fighting") ? -2 : 1);
             if (next < Globals.MainObjectiveLevels.Length && Globals.MainObjectiveLevels[next] == name
                 && ((Globaler.MainGameObjective)next).ToString().EndsWith("_TouchFloor"))
             {

@@ -82,9 +82,8 @@ namespace SYSAZA
                 SelectedLocation -= 1;
                 if (SelectedLocation < 0)
                 {
-                    // Wrapping below 0 picks the highest unlocked index, checked downward from 7.
-                    // If nothing is unlocked, SelectedLocation stays at -1, and the arrays are
-                    // then indexed with it.
+                    // Wrapping below 0 picks the highest unlocked index, checked downward from 7;
+                    // with nothing unlocked it goes back to 0, as Down does.
                     if (locationUnlocked[7])
                         SelectedLocation = 7;
                     else if (locationUnlocked[6])
@@ -99,7 +98,7 @@ namespace SYSAZA
                         SelectedLocation = 2;
                     else if (locationUnlocked[1])
                         SelectedLocation = 1;
-                    else if (locationUnlocked[0])
+                    else
                         SelectedLocation = 0;
                 }
             }

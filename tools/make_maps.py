@@ -75,7 +75,8 @@ ROOMS = {
     # Ada's talk (22) opens the tube; closing it from inside moves on to bad-cryoRoom2 (Scripter_Levels).
     'cryoRoom2': (21, 12, 10, [door(0, 128, 576), obj('npc', 384, 576, totalTalks=1, talkP1=22),
                                obj('cryoTube', 768, 556)], []),
-    'bad-cryoRoom2': (21, 12, 10, [door(0, 768, 576)], []),
+    # Dr. Brown's talk (220) ends on trigger 30, which moves the stage on to pre_HeadToLowerDeck.
+    'bad-cryoRoom2': (21, 12, 10, [door(0, 768, 576), obj('npc', 1024, 576, totalTalks=1, talkP1=220)], []),
     # Hyper-tube station 3 ("Barracks Room 4"), holding one of each interactive object.
     'barracks-0': (21, 12, 10, [door(0, 128, 576), obj('infoNode', 256, 576, INGid=1, INpages=1),
                                 obj('keypad', 400, 608), obj('hyperTube', 512, 576), obj('checkPoint', 640, 616),

@@ -150,6 +150,14 @@ namespace SYSAZA.Tests
             Press(Keys.Space);
             Assert.True(Wait(() => Room == "game-over-respawn.tmx" && Game1.fadeAlpha == 0));
             Assert.False(Game1.gui.showBossHealthBar);
+            if (e is Boss_Enforcer) // its room entered again (the debug jump): the lost fight starts again
+            {
+                Press(Keys.D1, Keys.D2);
+                Assert.True(Wait(() => Room == room && Game1.dialoguer.DLines.Count > 0, 600), "no talk in " + Room);
+                for (int i = 0; i < 200 && !Game1.gui.showBossHealthBar; i++)
+                    Press(Keys.Space);
+                Assert.True(Game1.gui.showBossHealthBar);
+            }
         }
 
         [Fact]
@@ -281,7 +289,7 @@ namespace SYSAZA.Tests
         [InlineData("boss-room-lifterBot.tmx", Obj.barracks_Lifter_TouchFloor)]
         [InlineData("boss-room-teleporter.tmx", Obj.engine_Teleport_TouchFloor)]
         [InlineData("tram-room.tmx", Obj.engine_Crusher_TouchFloor)]
-        public void TouchFloorIsSetOnlyOnArrivingInItsRoomFromTheStageBefore(string room, Obj touchFloor)
+        public void TouchFloorIsSetOnArrivingInItsRoomFromTheStageBeforeOrItsLostFight(string room, Obj touchFloor)
         {
             Obj Arrive(string level, Obj from)
             {
@@ -294,7 +302,8 @@ namespace SYSAZA.Tests
             Assert.Equal(room, Game1.Globals.MainObjectiveLevels[(int)touchFloor]);
             Assert.Equal(touchFloor, Arrive(room, touchFloor - 1));
             Assert.Equal(touchFloor - 2, Arrive(room, touchFloor - 2));
-            Assert.Equal(touchFloor + 1, Arrive(room, touchFloor + 1));
+            Assert.Equal((touchFloor, touchFloor), (Arrive(room, touchFloor + 1), Arrive(room, touchFloor + 2))); // a lost fight
+            Assert.Equal(touchFloor + 3, Arrive(room, touchFloor + 3)); // the boss dead
             Assert.Equal(touchFloor - 1, Arrive("captains-quarters.tmx", touchFloor - 1));
         }
 

@@ -217,8 +217,11 @@ namespace SYSAZA.Tests
             Play("tram-end.tmx", 9);
             Assert.True(Wait(() => !Game1.CurrentLevel.LevelObjects.OfType<TramPlatform>().Any() && P.onGround)); // the tram ride in
             Game1.HyperTuber.SelectedLocation = 0;
-            Game1.HyperTuber.locationUnlocked = new[] { true, true, true, true, true, true, true, false };
+            Game1.HyperTuber.locationUnlocked = new bool[8]; // as a new game leaves them
             StandAt(Obj<HyperTube>().Position.X); Tap(Keys.Space); Assert.True(Game1.HyperTuber.isShowing);
+            Tap(Keys.Up); Frames(1); // none unlocked: it stays on the first, and is drawn
+            Assert.Equal((0, true), (Game1.HyperTuber.SelectedLocation, Game1.HyperTuber.isShowing));
+            Game1.HyperTuber.locationUnlocked = new[] { true, true, true, true, true, true, true, false };
             Tap(Keys.Up); // below the first station: the last unlocked one
             Assert.Equal(6, Game1.HyperTuber.SelectedLocation);
             Tap(Keys.Down); // onto a locked station: back to the first
@@ -299,8 +302,13 @@ namespace SYSAZA.Tests
             Frames(2); // the starfield is drawn
             Assert.True(Wait(() => !Game1.CutSceneController.PLAYING, 900));
             Assert.Equal("bgMusic_002", Game1.CurrentMusic.Name);
-            Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 120), "no talk"); // Rex wakes; the dying scientist's talk
+            Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 120), "no talk"); // Rex wakes
             Assert.Equal(Globaler.MainGameObjective.pre_TalkToDyingScientist, g.CurrentObjective);
+            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            StandAt(Obj<NPC>().Position.X - 32); Tap(Keys.Space); // Dr. Brown's talk, whose last line moves the stage on
+            Assert.True(Game1.dialoguer.DLines.Count > 0, "no talk from Dr. Brown");
+            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            Assert.Equal(Globaler.MainGameObjective.pre_HeadToLowerDeck, g.CurrentObjective);
             g.CurrentObjective = 0;
         }
 
