@@ -55,6 +55,9 @@ namespace SYSAZA.Tests
 
         static void StandAt(float x) { P.position.X = x; P.velocity = Vector2.Zero; Run(2); }
 
+        /// <summary>Space through the talk on screen, a line at a time.</summary>
+        static void TalkThrough() { for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space); }
+
         [Fact]
         public void PauseMenuOpensEachScreenAndMutesEffectsUntilResumed()
         {
@@ -207,7 +210,7 @@ namespace SYSAZA.Tests
             Assert.False(Game1.gui.showingKeypad || pad.isUsing);
             var npc = Obj<NPC>(); // NPC: talks on interact, the lines advance to the end
             StandAt(npc.Position.X - 32); Tap(Keys.Space); Assert.True(npc.isTalking && Game1.dialoguer.DLines.Count > 0);
-            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            TalkThrough();
             Assert.Empty(Game1.dialoguer.DLines);
         }
 
@@ -293,7 +296,7 @@ namespace SYSAZA.Tests
             Run(300); // she keeps to her spot
             StandAt(ada - 32); Tap(Keys.Space); Assert.True(tube.opening); // Ada opens it
             Assert.Equal(Globaler.MainGameObjective.intro_GetInCryoTube, g.CurrentObjective);
-            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            TalkThrough();
             Assert.True(Wait(() => tube.lidOffset <= -128, 200));
             StandAt(tube.Position.X + 32); Tap(Keys.Space); // inside it: interact closes the lid over him
             Assert.True(P.elevating && !tube.opening);
@@ -304,10 +307,10 @@ namespace SYSAZA.Tests
             Assert.Equal("bgMusic_002", Game1.CurrentMusic.Name);
             Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 120), "no talk"); // Rex wakes
             Assert.Equal(Globaler.MainGameObjective.pre_TalkToDyingScientist, g.CurrentObjective);
-            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            TalkThrough();
             StandAt(Obj<NPC>().Position.X - 32); Tap(Keys.Space); // Dr. Brown's talk, whose last line moves the stage on
             Assert.True(Game1.dialoguer.DLines.Count > 0, "no talk from Dr. Brown");
-            for (int i = 0; i < 30 && Game1.dialoguer.DLines.Count > 0; i++) Tap(Keys.Space);
+            TalkThrough();
             Assert.Equal(Globaler.MainGameObjective.pre_HeadToLowerDeck, g.CurrentObjective);
             g.CurrentObjective = 0;
         }
