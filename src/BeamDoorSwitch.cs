@@ -37,6 +37,7 @@ namespace SYSAZA
             panel = Game1.content.Load<Texture2D>("Sprites/LevelObjects/BeamDoor/Switches/panelOffOn-9x14-2");
             lights = Game1.content.Load<Texture2D>("Sprites/LevelObjects/BeamDoor/Switches/panelScreenAndLight-OffOn2s-4x7-10");
             ON = true;
+            number = num;
         }
 
         // Level Object Methods =========================================
