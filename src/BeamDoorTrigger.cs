@@ -73,6 +73,32 @@ namespace SYSAZA
                     }
                 }
             }
+
+            //save switch and door states
+            for (int i = 0; i < Game1.Globals.BeamDoor_Status.Count; i++)
+            {
+                if (Game1.Globals.BeamDoor_Status[i].LevelName == Game1.CurrentLevel.name)
+                {
+                    Game1.Globals.BeamDoor_Status.RemoveAt(i);
+                    i--;
+                }
+            }
+
+            foreach (LevelObject l in Game1.CurrentLevel.LevelObjects)
+            {
+                if (l is BeamDoor)
+                {
+                    Game1.Globals.BeamDoor_Status.Add(new ObjectListItem(Game1.CurrentLevel.name, ((BeamDoor)l).ON.ToString(), l.Position));
+                }
+                if (l is BeamDoorSwitch)
+                {
+                    Game1.Globals.BeamDoor_Status.Add(new ObjectListItem(Game1.CurrentLevel.name, ((BeamDoorSwitch)l).ON.ToString(), l.Position));
+                }
+                if (l is BeamDoorTrigger)
+                {
+                    Game1.Globals.BeamDoor_Status.Add(new ObjectListItem(Game1.CurrentLevel.name, ((BeamDoorTrigger)l).ON.ToString(), l.Position));
+                }
+            }
         }
 
 
