@@ -467,6 +467,7 @@ namespace SYSAZA
                         {
                             hoverVelocity.Y -= 0.1f;
                         }
+                        Position.Y += hoverVelocity.Y;
                         Row = 1;
                         if (Timer > 80)
                         {

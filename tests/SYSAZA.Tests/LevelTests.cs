@@ -206,6 +206,13 @@ namespace SYSAZA.Tests
             Game1.CurrentLevel.LevelObjects.OfType<BeamDoorTrigger>().Single().ON = true; // as a shot lights it
             Assert.True(Wait(() => Room == "liftScene-MechFight.tmx", 3000), "in " + Room + " at " + P.position);
             Assert.Single(Game1.CurrentLevel.LevelObjects.OfType<Lifter>());
+            Assert.True(Wait(() => Game1.CurrentLevel.Enemies.OfType<Boss_SlimeMech>().Any(), 600));
+            var mech = Game1.CurrentLevel.Enemies.OfType<Boss_SlimeMech>().Single();
+            // Falling out of its jump it hovers, bobbing between y 150 and 330 rather than rising to the ceiling.
+            (mech.onPattern, mech.currentAnimation, mech.Frame) = (2, Boss_SlimeMech.Animations.jump, 3);
+            (mech.Position, mech.Velocity) = (new Vector2(640, 200), new Vector2(0, 6));
+            Assert.True(Wait(() => { P.Health = P.MaxHealth; return mech.Position.Y > 300; }, 40), "mech at " + mech.Position);
+            Assert.Equal(Boss_SlimeMech.Animations.hover, mech.currentAnimation);
         }
 
         [Fact]
