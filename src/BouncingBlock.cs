@@ -69,7 +69,7 @@ namespace SYSAZA
             {
                 if (Game1.player.position.Y > Position.Y)
                 {
-                    Game1.player.position.Y = Position.Y;
+                    Game1.player.position.Y = Position.Y + 64;
                     // Caps upward speed at 12 while the player is under or inside the block.
                     if (Game1.player.velocity.Y < -12)
                     {
