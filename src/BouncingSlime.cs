@@ -220,8 +220,8 @@ namespace SYSAZA
                     }
                     // Type 2 tiles act as one-way tops: only the topmost tile of a stack lands the
                     // slime, and there is no side or underside collision. This reads the row
-                    // above, which needs i >= 1.
-                    if (Game1.CurrentLevel.Grid_Collision[i, j] == 2 && Game1.CurrentLevel.Grid_Collision[i - 1, j] != 2)
+                    // above when there is one; row 0 counts as topmost.
+                    if (Game1.CurrentLevel.Grid_Collision[i, j] == 2 && (i == 0 || Game1.CurrentLevel.Grid_Collision[i - 1, j] != 2))
                     {
                         two = new Rectangle(j * Game1.TileSize, i * Game1.TileSize, Game1.TileSize, Game1.TileSize);
                         if (enemy.Intersects(two))
