@@ -98,9 +98,9 @@ namespace SYSAZA
                 effect = SpriteEffects.FlipHorizontally;
             }
 
-            if (Velocity.Y < 0)
+            if (rotation != 0f)
             {
-                effect = effect | SpriteEffects.FlipHorizontally;
+                effect = Velocity.Y < 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
             }
 
             // Random scale from 4 to 7 each image makes the bolt flicker; trail images sit 2 and 4
