@@ -106,13 +106,13 @@ namespace SYSAZA
                 effect = SpriteEffects.FlipHorizontally;
             }
 
-            if (Velocity.Y < 0)
+            if (Velocity.Y < 0 && Velocity.Y * Velocity.Y > Velocity.X * Velocity.X)
             {
-                effect = effect | SpriteEffects.FlipHorizontally;
+                effect = SpriteEffects.None;
             }
 
-            // Upward travel overrides the rotation above with a quarter turn the other way.
-            if (Velocity.Y < 0)
+            // Mostly upward travel overrides the rotation above with a quarter turn the other way.
+            if (Velocity.Y < 0 && Velocity.Y * Velocity.Y > Velocity.X * Velocity.X)
             {
                 rotation = -MathHelper.PiOver2;
             }
