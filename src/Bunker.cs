@@ -72,6 +72,7 @@ namespace SYSAZA
                 && row == 0 && Frame < 1)
             {
                 Frame = 1;
+                Timer = 0;
             }
 
             //movement timer
@@ -81,7 +82,7 @@ namespace SYSAZA
             // the firing row.
             if (row == 0)
             {
-                if (Timer > 100)
+                if (Frame > 0 && Timer > 100)
                 {
                     Timer = 0;
                     Frame++;
