@@ -229,7 +229,7 @@ namespace SYSAZA {
               }
             }
             // one way platform
-            if (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2) {
+            if (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && (y == 0 || Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2)) {
               Rectangle rectangle_Tile = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
               // The bot can only land on the platform from above, so it passes through from below.
               if (rectangle_Bot.Intersects(rectangle_Tile) && !(Position.Y - Size.Y / 2f > y * Game1.TileSize)) {
