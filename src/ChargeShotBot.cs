@@ -64,8 +64,8 @@ namespace SYSAZA
             if (this.Health > 0 && projectile is Bullet_P_RegularCharged && currentAnimation != Animations.damaged)
             {
                 // A back hit means the shot travels the same way the bot faces, e.g. velocity.X >
-                // 0 while direction is -1.
-                if ((projectile.Velocity.X > 0f && this.direction == -1 || projectile.Velocity.X < 0f && this.direction == 1))
+                // 0 while direction is 1.
+                if ((projectile.Velocity.X > 0f && this.direction == 1 || projectile.Velocity.X < 0f && this.direction == -1))
                 {
                     Game1.playSoundCue("hero_takeDamage", this.Position);
                     this.DamageTimer = 60f;
