@@ -145,7 +145,7 @@ namespace SYSAZA
                     }
                 }
             }
-            else
+            else if ((int)((Position.X - 48) / 64) - 1 >= 0)
             {
                 if (Game1.CurrentLevel.Grid_Collision[(int)(Position.Y / 64) + 1, (int)((Position.X - 48) / 64) - 1] == 0)
                 {
