@@ -21,6 +21,7 @@ namespace SYSAZA
             Position = position;
             Velocity = velocity;
             startPosition = Position;
+            this.direction = direction;
             Size = new Vector2(164, 448);
             Zdepth = 60f;
 
