@@ -251,7 +251,7 @@ namespace SYSAZA
                         if (Game1.CurrentLevel.Grid_Collision[y, x] == 1)
                         {
                             Rectangle collider = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
-                            if (myRect.Intersects(collider))
+                            if (state > 0 && myRect.Intersects(collider))
                             {
                                 // Vertical pass first: the platform is pushed 6 pixels clear above
                                 // or below the tile, away from the side its top edge is on.
@@ -268,8 +268,8 @@ namespace SYSAZA
 
                                 // The first hit starts the fall and bounces the player off with
                                 // -10 vertical speed; a hit while already falling destroys it. The
-                                // break leaves only the inner loop, so later tiles can still move
-                                // it.
+                                // break leaves only the inner loop, and later tiles skip a
+                                // destroyed platform.
                                 if (state != 10)
                                 {
                                     Game1.player.velocity.Y = -10.0f;
@@ -296,7 +296,7 @@ namespace SYSAZA
                         if (Game1.CurrentLevel.Grid_Collision[y, x] == 1)
                         {
                             Rectangle collider = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
-                            if (myRect.Intersects(collider))
+                            if (state > 0 && myRect.Intersects(collider))
                             {
                                 // Horizontal pass: the platform is pushed 6 pixels clear of the
                                 // tile to the left or right.
