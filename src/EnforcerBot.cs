@@ -371,8 +371,8 @@ namespace SYSAZA
                 else
                 {
                     // Reached when a cooldown is still running. Frame and Timer are reset so the
-                    // charge animation starts cleanly.
-                    currentAnimation = Animations.charge;
+                    // twinkleToes wind-up starts cleanly before it sets the charge speed.
+                    currentAnimation = Animations.twinkleToes;
                     Frame = 0;
                     Timer = 0;
                 }
