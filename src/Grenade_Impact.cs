@@ -161,9 +161,9 @@ namespace SYSAZA
                             (int)Game1.CurrentLevel.Enemies[i].Size.Y);
                 }
 
-                // Blow is called again for each enemy this touches, and also after the grenade has
-                // already exploded this frame, so it can make more than one explosion.
-                if (myRectangle2.Intersects(rects))
+                // Blow is called only while the grenade is still alive, so touching several
+                // enemies, or exploding earlier this frame, makes no extra explosion.
+                if (Alive && myRectangle2.Intersects(rects))
                 {
                     Blow();
                 }
