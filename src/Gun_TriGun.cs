@@ -156,9 +156,9 @@ namespace SYSAZA
             //handle animation stuff so he holds it like a dumb idiot
             if (gunWaitTimer > 0 && gunWaitTimer < 150)
             {
-                // Frame 3 shows once the wait timer drops below 150, the second half of the 300 ms
+                // The last frame shows once the wait timer drops below 150, the second half of the 300 ms
                 // cooldown; Frame 0 otherwise.
-                Frame = 3;
+                Frame = TotalFrames - 1;
             }
             else
             {
