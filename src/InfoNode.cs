@@ -52,8 +52,8 @@ namespace SYSAZA
                         {
                             Game1.Globals.infoNodes.Add(GLOBALid);
 
-                            // Count > 39 means 40 or more nodes. These thresholds differ from the
-                            // mech-suit path below, which uses more than 50 and more than 99.
+                            // Count > 39 means 40 or more nodes. These thresholds match the
+                            // mech-suit path below.
                             if (Game1.Globals.infoNodes.Count > 39)
                             {
                                 Game1.Achievementer.CheckAchievment(14);
@@ -114,13 +114,13 @@ namespace SYSAZA
                             {
                                 Game1.Globals.infoNodes.Add(GLOBALid);
 
-                                // The thresholds here are 51 and 100 nodes, not 40 and 80 as on
-                                // the contact path.
-                                if (Game1.Globals.infoNodes.Count > 50)
+                                // The thresholds here are 40 and 80 nodes, as on the contact
+                                // path.
+                                if (Game1.Globals.infoNodes.Count > 39)
                                 {
                                     Game1.Achievementer.CheckAchievment(14);
                                 }
-                                if (Game1.Globals.infoNodes.Count > 99)
+                                if (Game1.Globals.infoNodes.Count > 79)
                                 {
                                     Game1.Achievementer.CheckAchievment(15);
                                 }
