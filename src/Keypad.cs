@@ -28,7 +28,7 @@ namespace SYSAZA
             {
                 Game1.player.canInteract = Player.InteractOptions.general;
 
-                if (Input.PressedInteract())
+                if (Input.PressedInteract() && !isUsing)
                 {
                     Game1.playSoundCue("keypad_open", Position);
                     Game1.gui.showingKeypad = true;
