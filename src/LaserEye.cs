@@ -251,6 +251,7 @@ namespace SYSAZA
                                     Velocity.Y *= -1;
                                 }
                             }
+                            LocalBounds = new Rectangle((int)(Position.X) - ((int)Size.X / 2), (int)(Position.Y) - ((int)Size.Y / 2), (int)Size.X, (int)Size.X);
                         }
                     }
                 }
