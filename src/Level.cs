@@ -1266,11 +1266,11 @@ namespace SYSAZA
                                 intervalDistance *= 1.1f;
                             }
 
-                            // The cast applies before the multiply, so fractional tiles are
-                            // dropped. For example, TotalSteps 5 at speed 2 gives 4.0, so the
+                            // The cast applies after the multiply, so fractional tiles are
+                            // kept down to whole pixels. For example, TotalSteps 5 at speed 2 gives 4.0, so the
                             // spacing is 256 pixels. A spacing of 0 would never advance i, so the
                             // loop would not end.
-                            int i = (int)intervalDistance * TILESIZE;
+                            int i = (int)(intervalDistance * TILESIZE);
                             while (i < obj.Size.Y)
                             {
                                 // Moving down, buckets are placed from the top edge of the object
@@ -1290,7 +1290,7 @@ namespace SYSAZA
 
                                     LevelObjects.Add(blah);
                                 }
-                                i += (int)intervalDistance * TILESIZE;
+                                i += (int)(intervalDistance * TILESIZE);
                             }
                         }
                         else if (obj is FourWayLaser)
