@@ -149,16 +149,20 @@ namespace SYSAZA
                     flickerTimer -= gameTime.ElapsedGameTime.Milliseconds;
                 }
 
-                // The fading directions look inverted: fading -1 raises opacity up to minOpacity,
-                // and fading 1 lowers it down to maxOpacity. The roles of minOpacity and
+                // fading -1 moves opacity toward minOpacity, and fading 1 moves it toward
+                // maxOpacity, raising or lowering it as needed. The roles of minOpacity and
                 // maxOpacity depend on which of them is larger.
                 if (fading == -1)
                 {
                     if (opacity < minOpacity)
                     {
-                        opacity += fadeOutSpeed;
+                        opacity = MathHelper.Min(opacity + fadeOutSpeed, minOpacity);
                     }
-                    if (opacity >= minOpacity)
+                    else if (opacity > minOpacity)
+                    {
+                        opacity = MathHelper.Max(opacity - fadeOutSpeed, minOpacity);
+                    }
+                    if (opacity == minOpacity)
                     {
                         // Snapping to the target ends the fade even when the step overshoots, and
                         // it starts the pauseOff timing.
@@ -174,9 +178,13 @@ namespace SYSAZA
                 {
                     if (opacity > maxOpacity)
                     {
-                        opacity -= fadeInSpeed;
+                        opacity = MathHelper.Max(opacity - fadeInSpeed, maxOpacity);
                     }
-                    if (opacity <= maxOpacity)
+                    else if (opacity < maxOpacity)
+                    {
+                        opacity = MathHelper.Min(opacity + fadeInSpeed, maxOpacity);
+                    }
+                    if (opacity == maxOpacity)
                     {
                         opacity = maxOpacity;
                         
