@@ -476,7 +476,7 @@ namespace SYSAZA {
                                                 }
                                             }
                                             // start random
-                                            else if (Input.IsKeyDown(Keys.T))
+                                            else if (Input.KeyPressed(Keys.T))
                                             {
                                                 if (Game1.CurrentLevel.Lights[i].startRandom) Game1.CurrentLevel.Lights[i].startRandom = false;
                                                 else Game1.CurrentLevel.Lights[i].startRandom = true;
