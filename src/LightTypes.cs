@@ -187,10 +187,9 @@ namespace SYSAZA
         }
 
         /// <summary>
-        /// List of selectable names; "light-15x7" appears twice, and "headGlow-72x96" does not
-        /// match the "headGlow-72x69" case, so it gets a default Light.
+        /// List of selectable names; "light-15x7" appears twice.
         /// </summary>
-        public static string[] lighttypes = { "greenlight-138x49", "lightBeam-46x155", "corridorLight-87x56", "light-90x54", "spikelight-17x22", "light-92x57", "light-15x7", "light-15x7", "light-39x39-10", "barracks-light-68x43", "barracks-light-90x77", "barracks-light-94x53", "barrackslight-82x92", "hangingLight-41x41", "lightOverlay-54-127", "brokenTankLight71x43", "headGlow-72x96", "holoLight-162x74", "softLight-42x91", "triangleLight-93x47", "smallRedLight-30x18", "spinnerLight-80x80", "spinnerLightRotation-80x80-16", "light", "redlight", "light-37x144", "tankGlow-60x80", "tankLight-66x86", "hologramLightningLight-32x47-10", "hologram-40x40", "hologram-80x80", "hologramCenterLight-28x36","conduitLight-160x48-8", "t-lightBeam-46x155", "t-lightBeam-46x155-1", "t-lightBeam-46x155-2", "t-lightBeam-46x155-3" };
+        public static string[] lighttypes = { "greenlight-138x49", "lightBeam-46x155", "corridorLight-87x56", "light-90x54", "spikelight-17x22", "light-92x57", "light-15x7", "light-15x7", "light-39x39-10", "barracks-light-68x43", "barracks-light-90x77", "barracks-light-94x53", "barrackslight-82x92", "hangingLight-41x41", "lightOverlay-54-127", "brokenTankLight71x43", "headGlow-72x69", "holoLight-162x74", "softLight-42x91", "triangleLight-93x47", "smallRedLight-30x18", "spinnerLight-80x80", "spinnerLightRotation-80x80-16", "light", "redlight", "light-37x144", "tankGlow-60x80", "tankLight-66x86", "hologramLightningLight-32x47-10", "hologram-40x40", "hologram-80x80", "hologramCenterLight-28x36","conduitLight-160x48-8", "t-lightBeam-46x155", "t-lightBeam-46x155-1", "t-lightBeam-46x155-2", "t-lightBeam-46x155-3" };
 
 
         //For cursor
