@@ -316,6 +316,7 @@ namespace SYSAZA
                                     Velocity.Y *= -1;
                                 }
                             }
+                            one = new Rectangle((int)Position.X - (int)Size.X, (int)Position.Y - (int)Size.Y, (int)Size.X * 2, (int)Size.X * 2);
                         }
                     }
                 }
