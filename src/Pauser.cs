@@ -87,10 +87,10 @@ namespace SYSAZA
             }
 
             #region Return
-            // Back, the pause key or a Start press (on its rising edge) closes one level. At the
-            // top level it unpauses. This runs before the level logic, so a back press is handled
-            // before any sub-screen reads input in the same frame.
-            if (Input.MenuBack() || Input.KeyPressed(Input.pauseKey) || (Input.gps.Buttons.Start == ButtonState.Pressed && Input.pgps.Buttons.Start == ButtonState.Released))
+            // Outside a rebinding pass, back, the pause key or a Start press (on its rising edge)
+            // closes one level. At the top level it unpauses. This runs before the level logic, so
+            // a back press is handled before any sub-screen reads input in the same frame.
+            if (!waitingForKeyInput && (Input.MenuBack() || Input.KeyPressed(Input.pauseKey) || (Input.gps.Buttons.Start == ButtonState.Pressed && Input.pgps.Buttons.Start == ButtonState.Released)))
             {
                 Game1.playSoundCue("blank001", Game1.player.position);
 

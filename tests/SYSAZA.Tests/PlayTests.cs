@@ -72,6 +72,8 @@ namespace SYSAZA.Tests
             Open(0); // Controls: Space starts a rebinding pass, F4 ends it with the defaults
             Tap(Keys.Space); Tap(Keys.W); Assert.Equal((Keys.W, 2), (Input.upKey, pz.keyChoice));
             Tap(Keys.F4); Assert.Equal((Keys.Up, false), (Input.upKey, Get<bool>(pz, "waitingForKeyInput")));
+            Tap(Keys.Space); Tap(Keys.W); Tap(Keys.Escape); // so does Escape, which leaves Controls open
+            Assert.Equal((Keys.Up, false, 1), (Input.upKey, Get<bool>(pz, "waitingForKeyInput"), Get<int>(pz, "sublevel")));
             Back(); Open(1); // Info Nodes
             Tap(Keys.Down); Assert.Equal(1, Get<int>(pz, "infoNodeSelected"));
             Back(); Tap(Keys.Enter); // Map opens over the pause; closing it keeps the pause and the mute
