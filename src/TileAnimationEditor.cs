@@ -542,10 +542,10 @@ namespace SYSAZA {
                                     Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].scrollPercent.Y -= .01f;
                                 }
                                 if (Input.KeyPressed(Keys.Left)) {
-                                    Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].scrollPercent.Y -= .01f;
+                                    Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].scrollPercent.X -= .01f;
                                 }
                                 if (Input.KeyPressed(Keys.Right)) {
-                                    Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].scrollPercent.Y += .01f;
+                                    Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].scrollPercent.X += .01f;
                                 }
                                 if (Input.KeyPressed(Keys.OemPeriod)) {
                                     Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].scrollPercent = Vector2.Zero;
@@ -602,7 +602,7 @@ namespace SYSAZA {
                                     Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].opacity = 0;
                                 }
                                 if (Input.KeyPressed(Keys.OemPeriod)) {
-                                    Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].opacity = 0;
+                                    Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].opacity = 255;
                                 }
                             } else if (Input.KeyPressed(Keys.V)) {
                                 if (Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]].flipVertically) {
