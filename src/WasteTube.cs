@@ -704,7 +704,7 @@ namespace SYSAZA
                     Timer = 0;
                     Frame++;
                     // After frame 19 (20 frames at 50 ms, about 1 s) the marker removes itself.
-                    // Frame is held at 19 so the last draw stays on a valid cell.
+                    // The sheet has 15 cells, so Draw holds the last one from frame 14 on.
                     if (Frame > 19)
                     {
                         Frame = 19;
@@ -717,12 +717,12 @@ namespace SYSAZA
         public override void Draw(SpriteBatch spriteBatch)
         {
             // An origin of 20 roughly centres the 39 px cell on Position.
-            spriteBatch.Draw(Sprite, Position, new Rectangle(Frame * 39, 0, 39, 39), Color.White, 0, new Vector2(20), 4, SpriteEffects.None, Zdepth);
+            spriteBatch.Draw(Sprite, Position, new Rectangle(MathHelper.Min(Frame, 14) * 39, 0, 39, 39), Color.White, 0, new Vector2(20), 4, SpriteEffects.None, Zdepth);
         }
 
         public override void Draw(SpriteBatch spriteBatch, Vector2 position)
         {
-            spriteBatch.Draw(Sprite, position - new Vector2(0 * 4, 0 * 4), new Rectangle(Frame * 39, 0, 39, 39), Color.White, 0, new Vector2(20), 4, SpriteEffects.None, Zdepth);
+            spriteBatch.Draw(Sprite, position - new Vector2(0 * 4, 0 * 4), new Rectangle(MathHelper.Min(Frame, 14) * 39, 0, 39, 39), Color.White, 0, new Vector2(20), 4, SpriteEffects.None, Zdepth);
         }
     }
 
