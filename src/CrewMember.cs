@@ -253,8 +253,8 @@ namespace SYSAZA
                     }
                     else if (Game1.CurrentLevel.Grid_Collision[y, x] == 2)
                     {
-                        // Reads the row above. A tile 2 in the grid's top row would index -1.
-                        if (Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2)
+                        // Reads the row above; a tile 2 in the grid's top row is always a top.
+                        if (y == 0 || Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2)
                         {
                             Rectangle level = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 

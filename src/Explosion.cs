@@ -504,9 +504,8 @@ namespace SYSAZA
                     for (int x = left; x < right; x++)
                     {
                         // A type-2 tile only counts when the cell above it is empty (0), so it is
-                        // treated as a surface only from above. Reading y - 1 relies on type-2
-                        // tiles never being in row 0, because top can be clamped to 0.
-                        if (Game1.CurrentLevel.Grid_Collision[y, x] == 1 || (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && Game1.CurrentLevel.Grid_Collision[y - 1, x] == 0))
+                        // treated as a surface only from above; in row 0 nothing is above it.
+                        if (Game1.CurrentLevel.Grid_Collision[y, x] == 1 || (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && (y == 0 || Game1.CurrentLevel.Grid_Collision[y - 1, x] == 0)))
                         {
                             Rectangle TileRect = new Rectangle(
                                 x * Game1.TileSize,

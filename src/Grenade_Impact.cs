@@ -207,10 +207,9 @@ namespace SYSAZA
             {
                 for (int h = sx; h < ex; h++)
                 {
-                    // Tile 1 is solid. Tile 2 only counts when the tile above is 0; g - 1 is -1
-                    // when g is 0, which throws.
+                    // Tile 1 is solid. Tile 2 only counts when the tile above is 0, or in row 0.
                     if (Game1.CurrentLevel.Grid_Collision[g, h] == 1 ||
-                        (Game1.CurrentLevel.Grid_Collision[g, h] == 2 && Game1.CurrentLevel.Grid_Collision[g - 1, h] == 0))
+                        (Game1.CurrentLevel.Grid_Collision[g, h] == 2 && (g == 0 || Game1.CurrentLevel.Grid_Collision[g - 1, h] == 0)))
                     {
                         Rectangle rect = new Rectangle(h * Game1.TileSize, g * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 

@@ -267,9 +267,8 @@ namespace SYSAZA
                             }
                         }
                         // Type 2 tiles are only solid on the top tile of a stack and only when
-                        // landed on from above. Row i-1 is read, so this relies on a type 2 tile
-                        // never sitting in row 0.
-                        if (Game1.CurrentLevel.Grid_Collision[i, o] == 2 && Game1.CurrentLevel.Grid_Collision[i - 1, o] != 2)
+                        // landed on from above. Row 0 counts as the top of its stack.
+                        if (Game1.CurrentLevel.Grid_Collision[i, o] == 2 && (i == 0 || Game1.CurrentLevel.Grid_Collision[i - 1, o] != 2))
                         {
                             Rectangle tileRectangle = new Rectangle(o * Game1.TileSize, i * Game1.TileSize, Game1.TileSize, Game1.TileSize);
                             if (enemyRectangle.Intersects(tileRectangle))

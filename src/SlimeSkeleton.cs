@@ -265,8 +265,8 @@ namespace SYSAZA
                     if (Game1.CurrentLevel.Grid_Collision[Y, X] == 2)
                     {
 
-                        // Reads the row above; a value 2 tile in row 0 would index row -1.
-                        if (Game1.CurrentLevel.Grid_Collision[Y - 1, X] != 2)
+                        // Reads the row above; a value 2 tile in row 0 is always a top.
+                        if (Y == 0 || Game1.CurrentLevel.Grid_Collision[Y - 1, X] != 2)
                         {
                             Rectangle tile = new Rectangle(X * Game1.TileSize, Y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
                             if (enemy.Intersects(tile))

@@ -310,8 +310,8 @@ namespace SYSAZA
                         }
                     }
                     // A platform only blocks from its top row, so a stack of platform tiles acts
-                    // as one surface; this reads row y - 1 and so depends on that row existing.
-                    if (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2)
+                    // as one surface; this reads row y - 1 where there is one.
+                    if (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && (y == 0 || Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2))
                     {//platform block
                         Rectangle TileCollisionRectangle = new Rectangle(x * (int)Game1.TileSize, y * (int)Game1.TileSize, Game1.TileSize, Game1.TileSize);
                         if (CollisionRectangle.Intersects(TileCollisionRectangle))
