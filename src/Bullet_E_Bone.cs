@@ -123,9 +123,9 @@ namespace SYSAZA
                 effect = SpriteEffects.FlipHorizontally;
             }
 
-            if (Velocity.Y < 0)
+            if (rotation != 0f)
             {
-                effect = effect | SpriteEffects.FlipHorizontally;
+                effect = Velocity.Y < 0 ? SpriteEffects.FlipHorizontally : SpriteEffects.None;
             }
 
             spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(Frame * 12, 0, 12, 12), new Color(255, 255, 255), rotation, new Vector2(6), 4f, effect, Zdepth);
