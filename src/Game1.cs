@@ -380,7 +380,7 @@ namespace SYSAZA
                 if (e is Boss_Lifter || e is Boss_Teleport)
                     gui.boss = e;
             }
-            // The lift is never saved with a room (ObjectsEditor.3.cs), so each lift room gets it here; at the
+            // The lift is never saved with a room (ObjectsEditor.Save.cs), so each lift room gets it here; at the
             // bottom it comes down from above.
             if (name.StartsWith("liftScene-"))
             {
