@@ -1106,8 +1106,8 @@ namespace SYSAZA
                 #region Inventory
                 else if (topMenuChoices[topMenuChoice] == "Inventory")
                 {
-                    string roflishAmazing = "";
-                    string roflishAmazing2 = "";
+                    string itemName = "";
+                    string itemText = "";
                     if (inventorySelected - inventoryStart > 23)
                     {
                         // The grid shows 24 cells (4 rows of 6), and its start is kept on a row
@@ -1137,7 +1137,7 @@ namespace SYSAZA
 
                                 spriteBatch.Draw(Game1.Texturer.whiteSquare, inventoryStartPos + new Vector2((i - inventoryStart) % 6 * 112, (i - inventoryStart) / 6 * 104), null, Color.Yellow, 0, Vector2.Zero, 4, SpriteEffects.None, Map.drawOrderBetween + 0.2f);
                             }
-                            InventoryLibrary.ReturnItem(Game1.Globals.inventory[i],out roflishAmazing, out roflishAmazing2);
+                            InventoryLibrary.ReturnItem(Game1.Globals.inventory[i],out itemName, out itemText);
                             spriteBatch.Draw(Game1.Texturer.whiteSquare, inventoryStartPos + new Vector2((i - inventoryStart) % 6 * 112, (i - inventoryStart) / 6 * 104), null, col, 0, Vector2.Zero, 4, SpriteEffects.None, Map.drawOrderBetween + 0.18f);
                             // The icon sheet holds ten 22px icons per row, and the item id picks
                             // the cell. For id 31 that is x = 1 * 22 = 22 and y = 3 * 22 = 66.
@@ -1167,17 +1167,17 @@ namespace SYSAZA
                     // non-empty. The selection is clamped to Count - 1 by update.
                     if (Game1.Globals.inventory.Count > 0)
                     {
-                        InventoryLibrary.ReturnItem(Game1.Globals.inventory[inventorySelected], out roflishAmazing, out roflishAmazing2);
-                        spriteBatch.DrawString(Game1.dialogueFont, roflishAmazing, new Vector2(cameraCenter.X + 220, cameraCenter.Y - 165), Color.Yellow, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
+                        InventoryLibrary.ReturnItem(Game1.Globals.inventory[inventorySelected], out itemName, out itemText);
+                        spriteBatch.DrawString(Game1.dialogueFont, itemName, new Vector2(cameraCenter.X + 220, cameraCenter.Y - 165), Color.Yellow, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
                         // For ids 31 and 32 the second text line is drawn 30px lower than for
                         // other items.
                         if (Game1.Globals.inventory[inventorySelected] == 31 || Game1.Globals.inventory[inventorySelected] == 32)
                         {
-                            spriteBatch.DrawString(Game1.dialogueFont, roflishAmazing2, new Vector2(cameraCenter.X + 220, cameraCenter.Y - 100), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.11f);
+                            spriteBatch.DrawString(Game1.dialogueFont, itemText, new Vector2(cameraCenter.X + 220, cameraCenter.Y - 100), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.11f);
                         }
                         else
                         {
-                            spriteBatch.DrawString(Game1.dialogueFont, roflishAmazing2, new Vector2(cameraCenter.X + 220, cameraCenter.Y - 130), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.11f);
+                            spriteBatch.DrawString(Game1.dialogueFont, itemText, new Vector2(cameraCenter.X + 220, cameraCenter.Y - 130), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.11f);
                         }
                         if (Game1.Globals.inventory[inventorySelected] == 30 || Game1.Globals.inventory[inventorySelected] == 31 || Game1.Globals.inventory[inventorySelected] == 32)
                         {
@@ -1198,8 +1198,8 @@ namespace SYSAZA
                 else if (topMenuChoices[topMenuChoice] == "Info Nodes")
                 {
                     string theNodeName = "";
-                    string theNodeNamennn = "";
-                    string theNodeClosenessrrr = "";
+                    string shortNodeName = "";
+                    string nodeText = "";
                     Color holdThisColor = Color.White;
                     int heightoff = 10;
                     // The list window holds 11 rows (i = start .. start + 10). The selection is
@@ -1218,33 +1218,33 @@ namespace SYSAZA
                         {
                             if (Game1.Globals.infoNodes.Count > i)
                             {
-                                InfoNodeLibrary.ReturnNode(Game1.Globals.infoNodes[i], out theNodeName, out theNodeClosenessrrr);
-                                theNodeNamennn = theNodeName;
-                                while (Game1.dialogueFont.MeasureString(theNodeNamennn).X > 250)
+                                InfoNodeLibrary.ReturnNode(Game1.Globals.infoNodes[i], out theNodeName, out nodeText);
+                                shortNodeName = theNodeName;
+                                while (Game1.dialogueFont.MeasureString(shortNodeName).X > 250)
                                 {
                                     // Each pass cuts 4 characters and appends "...", so the string
                                     // loses one character per pass until it measures 250px or
                                     // less.
-                                    theNodeNamennn = theNodeNamennn.Substring(0, theNodeNamennn.Length - 4) + "...";
+                                    shortNodeName = shortNodeName.Substring(0, shortNodeName.Length - 4) + "...";
                                 }
                                 holdThisColor = Color.White;
                                 if (i == infoNodeSelected)
                                 {
                                     holdThisColor = Color.Yellow;
-                                    spriteBatch.DrawString(Game1.dialogueFont, theNodeNamennn, new Vector2(cameraCenter.X - 472, cameraCenter.Y - 150 + (i - infoNodeStart) * 30 - heightoff), holdThisColor, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
+                                    spriteBatch.DrawString(Game1.dialogueFont, shortNodeName, new Vector2(cameraCenter.X - 472, cameraCenter.Y - 150 + (i - infoNodeStart) * 30 - heightoff), holdThisColor, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
                                 }
                                 else
                                 {
-                                    spriteBatch.DrawString(Game1.dialogueFont, theNodeNamennn, new Vector2(cameraCenter.X - 472, cameraCenter.Y - 150 + (i - infoNodeStart) * 30 - heightoff), holdThisColor, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
+                                    spriteBatch.DrawString(Game1.dialogueFont, shortNodeName, new Vector2(cameraCenter.X - 472, cameraCenter.Y - 150 + (i - infoNodeStart) * 30 - heightoff), holdThisColor, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
                                 }
                             }
                         }
                     }
                     if (infoNodeSelected > -1 && infoNodeSelected < Game1.Globals.infoNodes.Count)
                     {
-                        InfoNodeLibrary.ReturnNode(Game1.Globals.infoNodes[infoNodeSelected], out theNodeName, out theNodeClosenessrrr);
+                        InfoNodeLibrary.ReturnNode(Game1.Globals.infoNodes[infoNodeSelected], out theNodeName, out nodeText);
                         spriteBatch.DrawString(Game1.dialogueFont, theNodeName, new Vector2(cameraCenter.X - 150, cameraCenter.Y - 150 - 10 + 8 - heightoff), Color.Yellow, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
-                        spriteBatch.DrawString(Game1.dialogueFont, theNodeClosenessrrr, new Vector2(cameraCenter.X - 150, cameraCenter.Y - 120 - 10 + 8 - heightoff), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
+                        spriteBatch.DrawString(Game1.dialogueFont, nodeText, new Vector2(cameraCenter.X - 150, cameraCenter.Y - 120 - 10 + 8 - heightoff), Color.White, 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
                     }
                     spriteBatch.Draw(Game1.square, new Vector2(cameraCenter.X - 212, cameraCenter.Y - 150 - heightoff), new Rectangle(0, 0, 20, 320), new Color(60, 60, 60), 0, Vector2.Zero, 1f, SpriteEffects.None, Map.drawOrderBetween + 0.1f);
                     if (Game1.Globals.infoNodes.Count > 11)

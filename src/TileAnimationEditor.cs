@@ -1526,40 +1526,40 @@ namespace SYSAZA {
                     // The panel source is chosen in this order: the single selected tile, the
                     // cursor tile when nothing is selected, the sub-selected tile, then the first
                     // paste tile. A new default tile is only shown if none of these apply.
-                    AnimTile valueGrab = new AnimTile();
+                    AnimTile selectedTile = new AnimTile();
                     if (Game1.selectedIndexes.Count==1) {
-                        valueGrab = Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[0]];
+                        selectedTile = Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[0]];
                     } else if (Game1.selectedIndexes.Count == 0) {
-                        valueGrab = AnimatedTileTypes.cursorTarget;
+                        selectedTile = AnimatedTileTypes.cursorTarget;
                     } else if (Game1.subSelectedIndex!=-1) {
-                        valueGrab = Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]];
+                        selectedTile = Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[Game1.subSelectedIndex]];
                     } else if (Game1.pasteAnimTiles.Count>0) {
-                        valueGrab = Game1.pasteAnimTiles[0];
+                        selectedTile = Game1.pasteAnimTiles[0];
                     }
                     if (Game1.selectedIndexes.Count<2 || Game1.subSelectedIndex != -1) {
-                        spriteBatch.DrawString(Game1.font, "B = collide: \n    " + valueGrab.collidable, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 345), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "E = doesRotate: \n    " + valueGrab.doesRotate, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 305), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "K = flickPercent: \n    " + valueGrab.flickerPercent, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 265), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "H = flipHor: \n    " + valueGrab.flipHorizontally, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 225), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "V = flipVer: \n    " + valueGrab.flipVertically, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 185), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "F = fps: \n    " + valueGrab.fps, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 145), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "T = startFrame: \n    " + valueGrab.startFrame, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 105), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "O = offset: \n x: " + valueGrab.offset.X + "  y: " + valueGrab.offset.Y, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y -65), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "Z = startRandom: \n    " + valueGrab.startRandom, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 25), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "G = pingPong: \n    " + valueGrab.pingPong, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 15), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "R = rotation: \n    " + valueGrab.rotation, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 55), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "N = rotSpeed: \n    " + valueGrab.rotationSpeed, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 95), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "? = zDepth: \n    " + valueGrab.zDepth, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 135), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "I = dim: \n    " + valueGrab.dim, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 175), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "M = opacity: " + valueGrab.opacity, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 215), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "A: scroll%: \n" + valueGrab.scrollPercent, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 235), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "Name: \n" + valueGrab.name, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 275), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                        spriteBatch.DrawString(Game1.font, "Pos: x: " + valueGrab.position.X + "  y: " + valueGrab.position.Y, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 315), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "B = collide: \n    " + selectedTile.collidable, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 345), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "E = doesRotate: \n    " + selectedTile.doesRotate, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 305), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "K = flickPercent: \n    " + selectedTile.flickerPercent, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 265), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "H = flipHor: \n    " + selectedTile.flipHorizontally, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 225), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "V = flipVer: \n    " + selectedTile.flipVertically, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 185), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "F = fps: \n    " + selectedTile.fps, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 145), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "T = startFrame: \n    " + selectedTile.startFrame, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 105), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "O = offset: \n x: " + selectedTile.offset.X + "  y: " + selectedTile.offset.Y, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y -65), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "Z = startRandom: \n    " + selectedTile.startRandom, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y - 25), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "G = pingPong: \n    " + selectedTile.pingPong, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 15), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "R = rotation: \n    " + selectedTile.rotation, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 55), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "N = rotSpeed: \n    " + selectedTile.rotationSpeed, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 95), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "? = zDepth: \n    " + selectedTile.zDepth, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 135), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "I = dim: \n    " + selectedTile.dim, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 175), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "M = opacity: " + selectedTile.opacity, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 215), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "A: scroll%: \n" + selectedTile.scrollPercent, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 235), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "Name: \n" + selectedTile.name, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 275), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                        spriteBatch.DrawString(Game1.font, "Pos: x: " + selectedTile.position.X + "  y: " + selectedTile.position.Y, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 315), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
                     } else {
                         if (Game1.selectedIndexes.Count > 0) {
-                            valueGrab = Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[0]];
-                            spriteBatch.DrawString(Game1.font, "? = zDepth: \n    " + valueGrab.zDepth, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 135), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
-                            spriteBatch.DrawString(Game1.font, "A: scroll%: \n X: " + valueGrab.scrollPercent.X + " Y: " + valueGrab.scrollPercent.Y, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 235), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                            selectedTile = Game1.CurrentLevel.AnimatedTiles[Game1.selectedIndexes[0]];
+                            spriteBatch.DrawString(Game1.font, "? = zDepth: \n    " + selectedTile.zDepth, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 135), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
+                            spriteBatch.DrawString(Game1.font, "A: scroll%: \n X: " + selectedTile.scrollPercent.X + " Y: " + selectedTile.scrollPercent.Y, new Vector2((int)Game1.Camera.Center.X + rightMost, (int)Game1.Camera.Center.Y + 235), Color.White, 0, Vector2.Zero, .5f, SpriteEffects.None, 100.5f);
                         }
                     }
                 }
