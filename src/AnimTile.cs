@@ -125,20 +125,20 @@ namespace SYSAZA
                             // and only when the player is below the tile's top.
                             if (player.position.Y > position.Y && Game1.RandomNumber.Next(10) > 4)
                             {
-                                Vector2 PPp;
-                                Vector2 PPv = Vector2.Zero;
-                                int Sab = Game1.RandomNumber.Next(100, 255);
+                                Vector2 dustPosition;
+                                Vector2 dustVelocity = Vector2.Zero;
+                                int shade = Game1.RandomNumber.Next(100, 255);
                                 if (player.direction == 1)
                                 {
-                                    PPp = Game1.player.position + new Vector2(64, 30);
-                                    PPv = new Vector2(Game1.RandomNumber.Next(-2, 0), Game1.RandomNumber.Next(-2, 0));
+                                    dustPosition = Game1.player.position + new Vector2(64, 30);
+                                    dustVelocity = new Vector2(Game1.RandomNumber.Next(-2, 0), Game1.RandomNumber.Next(-2, 0));
                                 }
                                 else
                                 {
-                                    PPp = Game1.player.position + new Vector2(0, 30);
-                                    PPv = new Vector2(Game1.RandomNumber.Next(0, 3), Game1.RandomNumber.Next(-2, 0));
+                                    dustPosition = Game1.player.position + new Vector2(0, 30);
+                                    dustVelocity = new Vector2(Game1.RandomNumber.Next(0, 3), Game1.RandomNumber.Next(-2, 0));
                                 }
-                                Game1.particles.Add(new Particle(PPp, PPv, Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(100, 200), new Color(Sab, Sab, Sab), 1, "square", Game1.RandomNumber.Next(21, 75) + .03f, 20));
+                                Game1.particles.Add(new Particle(dustPosition, dustVelocity, Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(100, 200), new Color(shade, shade, shade), 1, "square", Game1.RandomNumber.Next(21, 75) + .03f, 20));
                             }
                         }
                     }

@@ -1338,7 +1338,7 @@ public virtual void MakeParticles(Vector2 pos, int direction)
 
 
 
-Vector2 cager;
+Vector2 particleVelocity;
 
 Color col = Color.White;
             
@@ -1347,26 +1347,26 @@ for (int i = 0; i < 20; i++)
 
   if (direction == 1)
 {
-cager = new Vector2(Game1.RandomNumber.Next(-30,30)/10f, Game1.RandomNumber.Next(0,30)/10f);
+particleVelocity = new Vector2(Game1.RandomNumber.Next(-30,30)/10f, Game1.RandomNumber.Next(0,30)/10f);
 
 }
 else if (direction == 2)
 {
-cager = new Vector2(Game1.RandomNumber.Next(-30, 0)/10f, Game1.RandomNumber.Next(-30,30)/10f);
+particleVelocity = new Vector2(Game1.RandomNumber.Next(-30, 0)/10f, Game1.RandomNumber.Next(-30,30)/10f);
 
 }
 else if (direction == 3)
 {
-cager = new Vector2(Game1.RandomNumber.Next(-30,30)/10f, Game1.RandomNumber.Next(-30, 0)/10f);
+particleVelocity = new Vector2(Game1.RandomNumber.Next(-30,30)/10f, Game1.RandomNumber.Next(-30, 0)/10f);
 
 }
 else if (direction == 4)
 {
-cager =  new Vector2(Game1.RandomNumber.Next(0,30)/10f, Game1.RandomNumber.Next(-30,30)/10f);
+particleVelocity =  new Vector2(Game1.RandomNumber.Next(0,30)/10f, Game1.RandomNumber.Next(-30,30)/10f);
 }
 else
 {
-cager = new Vector2(Game1.RandomNumber.Next(-30,30)/10f, Game1.RandomNumber.Next(-30,30)/10f);
+particleVelocity = new Vector2(Game1.RandomNumber.Next(-30,30)/10f, Game1.RandomNumber.Next(-30,30)/10f);
 }
 
 switch (Game1.RandomNumber.Next(0,5))
@@ -1392,24 +1392,24 @@ break;
 }
 
 
-if (cager.X > -1 && cager.X < 0)
+if (particleVelocity.X > -1 && particleVelocity.X < 0)
 {
-cager.X = -1;
+particleVelocity.X = -1;
 }
-if (cager.X < 1 && cager.X > 0)
+if (particleVelocity.X < 1 && particleVelocity.X > 0)
 {
-cager.X = 1;
+particleVelocity.X = 1;
 }
 
-if (cager.Y > -1 && cager.Y < 0)
+if (particleVelocity.Y > -1 && particleVelocity.Y < 0)
 {
-cager.Y = -1;
+particleVelocity.Y = -1;
 }
-if (cager.Y < 1 && cager.Y > 0)
+if (particleVelocity.Y < 1 && particleVelocity.Y > 0)
 {
-cager.Y = 1;
+particleVelocity.Y = 1;
 }
-Game1.particles.Add(new Particle(pos, cager, 1, 1, Game1.RandomNumber.Next(100,200), col, 1, "square", Game1.RandomNumber.Next(80,83) + Game1.RandomNumber.Next(1000)/1000f, 2));
+Game1.particles.Add(new Particle(pos, particleVelocity, 1, 1, Game1.RandomNumber.Next(100,200), col, 1, "square", Game1.RandomNumber.Next(80,83) + Game1.RandomNumber.Next(1000)/1000f, 2));
 
 }
 

@@ -789,7 +789,7 @@ namespace SYSAZA
 
                             if (boundingBox.Intersects(blockBox))
                             {
-                                Rectangle masBox = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
+                                Rectangle playerBox = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
                                 if (Position.X > x * Game1.TileSize)
                                 {
                                     // Pushed out and bounced back at 4. Velocity.X is now ±4, so
@@ -801,7 +801,7 @@ namespace SYSAZA
 
                                     // A smash that pins the player ends the pattern in handPump
                                     // instead of daze, with no dropping hazards.
-                                    if (boundingBox.Intersects(masBox))
+                                    if (boundingBox.Intersects(playerBox))
                                     {
 
                                         currentAnimation = Animations.handPump;
@@ -830,7 +830,7 @@ namespace SYSAZA
 
                                     Velocity.X = -4;
 
-                                    if (boundingBox.Intersects(masBox))
+                                    if (boundingBox.Intersects(playerBox))
                                     {
 
                                         currentAnimation = Animations.handPump;
@@ -878,8 +878,8 @@ namespace SYSAZA
                                 Position.X = (lo.Position.X + lo.Size.X) + (Size.X / 2) - 0;
 
                                 Velocity.X = 4;
-                                Rectangle masBox = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
-                                if (boundingBox.Intersects(masBox))
+                                Rectangle playerBox = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
+                                if (boundingBox.Intersects(playerBox))
                                 {
 
                                     currentAnimation = Animations.handPump;
@@ -907,8 +907,8 @@ namespace SYSAZA
                                 Position.X = (lo.Position.X) - (Size.X / 2) + 0;
 
                                 Velocity.X = -4;
-                                Rectangle masBox = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
-                                if (boundingBox.Intersects(masBox))
+                                Rectangle playerBox = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
+                                if (boundingBox.Intersects(playerBox))
                                 {
 
                                     currentAnimation = Animations.handPump;
@@ -1120,7 +1120,7 @@ namespace SYSAZA
         /// </summary>
         public virtual void MakeParticles(Vector2 pos, int direction)
         {
-            Vector2 particlePos;
+            Vector2 particleVelocity;
 
             Color c = Color.White;
 
@@ -1128,23 +1128,23 @@ namespace SYSAZA
             {
                 if (direction == 1)
                 {
-                    particlePos = new Vector2(Game1.RandomNumber.Next(-30, 30) / 10f, Game1.RandomNumber.Next(0, 30) / 10f);
+                    particleVelocity = new Vector2(Game1.RandomNumber.Next(-30, 30) / 10f, Game1.RandomNumber.Next(0, 30) / 10f);
                 }
                 else if (direction == 2)
                 {
-                    particlePos = new Vector2(Game1.RandomNumber.Next(-30, 0) / 10f, Game1.RandomNumber.Next(-30, 30) / 10f);
+                    particleVelocity = new Vector2(Game1.RandomNumber.Next(-30, 0) / 10f, Game1.RandomNumber.Next(-30, 30) / 10f);
                 }
                 else if (direction == 3)
                 {
-                    particlePos = new Vector2(Game1.RandomNumber.Next(-30, 30) / 10f, Game1.RandomNumber.Next(-30, 0) / 10f);
+                    particleVelocity = new Vector2(Game1.RandomNumber.Next(-30, 30) / 10f, Game1.RandomNumber.Next(-30, 0) / 10f);
                 }
                 else if (direction == 4)
                 {
-                    particlePos = new Vector2(Game1.RandomNumber.Next(0, 30) / 10f, Game1.RandomNumber.Next(-30, 30) / 10f);
+                    particleVelocity = new Vector2(Game1.RandomNumber.Next(0, 30) / 10f, Game1.RandomNumber.Next(-30, 30) / 10f);
                 }
                 else
                 {
-                    particlePos = new Vector2(Game1.RandomNumber.Next(-30, 30) / 10f, Game1.RandomNumber.Next(-30, 30) / 10f);
+                    particleVelocity = new Vector2(Game1.RandomNumber.Next(-30, 30) / 10f, Game1.RandomNumber.Next(-30, 30) / 10f);
                 }
 
                 switch (Game1.RandomNumber.Next(0, 5))
@@ -1158,17 +1158,17 @@ namespace SYSAZA
 
                 // Speeds between -1 and 1 (but not 0) are pushed out to ±1 so particles visibly
                 // move. Exact zero stays zero.
-                if (particlePos.X > -1 && particlePos.X < 0)
-                    particlePos.X = -1;
-                if (particlePos.X < 1 && particlePos.X > 0)
-                    particlePos.X = 1;
+                if (particleVelocity.X > -1 && particleVelocity.X < 0)
+                    particleVelocity.X = -1;
+                if (particleVelocity.X < 1 && particleVelocity.X > 0)
+                    particleVelocity.X = 1;
 
-                if (particlePos.Y > -1 && particlePos.Y < 0)
-                    particlePos.Y = -1;
-                if (particlePos.Y < 1 && particlePos.Y > 0)
-                    particlePos.Y = 1;
+                if (particleVelocity.Y > -1 && particleVelocity.Y < 0)
+                    particleVelocity.Y = -1;
+                if (particleVelocity.Y < 1 && particleVelocity.Y > 0)
+                    particleVelocity.Y = 1;
 
-                Game1.particles.Add(new Particle(pos, particlePos, 1, 1, Game1.RandomNumber.Next(100, 200), c, 1, "square", Game1.RandomNumber.Next(80, 83) + Game1.RandomNumber.Next(1000) / 1000f, 2));
+                Game1.particles.Add(new Particle(pos, particleVelocity, 1, 1, Game1.RandomNumber.Next(100, 200), c, 1, "square", Game1.RandomNumber.Next(80, 83) + Game1.RandomNumber.Next(1000) / 1000f, 2));
             }
         }
     }

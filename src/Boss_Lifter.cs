@@ -328,35 +328,35 @@ namespace SYSAZA
                                 Game1.playSoundCue("lifter_obstaclefall", Position);
                                 // Debris lands 40 px right of the player's X, clamped to
                                 // 832..1280.
-                                int fakeWhatever = (int)Game1.player.position.X + 40;
-                                if (fakeWhatever < 832)
+                                int dropX = (int)Game1.player.position.X + 40;
+                                if (dropX < 832)
                                 {
-                                    fakeWhatever = 832;
+                                    dropX = 832;
                                 }
                                 // Spawn X is pushed out of the open bands 896..960 and 1152..1216,
                                 // to the nearer edge. A player at X 900 gives 940, which becomes
                                 // 896. A player at X 930 gives 970, which becomes 1024.
-                                if (fakeWhatever > 896 && fakeWhatever < 960)
+                                if (dropX > 896 && dropX < 960)
                                 {
-                                    fakeWhatever = 896;
+                                    dropX = 896;
                                 }
-                                if (fakeWhatever >= 960 && fakeWhatever < 1024)
+                                if (dropX >= 960 && dropX < 1024)
                                 {
-                                    fakeWhatever = 1024;
+                                    dropX = 1024;
                                 }
-                                if (fakeWhatever > 1088 && fakeWhatever < 1152)
+                                if (dropX > 1088 && dropX < 1152)
                                 {
-                                    fakeWhatever = 1088;
+                                    dropX = 1088;
                                 }
-                                if (fakeWhatever >= 1152 && fakeWhatever < 1216)
+                                if (dropX >= 1152 && dropX < 1216)
                                 {
-                                    fakeWhatever = 1216;
+                                    dropX = 1216;
                                 }
-                                if (fakeWhatever > 1280)
+                                if (dropX > 1280)
                                 {
-                                    fakeWhatever = 1280;
+                                    dropX = 1280;
                                 }
-                                Game1.CurrentLevel.Enemies.Add(new FallingObject(new Vector2(fakeWhatever, 64)));
+                                Game1.CurrentLevel.Enemies.Add(new FallingObject(new Vector2(dropX, 64)));
                                 // Every debris drop also jolts each WasteTube: it is switched on
                                 // if idle and given a new offset of 12..27.
                                 for (int g = 0; g < Game1.CurrentLevel.LevelObjects.Count; g++)
@@ -558,12 +558,12 @@ namespace SYSAZA
                             Velocity.Y = 1;
                         }
                         // Frame 4 is held 700 ms before each volley. The other frames take 80 ms.
-                        int newThing = 80;
+                        int frameInterval = 80;
                         if (Frame == 4)
                         {
-                            newThing = 700;
+                            frameInterval = 700;
                         }
-                        if (Timer > newThing)
+                        if (Timer > frameInterval)
                         {
                             Timer = 0;
                             Frame++;
@@ -625,12 +625,12 @@ namespace SYSAZA
                     {
                         // Each blink takes two 80 ms frames. The blink counted as 2 holds its open
                         // frame for 500 ms. The pattern ends after the count reaches 4.
-                        int newThing = 80;
+                        int frameInterval = 80;
                         if (Frame == 1 && secondaryTimer == 2)
                         {
-                            newThing = 500;
+                            frameInterval = 500;
                         }
-                        if (Timer > newThing)
+                        if (Timer > frameInterval)
                         {
                             Frame++;
                             Timer = 0;

@@ -758,36 +758,36 @@ namespace SYSAZA
 
                     }
 
-                    int levelGridXLength = Game1.CurrentLevel.Grid_Collision.GetLength(0);
-                    int levelGridYLength = Game1.CurrentLevel.Grid_Collision.GetLength(1);
+                    int gridRows = Game1.CurrentLevel.Grid_Collision.GetLength(0);
+                    int gridColumns = Game1.CurrentLevel.Grid_Collision.GetLength(1);
 
                     // Only tiles within 3 columns and from 2 rows above to 3 rows below the boss
                     // are checked.
-                    int iteration1 = (int)(Position.X / Game1.TileSize) - 3;
-                    int iteration2 = (int)(Position.X / Game1.TileSize) + 3;
+                    int startColumn = (int)(Position.X / Game1.TileSize) - 3;
+                    int endColumn = (int)(Position.X / Game1.TileSize) + 3;
 
-                    int iteration3 = (int)(Position.Y / Game1.TileSize) - 2;
-                    int iteration4 = (int)(Position.Y / Game1.TileSize) + 3;
+                    int startRow = (int)(Position.Y / Game1.TileSize) - 2;
+                    int endRow = (int)(Position.Y / Game1.TileSize) + 3;
 
-                    if (iteration1 < 0)
-                        iteration1 = 0;
+                    if (startColumn < 0)
+                        startColumn = 0;
                     // The column bound is clamped to dimension 1 and the row bound to dimension 0,
                     // which matches the grid being indexed [row, column] below.
-                    if (iteration2 > levelGridYLength)
-                        iteration2 = levelGridYLength;
+                    if (endColumn > gridColumns)
+                        endColumn = gridColumns;
 
-                    if (iteration3 < 0)
-                        iteration3 = 0;
-                    if (iteration4 > levelGridXLength)
-                        iteration4 = levelGridXLength;
+                    if (startRow < 0)
+                        startRow = 0;
+                    if (endRow > gridRows)
+                        endRow = gridRows;
 
                     Rectangle aRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
 
                     onGround = false;
                     #region Collision bottom and top
-                    for (int i = iteration3; i < iteration4; i++)
+                    for (int i = startRow; i < endRow; i++)
                     {
-                        for (int j = iteration1; j < iteration2; j++)
+                        for (int j = startColumn; j < endColumn; j++)
                         {
 
                             if (Game1.CurrentLevel.Grid_Collision[i, j] == 1)
@@ -864,9 +864,9 @@ namespace SYSAZA
 
                     aRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
 
-                    for (int i = iteration3; i < iteration4; i++)
+                    for (int i = startRow; i < endRow; i++)
                     {
-                        for (int j = iteration1; j < iteration2; j++)
+                        for (int j = startColumn; j < endColumn; j++)
                         {
 
                             if (Game1.CurrentLevel.Grid_Collision[i, j] == 1)
@@ -1052,12 +1052,12 @@ namespace SYSAZA
             }
 
             //REMOVE COLLISIONS TO GET OUT
-            int levelGridXLength = Game1.CurrentLevel.Grid_Collision.GetLength(0);
-            int levelGridYLength = Game1.CurrentLevel.Grid_Collision.GetLength(1);
+            int gridRows = Game1.CurrentLevel.Grid_Collision.GetLength(0);
+            int gridColumns = Game1.CurrentLevel.Grid_Collision.GetLength(1);
 
-            for (int i = 0; i < levelGridXLength; i++)
+            for (int i = 0; i < gridRows; i++)
             {
-                for (int j = 0; j < levelGridYLength; j++)
+                for (int j = 0; j < gridColumns; j++)
                 {
                     // Cells with value 7 are opened (set to 0) so the player can leave the arena.
                     if (Game1.CurrentLevel.Grid_Collision[i, j] == 7)

@@ -72,8 +72,8 @@ namespace SYSAZA
 
             EnemyUpdate();
 
-            int XN = (Game1.CurrentLevel.Grid_Collision).GetLength(0);
-            int YN = (Game1.CurrentLevel.Grid_Collision).GetLength(1);
+            int gridRows = (Game1.CurrentLevel.Grid_Collision).GetLength(0);
+            int gridColumns = (Game1.CurrentLevel.Grid_Collision).GetLength(1);
 
             // Vertical and horizontal moves are resolved separately so a floor hit can bounce
             // while a wall hit kills.
@@ -88,13 +88,13 @@ namespace SYSAZA
             if (XMin < 0)
                 XMin = 0;
             // The grid is indexed [y, x], so dimension 1 bounds x and dimension 0 bounds y.
-            if (XMax > YN)
-                XMax = YN;
+            if (XMax > gridColumns)
+                XMax = gridColumns;
 
             if (YMin < 0)
                 YMin = 0;
-            if (YMax > XN)
-                YMax = XN;
+            if (YMax > gridRows)
+                YMax = gridRows;
 
             // 10 by 10 hit box centred on the position.
             Rectangle colPro = new Rectangle((int)Position.X - 5, (int)Position.Y - 5, 10, 10);

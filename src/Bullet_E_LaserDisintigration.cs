@@ -23,26 +23,26 @@ namespace SYSAZA
 
             // Picks a particle variant from the travel direction; horizontal motion wins over
             // vertical, and zero velocity keeps 0.
-            int AddOn = 0;
+            int particleDirection = 0;
 
             if (Velocity.X > 0)
             {
-                AddOn = 4;
+                particleDirection = 4;
             }
             else if (Velocity.X < 0) 
             {
-                AddOn = 2;
+                particleDirection = 2;
             }
             else if (Velocity.Y > 0)
             {
-                AddOn = 3;
+                particleDirection = 3;
             }
             else if (Velocity.Y < 0)
             {
-                AddOn = 1;
+                particleDirection = 1;
             }
 
-            MakeParticles(Position, AddOn);
+            MakeParticles(Position, particleDirection);
         }
 
         public override void Update(GameTime gameTime)

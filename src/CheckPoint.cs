@@ -119,18 +119,18 @@ namespace SYSAZA
 
 
 
-                float travelSpeed = (float)Game1.RandomNumber.Next(50, 55) + 0.452f;
+                float particleDepth = (float)Game1.RandomNumber.Next(50, 55) + 0.452f;
                 // Exact float match, which holds while the player is standing on the checkpoint
-                // after the collision snap; particles then get a wider 50 to 79 speed range.
+                // after the collision snap; particles then get a wider 50 to 79 depth range.
                 if (Game1.player.position.Y == Position.Y - 64)
                 {
-                    travelSpeed = (float)Game1.RandomNumber.Next(50, 80) + 0.452f;
+                    particleDepth = (float)Game1.RandomNumber.Next(50, 80) + 0.452f;
                 }
                 // Next(10) returns 0 to 9, so values 6 to 9 give a 40% chance of a particle each
                 // update.
                 if (Game1.RandomNumber.Next(10) > 5)
                 {
-                    Game1.particles.Add(new Particle(this.Position+ new Vector2(-23, -4) + new Vector2(Game1.RandomNumber.Next(16, 88), 0), new Vector2(0, -1), 1, 1, Game1.RandomNumber.Next(222, 255), new Microsoft.Xna.Framework.Color(255, 255, 255), 1, "square2", travelSpeed, 3));
+                    Game1.particles.Add(new Particle(this.Position+ new Vector2(-23, -4) + new Vector2(Game1.RandomNumber.Next(16, 88), 0), new Vector2(0, -1), 1, 1, Game1.RandomNumber.Next(222, 255), new Microsoft.Xna.Framework.Color(255, 255, 255), 1, "square2", particleDepth, 3));
                 }
             }
         }

@@ -101,22 +101,22 @@ namespace SYSAZA
                             if (Game1.player.position.Y > Position.Y && Game1.RandomNumber.Next(10) > 4)
                             {
                                 Vector2 position = Vector2.Zero;
-                                Vector2 randPosition = Vector2.Zero;
+                                Vector2 particleVelocity = Vector2.Zero;
 
-                                int y = Game1.RandomNumber.Next(100, 255);
+                                int shade = Game1.RandomNumber.Next(100, 255);
 
                                 if (Game1.player.direction == 1)
                                 {
                                     position = Game1.player.position + new Vector2(64, 30);
-                                    randPosition = new Vector2(Game1.RandomNumber.Next(-2, 0), Game1.RandomNumber.Next(-2, 0));
+                                    particleVelocity = new Vector2(Game1.RandomNumber.Next(-2, 0), Game1.RandomNumber.Next(-2, 0));
                                 }
                                 else
                                 {
                                     position = Game1.player.position + new Vector2(0, 30);
-                                    randPosition = new Vector2(Game1.RandomNumber.Next(0, 3), Game1.RandomNumber.Next(-2, 0));
+                                    particleVelocity = new Vector2(Game1.RandomNumber.Next(0, 3), Game1.RandomNumber.Next(-2, 0));
                                 }
 
-                                Game1.particles.Add(new Particle(position, randPosition, Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(100, 200), new Color(y, y, y), 1, "square", Game1.RandomNumber.Next(21, 75) + .03f, 20));
+                                Game1.particles.Add(new Particle(position, particleVelocity, Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(1, 5), Game1.RandomNumber.Next(100, 200), new Color(shade, shade, shade), 1, "square", Game1.RandomNumber.Next(21, 75) + .03f, 20));
                             }
                         }
                     }

@@ -37,12 +37,12 @@ namespace SYSAZA
             // folder that holds Maps.
             xml.Load("Maps/ShipMap.tmx");
 
-            XmlDocument xz = new XmlDocument();
+            XmlDocument sectionsDoc = new XmlDocument();
             // The object layer is found by position alone: the 11th child of the root map element.
             // Reordering layers or adding one before it in the .tmx file changes what gets loaded
             // here.
-            xz.LoadXml(xml.ChildNodes[1].ChildNodes[10].OuterXml);
-            loadLevelObjects(xz);
+            sectionsDoc.LoadXml(xml.ChildNodes[1].ChildNodes[10].OuterXml);
+            loadLevelObjects(sectionsDoc);
         }
 
         private void loadLevelObjects(XmlDocument doc)
@@ -118,17 +118,17 @@ namespace SYSAZA
 
             // Second pass: draw the colour overlays. Local plus objective alternates green and
             // yellow on the timer, local alone blinks green, and objective alone blinks yellow.
-            foreach (MapSection blue in MapSections)
+            foreach (MapSection section in MapSections)
             {
                 discoveredLevel = false;
                 localLevel = false;
                 mainObjectiveLevel = false;
 
-                if (blue.Name == Game1.CurrentLevel.name || blue.Name.Contains(Game1.CurrentLevel.name) || Game1.CurrentLevel.name.Contains(blue.Name))
+                if (section.Name == Game1.CurrentLevel.name || section.Name.Contains(Game1.CurrentLevel.name) || Game1.CurrentLevel.name.Contains(section.Name))
                     localLevel = true;
-                if (blue.Name == Game1.Globals.MainObjectiveLevels[(int)Game1.Globals.CurrentObjective])
+                if (section.Name == Game1.Globals.MainObjectiveLevels[(int)Game1.Globals.CurrentObjective])
                     mainObjectiveLevel = true;
-                if (Game1.Globals.discoveredLevels.Contains(blue.Name))
+                if (Game1.Globals.discoveredLevels.Contains(section.Name))
                     discoveredLevel = true;
 
                 if (localLevel && mainObjectiveLevel != false)
@@ -136,22 +136,22 @@ namespace SYSAZA
                     // Above 400 the green overlay shows, and otherwise the yellow one does, so the
                     // timer decides which colour is visible.
                     if (Game1.Mapper.oneSecondPauseTimer > 400)
-                        spriteBatch.Draw(Game1.whiteSquare, blue.Position, new Rectangle(0, 0, (int)blue.Size.X, (int)blue.Size.Y), new Color(20, 250, 20), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                        spriteBatch.Draw(Game1.whiteSquare, section.Position, new Rectangle(0, 0, (int)section.Size.X, (int)section.Size.Y), new Color(20, 250, 20), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
                     else
-                        spriteBatch.Draw(Game1.whiteSquare, blue.Position, new Rectangle(0, 0, (int)blue.Size.X, (int)blue.Size.Y), new Color(255, 255, 50), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
-                    spriteBatch.Draw(Game1.Texturer.mapOL, blue.Position, new Rectangle((int)blue.Position.X, (int)blue.Position.Y, (int)blue.Size.X, (int)blue.Size.Y), new Color(255, 255, 255), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                        spriteBatch.Draw(Game1.whiteSquare, section.Position, new Rectangle(0, 0, (int)section.Size.X, (int)section.Size.Y), new Color(255, 255, 50), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                    spriteBatch.Draw(Game1.Texturer.mapOL, section.Position, new Rectangle((int)section.Position.X, (int)section.Position.Y, (int)section.Size.X, (int)section.Size.Y), new Color(255, 255, 255), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
                 }
                 else if (localLevel)
                 {
                     if (Game1.Mapper.oneSecondPauseTimer > 400)
-                        spriteBatch.Draw(Game1.whiteSquare, blue.Position, new Rectangle(0, 0, (int)blue.Size.X, (int)blue.Size.Y), new Color(20, 250, 20), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
-                    spriteBatch.Draw(Game1.Texturer.mapOL, blue.Position, new Rectangle((int)blue.Position.X, (int)blue.Position.Y, (int)blue.Size.X, (int)blue.Size.Y), new Color(255, 255, 255), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                        spriteBatch.Draw(Game1.whiteSquare, section.Position, new Rectangle(0, 0, (int)section.Size.X, (int)section.Size.Y), new Color(20, 250, 20), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                    spriteBatch.Draw(Game1.Texturer.mapOL, section.Position, new Rectangle((int)section.Position.X, (int)section.Position.Y, (int)section.Size.X, (int)section.Size.Y), new Color(255, 255, 255), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
                 }
                 else if (mainObjectiveLevel)
                 {
                     if (Game1.Mapper.oneSecondPauseTimer > 400)
-                        spriteBatch.Draw(Game1.whiteSquare, blue.Position, new Rectangle(0, 0, (int)blue.Size.X, (int)blue.Size.Y), new Color(255, 255, 50), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
-                    spriteBatch.Draw(Game1.Texturer.mapOL, blue.Position, new Rectangle((int)blue.Position.X, (int)blue.Position.Y, (int)blue.Size.X, (int)blue.Size.Y), new Color(255, 255, 255), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                        spriteBatch.Draw(Game1.whiteSquare, section.Position, new Rectangle(0, 0, (int)section.Size.X, (int)section.Size.Y), new Color(255, 255, 50), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
+                    spriteBatch.Draw(Game1.Texturer.mapOL, section.Position, new Rectangle((int)section.Position.X, (int)section.Position.Y, (int)section.Size.X, (int)section.Size.Y), new Color(255, 255, 255), 0, new Vector2(0), pulsateScale, SpriteEffects.None, 1);
                 }
             }
         }

@@ -546,8 +546,8 @@ namespace SYSAZA
             Position.Y += Velocity.Y;
             Position.Y += kickVelocity.Y;
 
-            // Despite its name, collideMinY holds the row count (the Y extent) of the grid.
-            int collideMinY = Game1.CurrentLevel.Grid_Collision.GetLength(0);
+            // collideMaxY holds the row count (the Y extent) of the grid.
+            int collideMaxY = Game1.CurrentLevel.Grid_Collision.GetLength(0);
             int collideMaxX = Game1.CurrentLevel.Grid_Collision.GetLength(1);
 
             // Only tiles around the suit are tested: from one tile before its position to four
@@ -574,9 +574,9 @@ namespace SYSAZA
                 miny = 0;
             }
 
-            if (maxy > collideMinY)
+            if (maxy > collideMaxY)
             {
-                maxy = collideMinY;
+                maxy = collideMaxY;
             }
 
             Rectangle bounds = new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y);

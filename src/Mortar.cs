@@ -235,13 +235,13 @@ namespace SYSAZA
                 // to -5 and Y speed -9 to -6.
                 for (int i = 0; i < neededGiblets; i++)
                 {
-                    Vector2 grandientVel = new Vector2(Game1.RandomNumber.Next(-9, -4), Game1.RandomNumber.Next(-9, -5));
-                    float rot = Game1.RandomNumber.Next(52, 70) + .1947f;
-                    Game1.giblets.Add(new Giblet(Position + new Vector2(0, 0), grandientVel, 8, 8, Game1.RandomNumber.Next(-18, 18), rot, 31));
+                    Vector2 gibVelocity = new Vector2(Game1.RandomNumber.Next(-9, -4), Game1.RandomNumber.Next(-9, -5));
+                    float depth = Game1.RandomNumber.Next(52, 70) + .1947f;
+                    Game1.giblets.Add(new Giblet(Position + new Vector2(0, 0), gibVelocity, 8, 8, Game1.RandomNumber.Next(-18, 18), depth, 31));
 
-                    grandientVel = new Vector2(Game1.RandomNumber.Next(-9, -4), Game1.RandomNumber.Next(-9, -5));
-                    rot = Game1.RandomNumber.Next(52, 70) + .1947f;
-                    Game1.giblets.Add(new Giblet(Position + new Vector2(0, 0), grandientVel, 4, 4, Game1.RandomNumber.Next(-18, 18), rot, 32));
+                    gibVelocity = new Vector2(Game1.RandomNumber.Next(-9, -4), Game1.RandomNumber.Next(-9, -5));
+                    depth = Game1.RandomNumber.Next(52, 70) + .1947f;
+                    Game1.giblets.Add(new Giblet(Position + new Vector2(0, 0), gibVelocity, 4, 4, Game1.RandomNumber.Next(-18, 18), depth, 32));
                 }
             }
 

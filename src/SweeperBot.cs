@@ -266,8 +266,8 @@ namespace SYSAZA
             Position.Y += Velocity.Y;
 
             //find and react to world collision
-            int GridTileWidth = Game1.CurrentLevel.Grid_Collision.GetLength(0);
-            int GridTileHeight = Game1.CurrentLevel.Grid_Collision.GetLength(1);
+            int gridRows = Game1.CurrentLevel.Grid_Collision.GetLength(0);
+            int gridColumns = Game1.CurrentLevel.Grid_Collision.GetLength(1);
 
 
             // Only a window of tiles around the bot is tested: three columns either side and two
@@ -281,9 +281,9 @@ namespace SYSAZA
             if (GridXStart < 0) { GridXStart = 0; }
             // Grid_Collision is indexed [y, x], so GetLength(0) counts rows and GetLength(1)
             // columns; the clamps pair them to match that order.
-            if (GridXEnd > GridTileHeight) { GridXEnd = GridTileHeight; }
+            if (GridXEnd > gridColumns) { GridXEnd = gridColumns; }
             if (GridYStart < 0) { GridYStart = 0; }
-            if (GridYEnd > GridTileWidth) { GridYEnd = GridTileWidth; }
+            if (GridYEnd > gridRows) { GridYEnd = gridRows; }
             Rectangle CollisionRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
             onGround = false;
             for (int y = GridYStart; y < GridYEnd; y++)

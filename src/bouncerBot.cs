@@ -192,8 +192,8 @@ namespace SYSAZA
         /// </summary>
         public void GridCollision(string xy)
         {
-            int yAmountColumns = Game1.CurrentLevel.Grid_Collision.GetLength(0);
-            int xAmoutRows = Game1.CurrentLevel.Grid_Collision.GetLength(1);
+            int gridRows = Game1.CurrentLevel.Grid_Collision.GetLength(0);
+            int gridColumns = Game1.CurrentLevel.Grid_Collision.GetLength(1);
 
             // Scans a 3x3 tile window around the tile under Position, clamped to the grid bounds.
             int xTileStartPoint = (int)(Position.X / Game1.TileSize) - 1;
@@ -203,12 +203,12 @@ namespace SYSAZA
 
             if (xTileStartPoint < 0)
                 xTileStartPoint = 0;
-            if (xTileStopPoint > xAmoutRows)
-                xTileStopPoint = xAmoutRows;
+            if (xTileStopPoint > gridColumns)
+                xTileStopPoint = gridColumns;
             if (yTileStartPoint < 0)
                 yTileStartPoint = 0;
-            if (yTileStopPoint > yAmountColumns)
-                yTileStopPoint = yAmountColumns;
+            if (yTileStopPoint > gridRows)
+                yTileStopPoint = gridRows;
 
             // The box extends Size on each side of Position; its height also uses Size.X, so it is
             // square.
