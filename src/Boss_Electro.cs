@@ -867,18 +867,18 @@ namespace SYSAZA
                     // the shoot and charge attacks.
                     secondTimer += gameTime.ElapsedGameTime.Milliseconds;
 
-                    int addToTheTimer = 30;
+                    int frameInterval = 30;
 
                     // Frames 4 to 9 are the beam frames. They play slower (55 ms against 30 ms)
                     // and shake the camera.
                     if (Frame > 3 && Frame < 10)
                     {
-                        addToTheTimer = 55;
+                        frameInterval = 55;
                         cameraShake = 3;
                     }
 
 
-                    if (animTimer > addToTheTimer)
+                    if (animTimer > frameInterval)
                     {
                         animTimer = 0;
                         Frame++;
@@ -897,16 +897,16 @@ namespace SYSAZA
                 {
                     secondTimer += gameTime.ElapsedGameTime.Milliseconds;
 
-                    int addToTheTimer = 30;
+                    int frameInterval = 30;
 
                     if (Frame > 3 && Frame < 10)
                     {
-                        addToTheTimer = 55;
+                        frameInterval = 55;
                         cameraShake = 3;
                     }
 
 
-                    if(animTimer > addToTheTimer)
+                    if(animTimer > frameInterval)
                     {
                         animTimer = 0;
                         Frame++;

@@ -431,12 +431,12 @@ namespace SYSAZA
                     {
                         // Frame 4 is the wind-up and is held 300 ms. The other frames take 100 ms
                         // each.
-                        int tickToadd = 100;
+                        int frameInterval = 100;
                         if (Frame == 4)
                         {
-                            tickToadd = 300;
+                            frameInterval = 300;
                         }
-                        if (Timer > tickToadd)
+                        if (Timer > frameInterval)
                         {
                             Timer = 0;
                             Frame++;
@@ -449,10 +449,10 @@ namespace SYSAZA
                                 // Aim runs from the mouth point (Position + (-32, 64)) to the
                                 // player's centre (+32, +32). The X difference is negated to match
                                 // AngleToVector's convention.
-                                float angleOffit = (float)Math.Atan2(((int)Position.X - 32 - ((int)Game1.player.position.X + 32)) * -1, ((int)Position.Y + 64) - ((int)Game1.player.position.Y + 32));
-                                Bullet_E_RedMedium newBulletName = new Bullet_E_RedMedium(Position + new Vector2(-48, 64), AngleToVector(angleOffit) * 9);
-                                newBulletName.Zdepth = Zdepth + ((float)(Game1.RandomNumber.Next(10, 100)) / 100);
-                                Game1.allProjectiles.Add(newBulletName);
+                                float angle = (float)Math.Atan2(((int)Position.X - 32 - ((int)Game1.player.position.X + 32)) * -1, ((int)Position.Y + 64) - ((int)Game1.player.position.Y + 32));
+                                Bullet_E_RedMedium bullet = new Bullet_E_RedMedium(Position + new Vector2(-48, 64), AngleToVector(angle) * 9);
+                                bullet.Zdepth = Zdepth + ((float)(Game1.RandomNumber.Next(10, 100)) / 100);
+                                Game1.allProjectiles.Add(bullet);
                             }
                             else if (Frame > 6)
                             {

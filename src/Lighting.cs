@@ -292,7 +292,7 @@ namespace SYSAZA
             {
                 // The position is truncated to whole pixels, so the 4x-scaled muzzle sprites snap
                 // to the same grid as the player sprite.
-                Vector2 puppyPosition = new Vector2((int)Game1.player.position.X, (int)Game1.player.position.Y);
+                Vector2 playerPixelPosition = new Vector2((int)Game1.player.position.X, (int)Game1.player.position.Y);
                 //........................  BLASTER MUZZLE FLASH WHEN SHOOTING
                 if (Game1.player.blasterWeapon != null && Game1.player.UsingBlaster)
                 {
@@ -308,32 +308,32 @@ namespace SYSAZA
                             // top-left corner, not the muzzle.
                             if (Game1.player.gunDirection == 1)
                             {
-                                spriteBatch.Draw(blasterMuzzle, puppyPosition + new Vector2(-32, 16), null, Color.White, -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(blasterMuzzle, playerPixelPosition + new Vector2(-32, 16), null, Color.White, -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else if (Game1.player.gunDirection == 3)
                             {
-                                spriteBatch.Draw(blasterMuzzle, puppyPosition + new Vector2(96, 60), null, Color.White, 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(blasterMuzzle, playerPixelPosition + new Vector2(96, 60), null, Color.White, 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else
                             {
-                                spriteBatch.Draw(blasterMuzzle, puppyPosition + new Vector2(40, -24), null, Color.White, 0f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(blasterMuzzle, playerPixelPosition + new Vector2(40, -24), null, Color.White, 0f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                         }
                         else
                         {
                             if (Game1.player.gunDirection == 1)
                             {
-                                spriteBatch.Draw(blasterMuzzle, puppyPosition + new Vector2(-24, 16), null, Color.White, -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(blasterMuzzle, playerPixelPosition + new Vector2(-24, 16), null, Color.White, -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else if (Game1.player.gunDirection == 3)
                             {
-                                spriteBatch.Draw(blasterMuzzle, puppyPosition + new Vector2(88, 60), null, Color.White, 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(blasterMuzzle, playerPixelPosition + new Vector2(88, 60), null, Color.White, 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else
                             {
                                 // When facing left horizontally the sprite is not rotated; it is
                                 // shifted 168 pixels left and flipped.
-                                spriteBatch.Draw(blasterMuzzle, puppyPosition + new Vector2(-168, -24), null, Color.White, 0f, Vector2.Zero, 4, SpriteEffects.FlipVertically, 1);
+                                spriteBatch.Draw(blasterMuzzle, playerPixelPosition + new Vector2(-168, -24), null, Color.White, 0f, Vector2.Zero, 4, SpriteEffects.FlipVertically, 1);
                             }
                         }
                     }
@@ -403,33 +403,33 @@ namespace SYSAZA
                         {
                             if (Game1.player.gunDirection == 1)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(-80, 20), null, new Color(255, 255, 255, 255), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(-80, 20), null, new Color(255, 255, 255, 255), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else if (Game1.player.gunDirection == 3)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(144, 40), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(144, 40), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(52, -76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(52, -76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                         }
                         else
                         {
                             if (Game1.player.gunDirection == 1)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(-80, 20), null, new Color(255, 255, 255, 255), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(-80, 20), null, new Color(255, 255, 255, 255), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else if (Game1.player.gunDirection == 3)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(144, 40), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(144, 40), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else
                             {
                                 // When facing left horizontally the flash is shifted 308 pixels
                                 // left and flipped rather than rotated. This is the same idea as
                                 // the blaster, with this texture's width.
-                                spriteBatch.Draw(muzzleFlash, puppyPosition - new Vector2(308, 76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.FlipVertically, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition - new Vector2(308, 76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.FlipVertically, 1);
                             }
                         }
 
@@ -440,30 +440,30 @@ namespace SYSAZA
                         {
                             if (Game1.player.gunDirection == 1)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(-84, 20), null, new Color(255, 255, 255, 255), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(-84, 20), null, new Color(255, 255, 255, 255), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else if (Game1.player.gunDirection == 3)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(148, 44), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(148, 44), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(44, -76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(44, -76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                         }
                         else
                         {
                             if (Game1.player.gunDirection == 1)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(-76, 20), null, new Color(255, 255, 255, 1), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 255);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(-76, 20), null, new Color(255, 255, 255, 1), -1.57f, Vector2.Zero, 4, SpriteEffects.None, 255);
                             }
                             else if (Game1.player.gunDirection == 3)
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition + new Vector2(140, 44), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition + new Vector2(140, 44), null, new Color(255, 255, 255, 255), 1.57f, Vector2.Zero, 4, SpriteEffects.None, 1);
                             }
                             else
                             {
-                                spriteBatch.Draw(muzzleFlash, puppyPosition - new Vector2(300, 76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.FlipVertically, 1);
+                                spriteBatch.Draw(muzzleFlash, playerPixelPosition - new Vector2(300, 76), null, new Color(255, 255, 255, 255), 0f, Vector2.Zero, 4, SpriteEffects.FlipVertically, 1);
                             }
                         }
                     }

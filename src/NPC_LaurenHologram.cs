@@ -128,10 +128,10 @@ namespace SYSAZA
                 if (proxInt != 0 && !saidProximity)
                 {
                      proxRect = new Rectangle((int)Position.X - proxRadius, (int)Position.Y - proxRadius, proxRadius * 2, proxRadius * 2);
-                     Rectangle playerRekt = new Rectangle((int)Game1.player.position.X, (int)Game1.player.position.Y, 10, 10);
+                     Rectangle playerRect = new Rectangle((int)Game1.player.position.X, (int)Game1.player.position.Y, 10, 10);
                     // Only starts when no other dialogue or info node is active, so it never cuts
                     // into a running conversation.
-                    if (proxRect.Intersects(playerRekt) && Game1.dialoguerFree.DLines.Count < 1 && Game1.infoNoder.INodes.Count < 1 && Game1.dialoguer.DLines.Count < 1)
+                    if (proxRect.Intersects(playerRect) && Game1.dialoguerFree.DLines.Count < 1 && Game1.infoNoder.INodes.Count < 1 && Game1.dialoguer.DLines.Count < 1)
                     {
                         Frame = 0;
                         saidProximity = true;

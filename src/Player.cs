@@ -2887,11 +2887,11 @@ namespace SYSAZA
                         heroOffSet.Y -= 4;
                     }
 
-                    int colorMeBaby = 0;
+                    int jetpackRowOffset = 0;
 
                     // Jetpack states use the next 24 px row for most poses.
                     if (jetpackState > 0)
-                        colorMeBaby = 24;
+                        jetpackRowOffset = 24;
 
                     if (regenerateTimer > 40)
                     {
@@ -2964,7 +2964,7 @@ namespace SYSAZA
                         }
                         else if (Game1.dialoguer.DLines.Count > 0 && velocity.X == 0)
                         {
-                            spriteBatch.Draw(spritesheet, playerOrigin - new Vector2(0, 0), new Rectangle(flashingFramesOldY + (24 * 6), flashingFramesOldX + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
+                            spriteBatch.Draw(spritesheet, playerOrigin - new Vector2(0, 0), new Rectangle(flashingFramesOldY + (24 * 6), flashingFramesOldX + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                         }
                         else if (faceCameraTimer < 1)//idle
                         {
@@ -2983,20 +2983,20 @@ namespace SYSAZA
                             {
                                 // OR-ing FlipHorizontally into se leaves the flag set, so this
                                 // turn frame is always mirrored, whichever way the player faces.
-                                spriteBatch.Draw(spritesheet, playerOrigin - new Vector2(0, 0), new Rectangle(flashingFramesOldY + (24 * 6), flashingFramesOldX + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se | SpriteEffects.FlipHorizontally, heroOffsetDepth);
+                                spriteBatch.Draw(spritesheet, playerOrigin - new Vector2(0, 0), new Rectangle(flashingFramesOldY + (24 * 6), flashingFramesOldX + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se | SpriteEffects.FlipHorizontally, heroOffsetDepth);
                             }else if(TurningFrame == 1)
                             {
                                 spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY, flashingFramesOldX, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                             }else if(TurningFrame == 2)
                             {
-                                spriteBatch.Draw(spritesheet, playerOrigin - new Vector2(0, 0), new Rectangle(flashingFramesOldY + (24 * 6), flashingFramesOldX + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
+                                spriteBatch.Draw(spritesheet, playerOrigin - new Vector2(0, 0), new Rectangle(flashingFramesOldY + (24 * 6), flashingFramesOldX + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                             }
                         }
                         else if (onGround == false)//jumping / falling
                         {
                             if (onRightWall == true || onLeftWall == true)
                             {
-                                spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + (3 * 24), flashingFramesOldX + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
+                                spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + (3 * 24), flashingFramesOldX + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                             }
                             else if (usingJetpack)
                             {
@@ -3019,17 +3019,17 @@ namespace SYSAZA
                             }
                             else
                             {
-                                spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + (24 * 2), flashingFramesOldX + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
+                                spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + (24 * 2), flashingFramesOldX + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                             }
 
                         }
                         else if (gunOutTimer > 0 && velocity.X == 0)//gun recoil
                         {
-                            spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + 24, flashingFramesOldX + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
+                            spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + 24, flashingFramesOldX + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                         }
                         else//run anim
                         {
-                            spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + (frame * 24), flashingFramesOldX + (24 * 2) + colorMeBaby, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
+                            spriteBatch.Draw(spritesheet, playerOrigin, new Rectangle(flashingFramesOldY + (frame * 24), flashingFramesOldX + (24 * 2) + jetpackRowOffset, 24, 24), Color.White, 0, new Vector2(24 / 2), 4, se, heroOffsetDepth);
                         }
                         if (shieldLevelUpTimer > 0)
                         {

@@ -196,16 +196,16 @@ namespace SYSAZA
         {
             if (scale > 0)
             {
-                Vector2 centerlol = new Vector2(640, 268);
+                Vector2 panelCenter = new Vector2(640, 268);
 
-                spriteBatch.Draw(Game1.whiteSquare, centerlol, new Rectangle(0, 0, 628, 308), Color.White, 0, new Vector2(314, 154), scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(Game1.square, centerlol, new Rectangle(0, 0, 620, 300), Color.Black, 0, new Vector2(310, 150), scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(Game1.whiteSquare, panelCenter, new Rectangle(0, 0, 628, 308), Color.White, 0, new Vector2(314, 154), scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(Game1.square, panelCenter, new Rectangle(0, 0, 620, 300), Color.Black, 0, new Vector2(310, 150), scale, SpriteEffects.None, 0);
 
                 // Text and icons appear only above 0.8 scale so they do not overflow the panel
                 // while it is still growing.
                 if (scale > 0.8f)
                 {
-                    spriteBatch.DrawString(Game1.hudFont, "RECORD PLAYER", new Vector2(centerlol.X - Game1.hudFont.MeasureString("RECORD PLAYER").X / 2, centerlol.Y - 116), Color.Yellow);
+                    spriteBatch.DrawString(Game1.hudFont, "RECORD PLAYER", new Vector2(panelCenter.X - Game1.hudFont.MeasureString("RECORD PLAYER").X / 2, panelCenter.Y - 116), Color.Yellow);
 
                     if (records.Count > 0)
                     {
@@ -213,38 +213,38 @@ namespace SYSAZA
                         {
                             // Icons are cut from row y 88 of the inventory sheet, 22 pixels per
                             // record index; record 3 starts at x 66.
-                            spriteBatch.Draw(Sprite, centerlol - new Vector2(152, 0), new Rectangle(records[ibright] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
-                            spriteBatch.Draw(Sprite, centerlol - new Vector2(56, 0), new Rectangle(records[ibleft] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                            spriteBatch.Draw(Sprite, panelCenter - new Vector2(152, 0), new Rectangle(records[ibright] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                            spriteBatch.Draw(Sprite, panelCenter - new Vector2(56, 0), new Rectangle(records[ibleft] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
                         }
                         else
                         {
                             #region current records -2+3
                             if (records.Count == 1)
                             {
-                                spriteBatch.Draw(Sprite, centerlol - new Vector2(104, 0), new Rectangle(records[recordNumber] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                                spriteBatch.Draw(Sprite, panelCenter - new Vector2(104, 0), new Rectangle(records[recordNumber] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
                             }
                             else
                             {
-                                spriteBatch.Draw(Sprite, centerlol - new Vector2(104, 0), new Rectangle(records[recordNumber] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                                spriteBatch.Draw(Sprite, panelCenter - new Vector2(104, 0), new Rectangle(records[recordNumber] * 22, 88, 22, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
                                 // Neighbours wrap around: the first record shows the last one on
                                 // its left, the last shows the first on its right. Only a 10 or 11
                                 // pixel slice of each is drawn, as a partial peek.
-                                if (recordNumber != 0) spriteBatch.Draw(Sprite, centerlol - new Vector2(164, 0), new Rectangle(records[recordNumber - 1] * 22 + 12, 88, 10, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
-                                else spriteBatch.Draw(Sprite, centerlol - new Vector2(164, 0), new Rectangle(records[records.Count - 1] * 22 + 12, 88, 10, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                                if (recordNumber != 0) spriteBatch.Draw(Sprite, panelCenter - new Vector2(164, 0), new Rectangle(records[recordNumber - 1] * 22 + 12, 88, 10, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                                else spriteBatch.Draw(Sprite, panelCenter - new Vector2(164, 0), new Rectangle(records[records.Count - 1] * 22 + 12, 88, 10, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
 
-                                if (recordNumber != records.Count - 1) spriteBatch.Draw(Sprite, centerlol + new Vector2(8, 0), new Rectangle(records[recordNumber + 1] * 22, 88, 11, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
-                                else spriteBatch.Draw(Sprite, centerlol + new Vector2(8, 0), new Rectangle(records[0] * 22, 88, 11, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                                if (recordNumber != records.Count - 1) spriteBatch.Draw(Sprite, panelCenter + new Vector2(8, 0), new Rectangle(records[recordNumber + 1] * 22, 88, 11, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
+                                else spriteBatch.Draw(Sprite, panelCenter + new Vector2(8, 0), new Rectangle(records[0] * 22, 88, 11, 22), Color.White, 0f, new Vector2(11), 4f, SpriteEffects.None, 0);
                             }
                             #endregion
                         }
 
                         // Name is centered 100 pixels left of the panel center, under the icon
                         // strip rather than the whole panel.
-                        spriteBatch.DrawString(Game1.hudFont, recordNames[records[recordNumber]], new Vector2(centerlol.X - 100 - Game1.hudFont.MeasureString(recordNames[records[recordNumber]]).X / 2, centerlol.Y + 80), Color.Yellow);
+                        spriteBatch.DrawString(Game1.hudFont, recordNames[records[recordNumber]], new Vector2(panelCenter.X - 100 - Game1.hudFont.MeasureString(recordNames[records[recordNumber]]).X / 2, panelCenter.Y + 80), Color.Yellow);
                     }
                     else
                     {
-                        spriteBatch.DrawString(Game1.hudFont, "NO RECORDS", new Vector2(centerlol.X - 100 - Game1.hudFont.MeasureString("NO RECORDS").X / 2, centerlol.Y - 12), Color.Yellow);
+                        spriteBatch.DrawString(Game1.hudFont, "NO RECORDS", new Vector2(panelCenter.X - 100 - Game1.hudFont.MeasureString("NO RECORDS").X / 2, panelCenter.Y - 12), Color.Yellow);
                     }
 
                     #region Buttons
@@ -254,27 +254,27 @@ namespace SYSAZA
                     {
                         if (records.Count > 0)
                         {
-                            spriteBatch.Draw(Game1.hudButtons, new Vector2(centerlol.X + 110, centerlol.Y - 76 + 16), new Rectangle(16, 32, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
-                            spriteBatch.Draw(Game1.hudButtons, new Vector2(centerlol.X + 110, centerlol.Y - 76 + 70 + 8), new Rectangle(16, 64, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
+                            spriteBatch.Draw(Game1.hudButtons, new Vector2(panelCenter.X + 110, panelCenter.Y - 76 + 16), new Rectangle(16, 32, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
+                            spriteBatch.Draw(Game1.hudButtons, new Vector2(panelCenter.X + 110, panelCenter.Y - 76 + 70 + 8), new Rectangle(16, 64, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
                         }
-                        spriteBatch.Draw(Game1.hudButtons, new Vector2(centerlol.X + 110, centerlol.Y - 76 + 140 - 0), new Rectangle(16, 48, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
+                        spriteBatch.Draw(Game1.hudButtons, new Vector2(panelCenter.X + 110, panelCenter.Y - 76 + 140 - 0), new Rectangle(16, 48, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
                     }
                     else
                     {
                         if (records.Count > 0)
                         {
-                            spriteBatch.Draw(Game1.hudButtons, new Vector2(centerlol.X + 110 - 8, centerlol.Y - 80 + 16), new Rectangle(128, 0, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
-                            spriteBatch.Draw(Game1.hudButtons, new Vector2(centerlol.X + 110, centerlol.Y - 80 + 70 + 8), new Rectangle(64, 0, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
+                            spriteBatch.Draw(Game1.hudButtons, new Vector2(panelCenter.X + 110 - 8, panelCenter.Y - 80 + 16), new Rectangle(128, 0, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
+                            spriteBatch.Draw(Game1.hudButtons, new Vector2(panelCenter.X + 110, panelCenter.Y - 80 + 70 + 8), new Rectangle(64, 0, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
                         }
-                        spriteBatch.Draw(Game1.hudButtons, new Vector2(centerlol.X + 110 - 4, centerlol.Y - 80 + 140 - 0), new Rectangle(144, 0, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
+                        spriteBatch.Draw(Game1.hudButtons, new Vector2(panelCenter.X + 110 - 4, panelCenter.Y - 80 + 140 - 0), new Rectangle(144, 0, 16, 16), Color.White, 0, new Vector2(0), 4, SpriteEffects.None, 0);
                     }
 
                     if (records.Count > 0)
                     {
-                        spriteBatch.DrawString(Game1.dialogueFont, "Play", new Vector2(centerlol.X + 180, centerlol.Y - 55 + 16), Color.White);
-                        spriteBatch.DrawString(Game1.dialogueFont, "Stop", new Vector2(centerlol.X + 180, centerlol.Y - 55 + 70 + 8), Color.White);
+                        spriteBatch.DrawString(Game1.dialogueFont, "Play", new Vector2(panelCenter.X + 180, panelCenter.Y - 55 + 16), Color.White);
+                        spriteBatch.DrawString(Game1.dialogueFont, "Stop", new Vector2(panelCenter.X + 180, panelCenter.Y - 55 + 70 + 8), Color.White);
                     }
-                    spriteBatch.DrawString(Game1.dialogueFont, "Exit", new Vector2(centerlol.X + 180, centerlol.Y - 55 + 140 - 0), Color.White);
+                    spriteBatch.DrawString(Game1.dialogueFont, "Exit", new Vector2(panelCenter.X + 180, panelCenter.Y - 55 + 140 - 0), Color.White);
                     #endregion
                 }
             }
