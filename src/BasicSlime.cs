@@ -932,11 +932,11 @@ namespace SYSAZA
             }
             else
             {
-                SpriteEffects rot = SpriteEffects.None;
+                SpriteEffects flip = SpriteEffects.None;
                 // Mirrors the sprite for direction -1. Rotation is applied after the flip.
                 if (direction != 1)
-                    rot = SpriteEffects.FlipHorizontally;
-                spriteBatch.Draw(Game1.Texturer.basicSlime, Position - new Vector2(0), new Rectangle(Frame * 48, Row * 48, 48, 48), Color.White, rotation, new Vector2(24f), 4f, rot, Zdepth);
+                    flip = SpriteEffects.FlipHorizontally;
+                spriteBatch.Draw(Game1.Texturer.basicSlime, Position - new Vector2(0), new Rectangle(Frame * 48, Row * 48, 48, 48), Color.White, rotation, new Vector2(24f), 4f, flip, Zdepth);
             }
         }
         /// <summary>
@@ -945,10 +945,10 @@ namespace SYSAZA
         /// </summary>
         public override void Draw(SpriteBatch spriteBatch, Vector2 pos)
         {
-            SpriteEffects rot = SpriteEffects.None;
+            SpriteEffects flip = SpriteEffects.None;
             if (direction != 1)
-                rot = SpriteEffects.FlipHorizontally;
-            spriteBatch.Draw(Game1.Texturer.basicSlime, pos - new Vector2(0), new Rectangle(Frame * 48, Row * 48, 48, 48), Color.White, rotation, new Vector2(24f), 4f, rot, Zdepth);
+                flip = SpriteEffects.FlipHorizontally;
+            spriteBatch.Draw(Game1.Texturer.basicSlime, pos - new Vector2(0), new Rectangle(Frame * 48, Row * 48, 48, 48), Color.White, rotation, new Vector2(24f), 4f, flip, Zdepth);
         }
     }
 }

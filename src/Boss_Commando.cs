@@ -48,7 +48,7 @@ namespace SYSAZA
         /// Queue of launch slots from 1 to 16. Index 0 is fired and removed every 50 ticks of
         /// firingTimer.
         /// </summary>
-        private List<int> rocketsFired = new List<int>();
+        private List<int> rocketQueue = new List<int>();
 
         //LASER
         public Texture2D laser;
@@ -593,71 +593,71 @@ namespace SYSAZA
                                 Vector2 newPos = new Vector2((int)Position.X, (int)Position.Y);
                                 // Slots 1 to 8 are on the facing side and 9 to 16 on the back
                                 // side, in two columns at four heights: -80, -68, -52 and -40.
-                                if (rocketsFired[0] == 1)
+                                if (rocketQueue[0] == 1)
                                 {
                                     newPos += new Vector2(direction * 56, -80);
                                 }
-                                else if (rocketsFired[0] == 2)
+                                else if (rocketQueue[0] == 2)
                                 {
                                     newPos += new Vector2(direction * 44, -80);
                                 }
-                                else if (rocketsFired[0] == 3)
+                                else if (rocketQueue[0] == 3)
                                 {
                                     newPos += new Vector2(direction * 56, -68);
                                 }
-                                else if (rocketsFired[0] == 4)
+                                else if (rocketQueue[0] == 4)
                                 {
                                     newPos += new Vector2(direction * 44, -68);
                                 }
-                                else if (rocketsFired[0] == 5)
+                                else if (rocketQueue[0] == 5)
                                 {
                                     newPos += new Vector2(direction * 56, -52);
                                 }
-                                else if (rocketsFired[0] == 6)
+                                else if (rocketQueue[0] == 6)
                                 {
                                     newPos += new Vector2(direction * 44, -52);
                                 }
-                                else if (rocketsFired[0] == 7)
+                                else if (rocketQueue[0] == 7)
                                 {
                                     newPos += new Vector2(direction * 56, -40);
                                 }
-                                else if (rocketsFired[0] == 8)
+                                else if (rocketQueue[0] == 8)
                                 {
                                     newPos += new Vector2(direction * 44, -40);
                                 }
-                                else if (rocketsFired[0] == 9)
+                                else if (rocketQueue[0] == 9)
                                 {
                                     newPos += new Vector2(direction * -40, -80);
                                 }
-                                else if (rocketsFired[0] == 10)
+                                else if (rocketQueue[0] == 10)
                                 {
                                     newPos += new Vector2(direction * -52, -80);
                                 }
-                                else if (rocketsFired[0] == 11)
+                                else if (rocketQueue[0] == 11)
                                 {
                                     newPos += new Vector2(direction * -40, -68);
                                 }
-                                else if (rocketsFired[0] == 12)
+                                else if (rocketQueue[0] == 12)
                                 {
                                     newPos += new Vector2(direction * -52, -68);
                                 }
-                                else if (rocketsFired[0] == 13)
+                                else if (rocketQueue[0] == 13)
                                 {
                                     newPos += new Vector2(direction * -40, -52);
                                 }
-                                else if (rocketsFired[0] == 14)
+                                else if (rocketQueue[0] == 14)
                                 {
                                     newPos += new Vector2(direction * -52, -52);
                                 }
-                                else if (rocketsFired[0] == 15)
+                                else if (rocketQueue[0] == 15)
                                 {
                                     newPos += new Vector2(direction * -40, -40);
                                 }
-                                else if (rocketsFired[0] == 16)
+                                else if (rocketQueue[0] == 16)
                                 {
                                     newPos += new Vector2(direction * -52, -40);
                                 }
-                                rocketsFired.RemoveAt(0);
+                                rocketQueue.RemoveAt(0);
                                 // Last argument: 180 - 90 × direction gives 90 when facing right
                                 // and 270 when facing left.
                                 Bullet_E_CommandoRocketHomes b = new Bullet_E_CommandoRocketHomes(newPos, new Vector2(direction, 0), 180 - (90 * direction));
@@ -668,7 +668,7 @@ namespace SYSAZA
                                 Game1.playSoundCue("commando_shootRocket", Position);
                                 // Once the queue is empty, the countdown is cut to 0. The block
                                 // below then jumps to frame 8 so the pop-down animation finishes.
-                                if (rocketsFired.Count < 1)
+                                if (rocketQueue.Count < 1)
                                 {
                                     firingTimer = 0;
                                 }
@@ -709,7 +709,7 @@ namespace SYSAZA
                                     {
                                         // Next(1, 17) gives slots 1 to 16. Repeats are allowed, so
                                         // two rockets can come from the same pod.
-                                        rocketsFired.Add(Game1.RandomNumber.Next(1, 17));
+                                        rocketQueue.Add(Game1.RandomNumber.Next(1, 17));
                                     }
                                 }
                                 if (Frame > 11)

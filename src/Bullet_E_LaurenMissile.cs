@@ -43,17 +43,17 @@ namespace SYSAZA
             Rectangle player = Game1.player.GetRectangle();
             if (blast.Intersects(player))
             {
-                Vector2 velX = Vector2.Zero;
+                Vector2 knockback = Vector2.Zero;
                 // Knockback points away from the missile, based on the player's centre at X+32.
                 if (Position.X > Game1.player.position.X + 32)
                 {
-                    velX = new Vector2(-10, -12);
+                    knockback = new Vector2(-10, -12);
                 }
                 else
                 {
-                    velX = new Vector2(10, -12);
+                    knockback = new Vector2(10, -12);
                 }
-                Game1.player.DamagePlayer(3, velX, 0);
+                Game1.player.DamagePlayer(3, knockback, 0);
             }
             Game1.explosions.Add(new Explosion_Boss(Position, 1));
         }

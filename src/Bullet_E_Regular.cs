@@ -48,7 +48,7 @@ namespace SYSAZA
             }
 
             Rectangle playerRec, myRec;
-            Vector2 throwMe;
+            Vector2 knockback;
 
             // No hit while the player is in damage recovery or dying, so one shot cannot land
             // twice.
@@ -61,17 +61,17 @@ namespace SYSAZA
                 if (playerRec.Intersects(myRec))
                 {
                     KillProjectile(0, 0);
-                    throwMe = Vector2.Zero;
+                    knockback = Vector2.Zero;
                     // Knockback follows the shot's horizontal direction: 10 sideways and 5 upward.
                     if (Velocity.X < 0)
                     {
-                        throwMe = new Vector2(-10, -5);
+                        knockback = new Vector2(-10, -5);
                     }
                     else
                     {
-                        throwMe = new Vector2(10, -5);
+                        knockback = new Vector2(10, -5);
                     }
-                    Game1.player.DamagePlayer(2, throwMe, 0);
+                    Game1.player.DamagePlayer(2, knockback, 0);
                 }
             }
 

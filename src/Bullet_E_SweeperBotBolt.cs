@@ -49,8 +49,8 @@ namespace SYSAZA
           this.KillProjectile(0, 0);
           // Knockback follows the bolt's horizontal direction. A bolt with zero X speed pushes
           // right.
-          Vector2 position = !((double) this.Velocity.X < 0.0) ? new Vector2(10f, -5f) : new Vector2(-10f, -5f);
-          Game1.player.DamagePlayer(2, position, 0);
+          Vector2 knockback = !((double) this.Velocity.X < 0.0) ? new Vector2(10f, -5f) : new Vector2(-10f, -5f);
+          Game1.player.DamagePlayer(2, knockback, 0);
         }
       }
       this.GridCollision();

@@ -60,18 +60,18 @@ namespace SYSAZA
             if (Game1.player.damageTimer < 1 && Game1.player.deathTimer < 1f && PlayerBox.Intersects(CasingBox))
             {
                 KillProjectile(0, 0);
-                Vector2 velX = Vector2.Zero;
+                Vector2 knockback = Vector2.Zero;
                 if (Velocity.X < 0)
                 {
                     // Knockback pushes the player along the shell's horizontal direction, with a
                     // fixed upward kick of 5.
-                    velX = new Vector2(-10, -5);
+                    knockback = new Vector2(-10, -5);
                 }
                 else
                 {
-                    velX = new Vector2(10, -5);
+                    knockback = new Vector2(10, -5);
                 }
-                Game1.player.DamagePlayer(4, velX, 0);
+                Game1.player.DamagePlayer(4, knockback, 0);
             }
 
             GridCollision();
