@@ -261,37 +261,37 @@ namespace SYSAZA
             // randomMoveVelocity.
             if (pauseTimer < 1)
             {
-                int length1 = Game1.CurrentLevel.Grid_Collision.GetLength(0);
-                int length2 = Game1.CurrentLevel.Grid_Collision.GetLength(1);
+                int rows = Game1.CurrentLevel.Grid_Collision.GetLength(0);
+                int columns = Game1.CurrentLevel.Grid_Collision.GetLength(1);
                 // Only tiles from one column left to two columns right of the position are tested,
                 // clamped to the grid bounds; Grid_Collision is indexed [row, column].
-                int num1 = (int) (Position.X / Game1.TileSize) - 1;
-                int num2 = (int) (Position.X / Game1.TileSize) + 2;
-                int num3 = (int) (Position.Y / Game1.TileSize) - 1;
-                int num4 = (int) (Position.Y / Game1.TileSize) + 2;
-                if (num1 < 0)
-                    num1 = 0;
-                if (num2 > length2)
-                    num2 = length2;
-                if (num3 < 0)
-                    num3 = 0;
-                if (num4 > length1)
-                    num4 = length1;
-                float num5 = desiredPosition.X - Position.X;
+                int startColumn = (int) (Position.X / Game1.TileSize) - 1;
+                int numColumns = (int) (Position.X / Game1.TileSize) + 2;
+                int startRow = (int) (Position.Y / Game1.TileSize) - 1;
+                int numRows = (int) (Position.Y / Game1.TileSize) + 2;
+                if (startColumn < 0)
+                    startColumn = 0;
+                if (numColumns > columns)
+                    numColumns = columns;
+                if (startRow < 0)
+                    startRow = 0;
+                if (numRows > rows)
+                    numRows = rows;
+                float distanceX = desiredPosition.X - Position.X;
                 if (following)
                 {
                     // Velocity steps toward the distance still to go, 0.1 per update while chasing
                     // and 0.05 while idle, then is capped at 4 horizontally.
-                    if (Velocity.X < num5)
+                    if (Velocity.X < distanceX)
                         Velocity.X += 0.1f;
-                    if (Velocity.X > num5)
+                    if (Velocity.X > distanceX)
                         Velocity.X -= 0.1f;
                 }
                 else
                 {
-                    if (Velocity.X < num5)
+                    if (Velocity.X < distanceX)
                         Velocity.X += 0.05f;
-                    if (Velocity.X > num5)
+                    if (Velocity.X > distanceX)
                         Velocity.X -= 0.05f;
                 }
                 if (Velocity.X > 4.0)
@@ -304,9 +304,9 @@ namespace SYSAZA
                 if (randomMoveForTimer > 0)
                     Position.X += randomMoveVelocity.X;
                 Rectangle rectangle = new Rectangle((int) Position.X - 32, (int) Position.Y - 32, 64, 64);
-                for (int index1 = num3; index1 < num4; ++index1)
+                for (int index1 = startRow; index1 < numRows; ++index1)
                 {
-                    for (int index2 = num1; index2 < num2; ++index2)
+                    for (int index2 = startColumn; index2 < numColumns; ++index2)
                     {
                         // Tile values 1, 5 and 6 count as solid for this robot.
                         if (Game1.CurrentLevel.Grid_Collision[index1, index2] == 1 || Game1.CurrentLevel.Grid_Collision[index1, index2] == 5 || Game1.CurrentLevel.Grid_Collision[index1, index2] == 6)
@@ -335,19 +335,19 @@ namespace SYSAZA
                         }
                     }
                 }
-                float num6 = desiredPosition.Y - Position.Y;
+                float distanceY = desiredPosition.Y - Position.Y;
                 if (following)
                 {
-                    if (Velocity.Y < num6)
+                    if (Velocity.Y < distanceY)
                         Velocity.Y += 0.1f;
-                    if (Velocity.Y > num6)
+                    if (Velocity.Y > distanceY)
                         Velocity.Y -= 0.1f;
                 }
                 else
                 {
-                    if (Velocity.Y < num6)
+                    if (Velocity.Y < distanceY)
                         Velocity.Y += 0.05f;
-                    if (Velocity.Y > num6)
+                    if (Velocity.Y > distanceY)
                         Velocity.Y -= 0.05f;
                 }
                 if (Velocity.Y > 3.0)
@@ -362,9 +362,9 @@ namespace SYSAZA
                 // The vertical box is 74 tall, 10 more than the sprite, so the robot stays 10
                 // above the floor it lands on.
                 Rectangle amHere = new Rectangle((int) Position.X - 32, (int) Position.Y - 32, 64, 74);
-                for (int index1 = num3; index1 < num4; ++index1)
+                for (int index1 = startRow; index1 < numRows; ++index1)
                 {
-                    for (int index2 = num1; index2 < num2; ++index2)
+                    for (int index2 = startColumn; index2 < numColumns; ++index2)
                     {
                         if (Game1.CurrentLevel.Grid_Collision[index1, index2] == 1 || Game1.CurrentLevel.Grid_Collision[index1, index2] == 5 || Game1.CurrentLevel.Grid_Collision[index1, index2] == 6)
                         {
