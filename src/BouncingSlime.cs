@@ -173,12 +173,12 @@ namespace SYSAZA
             // extends 20 right and down.
             Rectangle enemy = new Rectangle((int)Position.X - 16, (int)Position.Y - 16, 36, 36);
             Rectangle two;
-            bool hit = false;
-            // hit records whether it was already grounded last frame; onGround is cleared and then
+            bool wasOnGround = false;
+            // wasOnGround records whether it was already grounded last frame; onGround is cleared and then
             // re-detected this frame.
             if (onGround)
             {
-                hit = true;
+                wasOnGround = true;
             }
             onGround = false;
             for (int i = minRow; i < maxRow; i++)
@@ -199,7 +199,7 @@ namespace SYSAZA
                             }
                             else
                             {
-                                if (hit == true)
+                                if (wasOnGround == true)
                                 {
                                     // KICKOFF SOUND EFFECT
                                     Game1.playSoundCue("slime_bouncerLand", Position);
@@ -249,7 +249,7 @@ namespace SYSAZA
                     if (two.Intersects(enemy))
                     {
                         Position.Y = Game1.CurrentLevel.LevelObjects[i].Position.Y - 20;
-                        if (hit == true)
+                        if (wasOnGround == true)
                         {
                             // KICKOFF SOUND EFFECT
                             Game1.playSoundCue("slime_bouncerLand", Position);
@@ -276,7 +276,7 @@ namespace SYSAZA
                         else
                         {
                             Position.Y = (Game1.CurrentLevel.LevelObjects[i].Position.Y) - 20;
-                            if (hit == true)
+                            if (wasOnGround == true)
                             {
                                 // KICKOFF SOUND EFFECT
                                 Game1.playSoundCue("slime_bouncerLand", Position);

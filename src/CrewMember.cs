@@ -217,7 +217,7 @@ namespace SYSAZA
                 bottom = w;
             }
 
-            Rectangle player = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
+            Rectangle bodyRect = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
             onGround = false;
 
             for (int y = top; y < bottom; y++)
@@ -231,7 +231,7 @@ namespace SYSAZA
                     {
                         Rectangle level = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 
-                        if (player.Intersects(level))
+                        if (bodyRect.Intersects(level))
                         {
                             if (Position.Y - (Size.Y / 2) > y * Game1.TileSize)
                             {
@@ -258,7 +258,7 @@ namespace SYSAZA
                         {
                             Rectangle level = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 
-                            if (player.Intersects(level))
+                            if (bodyRect.Intersects(level))
                             {
                                 if (!(Position.Y - (Size.Y / 2) > y * Game1.TileSize))
                                 {
@@ -274,7 +274,7 @@ namespace SYSAZA
 
             Position.X += Velocity.X;
 
-            player = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
+            bodyRect = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
 
             for (int y = top; y < bottom; y++)
             {
@@ -284,7 +284,7 @@ namespace SYSAZA
                     {
                         Rectangle level = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 
-                        if (player.Intersects(level))
+                        if (bodyRect.Intersects(level))
                         {
                             // When blocked sideways: if the player is beyond the wall, the
                             // companion jumps, with noJump giving a 120-update cooldown. Otherwise

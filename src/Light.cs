@@ -248,10 +248,9 @@ namespace SYSAZA
             }
 
 
-            // This rounds down to an even number; for example width 7 gives 6. Despite its name,
-            // the value is used as a whole width.
-            int halfWidth = (width / 2) * 2;
-            int halfHeight = (height / 2) * 2;
+            // This rounds down to an even number; for example width 7 gives 6.
+            int evenWidth = (width / 2) * 2;
+            int evenHeight = (height / 2) * 2;
 
             Vector2 rotationFix = new Vector2(0);
 
@@ -259,8 +258,8 @@ namespace SYSAZA
             // sprite stays anchored. Other angles get no correction.
             if(rotation == 90 || rotation == 270)
             {
-                rotationFix.X = halfHeight * 2 - halfWidth * 2;
-                rotationFix.Y = -halfHeight * 2 + halfWidth * 2;
+                rotationFix.X = evenHeight * 2 - evenWidth * 2;
+                rotationFix.Y = -evenHeight * 2 + evenWidth * 2;
             }
 
             if (Game1.USINGATLASES == true)
@@ -280,7 +279,7 @@ namespace SYSAZA
                             // strip holds up to 15 frames per row.
                             if (frame > 14)
                             {
-                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + (frame - 15) * width, texture_offset.Y + height, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -289,7 +288,7 @@ namespace SYSAZA
 
                             else
                             {
-                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                           new Rectangle(texture_offset.X + frame * width, texture_offset.Y, width, height),
                     new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                     MathHelper.ToRadians(rotation),
@@ -301,7 +300,7 @@ namespace SYSAZA
                         {
                             if (frameOrder[frame] > 14)
                             {
-                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + (frameOrder[frame] - 15) * width, texture_offset.Y + height, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -310,7 +309,7 @@ namespace SYSAZA
 
                             else
                             {
-                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(Game1.Texture_AnimALights, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                           new Rectangle(texture_offset.X + frameOrder[frame] * width, texture_offset.Y, width, height),
                     new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                     MathHelper.ToRadians(rotation),
@@ -334,7 +333,7 @@ namespace SYSAZA
                         {
                             if (frame > 14)
                             {
-                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + (frame - 15) * width, texture_offset.Y + height, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -343,7 +342,7 @@ namespace SYSAZA
 
                             else
                             {
-                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + frame * width, texture_offset.Y, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -354,7 +353,7 @@ namespace SYSAZA
                         {
                             if (frameOrder[frame] > 14)
                             {
-                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + (frameOrder[frame] - 15) * width, texture_offset.Y + height, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -363,7 +362,7 @@ namespace SYSAZA
 
                             else
                             {
-                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, -scrollOffset + position + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + frameOrder[frame] * width, texture_offset.Y, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -381,15 +380,15 @@ namespace SYSAZA
         /// </summary>
         public void Draw(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch, Vector2 pos)
         {
-            int halfWidth = (width / 2) * 2;
-            int halfHeight = (height / 2) * 2;
+            int evenWidth = (width / 2) * 2;
+            int evenHeight = (height / 2) * 2;
 
             Vector2 rotationFix = new Vector2(0);
 
             if (rotation == 90 || rotation == 270)
             {
-                rotationFix.X = halfHeight * 2 - halfWidth * 2;
-                rotationFix.Y = -halfHeight * 2 + halfWidth * 2;
+                rotationFix.X = evenHeight * 2 - evenWidth * 2;
+                rotationFix.Y = -evenHeight * 2 + evenWidth * 2;
             }
 
                 texture_offset = new Point(0, 0);
@@ -402,7 +401,7 @@ namespace SYSAZA
                         {
                             if (frame > 14)
                             {
-                                spriteBatch.Draw(sprite, pos + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, pos + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + (frame - 15) * width, texture_offset.Y + height, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -411,7 +410,7 @@ namespace SYSAZA
 
                             else
                             {
-                                spriteBatch.Draw(sprite, pos + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, pos + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + frame * width, texture_offset.Y, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -422,7 +421,7 @@ namespace SYSAZA
                         {
                             if (frameOrder[frame] > 14)
                             {
-                                spriteBatch.Draw(sprite, pos+ rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, pos+ rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + (frameOrder[frame] - 15) * width, texture_offset.Y + height, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),
@@ -431,7 +430,7 @@ namespace SYSAZA
 
                             else
                             {
-                                spriteBatch.Draw(sprite, pos + rotationFix + new Vector2((halfWidth * 2), (halfHeight * 2)),
+                                spriteBatch.Draw(sprite, pos + rotationFix + new Vector2((evenWidth * 2), (evenHeight * 2)),
                         new Rectangle(texture_offset.X + frameOrder[frame] * width, texture_offset.Y, width, height),
                   new Color((int)colour.R, (int)colour.G, (int)colour.B, (int)opacity),
                   MathHelper.ToRadians(rotation),

@@ -1378,20 +1378,20 @@ namespace SYSAZA {
                     // area.
                     if (Input.MouseRightButtonReleased) {
                         Vector2 selectingRectEnd = new Vector2((int)Game1.Camera.Center.X - 640, (int)Game1.Camera.Center.Y - 360) + Input.MousePosition;
-                        int width = 0;
+                        int height = 0;
                         int tempX = (int)selectingRectStart.X;
                         int tempY = (int)selectingRectStart.Y;
-                        int Xw = (int)(selectingRectEnd.X - selectingRectStart.X);
-                        width = (int)(selectingRectEnd.Y - selectingRectStart.Y);
-                        if (Xw < 0) {
-                            Xw *= -1;
-                            tempX -= Xw;
-                        }
+                        int width = (int)(selectingRectEnd.X - selectingRectStart.X);
+                        height = (int)(selectingRectEnd.Y - selectingRectStart.Y);
                         if (width < 0) {
                             width *= -1;
-                            tempY -= width;
+                            tempX -= width;
                         }
-                        Rectangle selectingRect = new Rectangle(tempX, tempY, Xw, width);
+                        if (height < 0) {
+                            height *= -1;
+                            tempY -= height;
+                        }
+                        Rectangle selectingRect = new Rectangle(tempX, tempY, width, height);
                         float closestZdepth = 0;
                         int closestIndex = -1;
                         if (Input.IsKeyUp(Keys.LeftAlt) && Input.IsKeyUp(Keys.RightAlt)) {
@@ -1465,20 +1465,20 @@ namespace SYSAZA {
             if (debugging) {
                 if (Input.MouseRightButtonDown) {
                     Vector2 pos = new Vector2((int)Game1.Camera.Center.X - 640, (int)Game1.Camera.Center.Y - 360) + Input.MousePosition;
-                    int width = 0;
+                    int height = 0;
                     int tempX = (int)selectingRectStart.X;
                     int tempY = (int)selectingRectStart.Y;
-                    int Xw = (int)(pos.X - selectingRectStart.X);
-                    width = (int)(pos.Y - selectingRectStart.Y);
-                    if (Xw < 0) {
-                        Xw *= -1;
-                        tempX -= Xw;
-                    }
+                    int width = (int)(pos.X - selectingRectStart.X);
+                    height = (int)(pos.Y - selectingRectStart.Y);
                     if (width < 0) {
                         width *= -1;
-                        tempY -= width;
+                        tempX -= width;
                     }
-                    Rectangle selectingRect = new Rectangle(tempX, tempY, Xw, width);
+                    if (height < 0) {
+                        height *= -1;
+                        tempY -= height;
+                    }
+                    Rectangle selectingRect = new Rectangle(tempX, tempY, width, height);
                     // The source rectangle sized to the drag lets the plain square texture fill
                     // the selection area in translucent red.
                     spriteBatch.Draw(Game1.square, new Vector2(tempX, tempY), selectingRect, new Color(255, 0, 0, 150), 0, Vector2.Zero, 1, SpriteEffects.None, 100.0001f);
