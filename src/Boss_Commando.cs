@@ -113,7 +113,7 @@ namespace SYSAZA
             Size = new Vector2(96, 104);
             // Random fraction below 1 so two enemies at the same base depth do not flicker when
             // sorted. Update later overwrites it with a fixed value.
-            Zdepth = 70f + (float)Game1.RandomNumber.Next(100) / 100f;
+            Zdepth = Constants.ENEMY + (float)Game1.RandomNumber.Next(100) / 100f;
             Health = 800;
             DamageHeight = 0;
             direction = 1;

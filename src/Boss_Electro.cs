@@ -83,7 +83,7 @@ namespace SYSAZA
             StartPosition = pos;
             Velocity = Vector2.Zero;
              Size = new Vector2(96, 120);
-             Zdepth = 70f+Game1.RandomNumber.Next(100)/100f;
+             Zdepth = Constants.ENEMY+Game1.RandomNumber.Next(100)/100f;
 
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Electro/electro-boss-68x82");
             baseSprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Electro/lightbase-34x28");

@@ -76,7 +76,7 @@ namespace SYSAZA
 
             Size = new Vector2(156, 104);
 
-            Zdepth = 70 + (Game1.RandomNumber.Next(100) / 100f);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(100) / 100f);
 
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Enforcer/master-shoot");
             smoke = Game1.content.Load<Texture2D>("Sprites/Bosses/Enforcer/blast-76x85-8");

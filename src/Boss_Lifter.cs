@@ -112,7 +112,7 @@ namespace SYSAZA
             Velocity = new Vector2(0, -1);
             Size = new Vector2(200, 160);
             // Depth falls in [70, 71), with a little random spread.
-            Zdepth = 70f + ((float)Game1.RandomNumber.Next(100) / 100f);
+            Zdepth = Constants.ENEMY + ((float)Game1.RandomNumber.Next(100) / 100f);
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Lifter/head-80x83");
             Health = 800;
             DamageHeight = 83;

@@ -70,7 +70,7 @@ namespace SYSAZA
             Size = new Vector2(100, 128);
             // The random fraction below 1 keeps the depth inside the 70 to 71 band while breaking
             // draw-order ties with other sprites at depth 70.
-            Zdepth = 70 + (Game1.RandomNumber.Next(100) / 100f);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(100) / 100f);
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/SlimeMech/master-108x57");
 
             this.Health = 900;

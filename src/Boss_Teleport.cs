@@ -62,7 +62,7 @@ namespace SYSAZA
 
             Velocity = new Vector2(0f, 0f);
             Size = new Vector2(64, 64);
-            Zdepth = 70f + (Game1.RandomNumber.Next(100)) / 100f;
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(100)) / 100f;
 
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/TeleportBot/master-32x32");
             spaz = Game1.content.Load<Texture2D>("Sprites/Bosses/TeleportBot/spazOut-80x80-6");

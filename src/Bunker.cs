@@ -24,7 +24,7 @@ namespace SYSAZA
             Size = new Vector2(128, 128);
             // A random fraction added to the base depth keeps overlapping bunkers from fighting
             // over draw order.
-            Zdepth = 70f + (Game1.RandomNumber.Next(1000) / 1000f);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(1000) / 1000f);
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/Bunker/bunker-69x52");
             Health = 40;
             direction = 1;

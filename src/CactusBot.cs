@@ -36,7 +36,7 @@ namespace SYSAZA {
       // neckSegs.Count * 56 because hit testing and drawing both depend on it.
       Size = new Vector2(64, 280);
       Velocity = new Vector2(0.5f, 1f);
-      Zdepth = 70f + (float)Game1.RandomNumber.Next(100) / 100;
+      Zdepth = Constants.ENEMY + (float)Game1.RandomNumber.Next(100) / 100;
       Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/CactusBot/bodySegment-19x15-2");
       head = Game1.content.Load<Texture2D>("Sprites/Enemies/CactusBot/head-20x16-2");
       Health = 20;

@@ -36,7 +36,7 @@ namespace SYSAZA
             this.StartPosition = pos;
             this.Velocity = new Vector2(1.5f, 0f);
             this.Size = new Vector2(76, 76);
-            this.Zdepth = 70f + (Game1.RandomNumber.Next(100) / 100f);
+            this.Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(100) / 100f);
             this.direction = 1;
             this.Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/ChargeShotBot/chargeShot-bot-48x32");
             this.Health = 40;

@@ -1,8 +1,7 @@
 namespace SYSAZA
 {
     /// <summary>
-    /// Base draw depth of enemies; LightningRobot and LightningRobotCrusher write the same band
-    /// inline as 70.
+    /// Base draw depth of enemies.
     /// </summary>
     public static class Constants
     {

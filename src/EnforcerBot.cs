@@ -62,7 +62,7 @@ namespace SYSAZA
             Size = new Vector2(200, 152);
             // This gives a depth from 70.00 to 70.99, so several bots do not sort at exactly the
             // same depth.
-            Zdepth = 70 + Game1.RandomNumber.Next(100) / 100.0f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(100) / 100.0f;
 
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Enforcer/enforcerBot-50x38");
             smoke = Game1.content.Load<Texture2D>("Sprites/Bosses/Enforcer/blast-76x85-8");

@@ -61,7 +61,7 @@ namespace SYSAZA
             this.StartPosition = pos;
             this.Velocity = Vector2.Zero;
             this.Size = new Vector2(96, 104);
-            this.Zdepth = 70f + Game1.RandomNumber.Next(100) / 100f;
+            this.Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(100) / 100f;
             this.Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Commando/commando-64x48");
 
             this.Health = 1000;
@@ -238,7 +238,7 @@ namespace SYSAZA
 
 
             // A fixed depth of 74.749 replaces the random one from the constructor.
-            this.Zdepth = 70f + 4.749f;
+            this.Zdepth = Constants.ENEMY + 4.749f;
             this.Se = SpriteEffects.None;
             // The sheet faces left, so direction 1 (right) is drawn flipped.
             if (this.direction == 1)

@@ -35,7 +35,7 @@ namespace SYSAZA
             StartPosition = pos;
             Velocity = Vector2.Zero;
             Size = new Vector2(128,128);
-            Zdepth = 70 + ((float)Game1.RandomNumber.Next(100)/100);
+            Zdepth = Constants.ENEMY + ((float)Game1.RandomNumber.Next(100)/100);
             Sprite = Game1.content.Load<Texture2D>("Sprites/Bosses/Lauren/Scene/idle-noturretPoles-128x96-4");
             column = Game1.content.Load<Texture2D>("Sprites/Bosses/Lauren/Scene/roomColumn-88x76-7");
             reveal = Game1.content.Load<Texture2D>("Sprites/Bosses/Lauren/Scene/turretReveal-128x96-18");

@@ -36,7 +36,7 @@ namespace SYSAZA
             Position = position;
             StartPosition = position;
             Size = new Vector2(192, 192);
-            Zdepth = 70 + Game1.RandomNumber.Next(100) / 100f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(100) / 100f;
             Sprite = Game1.content.Load<Texture2D>(@"Sprites/Enemies/HelperBotContainer/back-42x64");
             top = Game1.content.Load<Texture2D>(@"Sprites/Enemies/HelperBotContainer/top-48x44");
             bottom = Game1.content.Load<Texture2D>(@"Sprites/Enemies/HelperBotContainer/bottom-38x34");

@@ -32,7 +32,7 @@ namespace SYSAZA
             StartPosition = pos;
             Velocity = new Vector2(1.5f,1.5f);
             Size = new Vector2(64, 64);
-            Zdepth = 70 + ((float)Game1.RandomNumber.Next(1000)/100);
+            Zdepth = Constants.ENEMY + ((float)Game1.RandomNumber.Next(1000)/100);
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/LaserEye/eyeBot-22x15");
             prop = Game1.content.Load<Texture2D>("Sprites/Enemies/LaserEye/propeller-24x5-10");
             Health = 20;

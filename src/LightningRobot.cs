@@ -42,7 +42,7 @@ namespace SYSAZA
             Position = position;
             StartPosition = position;
             Size = new Vector2(64f, 64f);
-            Zdepth = 70f + Game1.RandomNumber.Next(10) + Game1.RandomNumber.Next(100) / 100f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(10) + Game1.RandomNumber.Next(100) / 100f;
             Health = 10;
             direction = 1;
             DamageHeight = 200;

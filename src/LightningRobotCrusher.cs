@@ -35,7 +35,7 @@ namespace SYSAZA
             Size = new Vector2(64);
             // The base is 70 to 79, plus a fraction from 0 to 0.99. This makes it unlikely that
             // overlapping robots share a draw depth.
-            Zdepth = 70 + Game1.RandomNumber.Next(10) + Game1.RandomNumber.Next(100) / 100f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(10) + Game1.RandomNumber.Next(100) / 100f;
 
             Health = 20;
 

@@ -41,7 +41,7 @@ namespace SYSAZA
             StartPosition = pos;
             Velocity = new Vector2(-1.5f, 1f);
             Size = new Vector2(64, 64);
-            Zdepth = 70 + Game1.RandomNumber.Next(100) / 100f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(100) / 100f;
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/OctoBot/octobot-64x48-6");
             lasersCombined = Game1.content.Load<Texture2D>("Sprites/Enemies/OctoBot/laser-combine-76x46");
             laser = Game1.content.Load<Texture2D>("Sprites/Enemies/OctoBot/laser-27x11");

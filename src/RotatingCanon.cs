@@ -24,7 +24,7 @@ namespace SYSAZA
             Size = new Vector2(64, 64);
             // Adds a random fraction below 1 to depth 70 so overlapping cannons draw in a stable
             // order.
-            Zdepth = 70 + (Game1.RandomNumber.Next(100) / 100f);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(100) / 100f);
             Sprite = Game1.content.Load<Texture2D>(@"Sprites/Enemies/RotatingCanon/rotatingCannon-61x21");
             Health = 20;
             DamageHeight = 0;

@@ -39,7 +39,7 @@ namespace SYSAZA
             Size = new Vector2(64, 64);
             // The random fraction below 1 keeps overlapping guards from sharing a draw depth, so
             // their sort order stays stable.
-            Zdepth = 70 + Game1.RandomNumber.Next(1000) / 1000.0f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(1000) / 1000.0f;
             Health = 15;
             direction = 1;
             // Offset in pixels into the sprite sheet where the damage-flash rows begin. It is

@@ -30,7 +30,7 @@ namespace SYSAZA
             // StartPosition; Y is the constant fall speed.
             Velocity = new Vector2(0.05f, 2);
             Size = new Vector2(64, 64);
-            Zdepth = 70 + Game1.RandomNumber.Next(1000) / 1000f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(1000) / 1000f;
             Sprite = Game1.content.Load<Texture2D>(@"Sprites/Enemies/SlimeGuard/parachute-38x34-12");
             Health = 15;
 

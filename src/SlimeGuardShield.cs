@@ -20,7 +20,7 @@ namespace SYSAZA
 
             Velocity = new Vector2(2, 0);
             Size = new Vector2(64, 64);
-            Zdepth = 70f + Game1.RandomNumber.Next(1000) / 1000f;
+            Zdepth = Constants.ENEMY + Game1.RandomNumber.Next(1000) / 1000f;
 
             this.Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/SlimeGuard/council-guard-shield-cover-32x32-6");
 

@@ -44,7 +44,7 @@ namespace SYSAZA
             StartPosition = pos;
             Velocity = new Vector2(-2,0);
             Size = new Vector2(48, 72);
-            Zdepth = 70 + (Game1.RandomNumber.Next(0, 1000) / (float)1000);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(0, 1000) / (float)1000);
             Health = 14;
             // Values 5 to 9 give direction 1, about half the time.
             if (Game1.RandomNumber.Next(0, 10) > 4)

@@ -30,7 +30,7 @@ namespace SYSAZA
             StartPosition = pos;
             Velocity = new Vector2(2f, 0f);
             Size = new Vector2(64f, 64f);
-            Zdepth = 70 + ((Game1.RandomNumber.Next(1, 100) / 100f));
+            Zdepth = Constants.ENEMY + ((Game1.RandomNumber.Next(1, 100) / 100f));
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/SweeperBot/sweeper-32x32");
             gunFlash = Game1.content.Load<Texture2D>("Sprites/Enemies/SweeperBot/gunFire-69x20-5");
             Health = 10;

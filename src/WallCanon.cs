@@ -19,7 +19,7 @@ namespace SYSAZA
             Position = position;
             StartPosition = position;
             Size = new Vector2(48, 48);
-            Zdepth = 70 + (Game1.RandomNumber.Next(10) + (Game1.RandomNumber.Next(100) / 100f));
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(10) + (Game1.RandomNumber.Next(100) / 100f));
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/WallCanon/wall-shooter-40x40-8");
             Health = 10;
             DamageHeight = 120;

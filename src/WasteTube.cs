@@ -80,7 +80,7 @@ namespace SYSAZA
             StartPosition = position;
             Size = new Vector2(64, 64);
 
-            Zdepth = 70 + (Game1.RandomNumber.Next(10)) + (Game1.RandomNumber.Next(100) / 100f);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(10)) + (Game1.RandomNumber.Next(100) / 100f);
 
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/WallBot/wallBot-24x18");
 

@@ -38,7 +38,7 @@ namespace SYSAZA
             Size = new Vector2(64, 64);
             // The random fraction below 1 keeps several bots from sharing one depth, so they do
             // not flicker against each other.
-            Zdepth = 70 + (Game1.RandomNumber.Next(0, 100) / 100f);
+            Zdepth = Constants.ENEMY + (Game1.RandomNumber.Next(0, 100) / 100f);
             Sprite = Game1.content.Load<Texture2D>("Sprites/Enemies/BouncerBot/bouncerBot-33x27");
             thruster = Game1.content.Load<Texture2D>("Sprites/Enemies/BouncerBot/thruster-13x13-3");
 
