@@ -1002,7 +1002,7 @@ namespace SYSAZA
             this.explodingTimer = 1;
             shakePos = Position;
 
-            for (int i = 0; i < (int)Game1.CurrentLevel.LevelObjects.Count; i++)
+            for (int i = 0; i < Game1.CurrentLevel.LevelObjects.Count; i++)
             {
                 if (Game1.CurrentLevel.LevelObjects[i] is RotatingPlatform)
                 {
@@ -1018,7 +1018,7 @@ namespace SYSAZA
                 Game1.allProjectiles[i].KillProjectile(-1, -1);
             }
 
-            for (int i = 0; i < (int)Game1.CurrentLevel.Enemies.Count; i++)
+            for (int i = 0; i < Game1.CurrentLevel.Enemies.Count; i++)
             {
                 
                 // Every other enemy in the level dies with the boss. The type check keeps this
@@ -1032,7 +1032,7 @@ namespace SYSAZA
             // The player has no control during the explosion; NewDie gives it back.
             Game1.player.RemoveControls = true;
 
-            for (int i = 0; i < (int)Game1.CurrentLevel.AnimatedTiles.Count; i++)
+            for (int i = 0; i < Game1.CurrentLevel.AnimatedTiles.Count; i++)
             {
                 if (Game1.CurrentLevel.AnimatedTiles[i].name.Contains("spikeJet-22x34-3") || Game1.CurrentLevel.AnimatedTiles[i].name.Contains("spikeParticle-22x34-15"))
                 {
@@ -1042,7 +1042,7 @@ namespace SYSAZA
                     i--;
                 }
             }
-            for (int i = 0; i < (int)Game1.CurrentLevel.Lights.Count; i++)
+            for (int i = 0; i < Game1.CurrentLevel.Lights.Count; i++)
             {
                 if (Game1.CurrentLevel.Lights[i].name.Contains("spikelight-17x22"))
                     {

@@ -590,7 +590,7 @@ namespace SYSAZA {
                 new Vector2(7f, 7f),
                 4f,
                 SpriteEffects.None,
-                (float)Zdepth);
+                Zdepth);
 
             // Next(0, 10) > 3 passes for 4..9, so each trail copy shows 60% of the time. The
             // copies sit two and four velocity steps behind and are drawn fainter, just beneath
@@ -605,7 +605,7 @@ namespace SYSAZA {
                 new Vector2(7f, 7f),
                 4f,
                 SpriteEffects.None,
-                (float)Zdepth - 0.1f);
+                Zdepth - 0.1f);
             }
 
             if (Game1.RandomNumber.Next(0, 10) > 3) {
@@ -618,7 +618,7 @@ namespace SYSAZA {
                     new Vector2(7f, 7f),
                     4f,
                     SpriteEffects.None,
-                    (float)Zdepth - 0.2f);
+                    Zdepth - 0.2f);
             }
         }
     }

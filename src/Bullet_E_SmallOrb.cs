@@ -147,7 +147,7 @@ namespace SYSAZA
 
 
             // Advances one of the 9 animation frames (0..8) every 50 ms or more.
-            this.Timer += (int)gameTime.ElapsedGameTime.Milliseconds;
+            this.Timer += gameTime.ElapsedGameTime.Milliseconds;
             if (this.Timer > 50)
             {
                 this.Timer = 0;

@@ -41,7 +41,7 @@ namespace SYSAZA
             }
             // Hit box is a 10x10 square centred on the shot; only PillarDoor blocking is tested
             // here, and the rest is left to base.Update.
-            Rectangle col = new Rectangle((int)Position.X - (10 / 2), (int)Position.Y - (10 / 2), (int)10, (int)10);
+            Rectangle col = new Rectangle((int)Position.X - (10 / 2), (int)Position.Y - (10 / 2), 10, 10);
 
             for (int i = 0; i < Game1.CurrentLevel.LevelObjects.Count; i += 1)
             {

@@ -374,7 +374,7 @@ namespace SYSAZA
                         // random waypoint, which may be the same one.
                         if (Velocity.X * Velocity.X < 0.1f && Velocity.Y * Velocity.Y < 0.1f)
                         {
-                            row = wayPointAction[(int)nextWaypoint];
+                            row = wayPointAction[nextWaypoint];
                             nextWaypoint = Game1.RandomNumber.Next(0, 3);
 
                             desiredPosition = wayPointPosition[nextWaypoint];

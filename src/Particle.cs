@@ -254,7 +254,7 @@ namespace SYSAZA
             {
                 spriteBatch.Draw(Game1.Texturer.jetPack, position,
            new Rectangle((int)(frame * width), 0, width, height),
-          new Color((int)colour.R, (int)colour.G, (int)colour.B) * ((float)alpha / 255),
+          new Color((int)colour.R, (int)colour.G, (int)colour.B) * (alpha / 255),
           rotation,
            new Vector2(width / 2, height / 2), scale, SpriteEffects.None, zDepth);
             }
@@ -262,7 +262,7 @@ namespace SYSAZA
             {
                 spriteBatch.Draw(Game1.Texturer.smoke, position,
           new Rectangle((int)(frame * width), 0, width, height),
-          new Color((int)colour.R, (int)colour.G, (int)colour.B) * ((float)alpha / 255),
+          new Color((int)colour.R, (int)colour.G, (int)colour.B) * (alpha / 255),
           rotation,
            new Vector2(width / 2, height / 2), scale, SpriteEffects.None, zDepth);
             }
@@ -270,7 +270,7 @@ namespace SYSAZA
             {
                 spriteBatch.Draw(Game1.Texturer.greenSmoke, position,
      new Rectangle((int)(frame * width), 0, width, height),
-     new Color((int)colour.R, (int)colour.G, (int)colour.B) * ((float)alpha / 255),
+     new Color((int)colour.R, (int)colour.G, (int)colour.B) * (alpha / 255),
      rotation,
       new Vector2(width / 2, height / 2), scale, SpriteEffects.None, zDepth);
             }
@@ -283,7 +283,7 @@ namespace SYSAZA
                 {
                     spriteBatch.Draw(Game1.whiteSquare, position,
       new Rectangle(0, 0, width, height),
-      new Color(255, 255, 255) * ((float)alpha / 255),
+      new Color(255, 255, 255) * (alpha / 255),
       rotation,
       new Vector2(width / 2, height / 2), 4f, SpriteEffects.None, zDepth);
                 }
@@ -291,7 +291,7 @@ namespace SYSAZA
                 {
                     spriteBatch.Draw(Game1.square, position,
           new Rectangle(0, 0, width, height),
-          new Color((int)colour.R, (int)colour.G, (int)colour.B) * ((float)alpha / 255),
+          new Color((int)colour.R, (int)colour.G, (int)colour.B) * (alpha / 255),
           rotation,
           new Vector2(width / 2, height / 2), 4f, SpriteEffects.None, zDepth);
                 }
@@ -301,7 +301,7 @@ namespace SYSAZA
             {
                 spriteBatch.Draw(Game1.whiteSquare, position,
           new Rectangle(0, 0, width, height),
-          new Color(255, 255, 255) * ((float)alpha / 255),
+          new Color(255, 255, 255) * (alpha / 255),
           rotation,
           new Vector2(width / 2, height / 2), 4f, SpriteEffects.None, zDepth);
             }
@@ -310,7 +310,7 @@ namespace SYSAZA
             {
                 spriteBatch.Draw(Game1.Texturer.fire, position,
           new Rectangle((int)(frame * 24), 0, 24, 24),
-          new Color(255, 255, 255) * ((float)alpha / 255),
+          new Color(255, 255, 255) * (alpha / 255),
           rotation,
           new Vector2(12, 12), scale, SpriteEffects.None, zDepth);
             }
@@ -323,7 +323,7 @@ namespace SYSAZA
                 {
                     spriteBatch.Draw(Game1.Texturer.light, position,
               new Rectangle(7, 0, 7, 7),
-              new Color(255, 255, 255) * ((float)alpha / 255),
+              new Color(255, 255, 255) * (alpha / 255),
               rotation,
               new Vector2(2, 2), 4f, SpriteEffects.None, zDepth);
                 }
@@ -331,7 +331,7 @@ namespace SYSAZA
                 {
                     spriteBatch.Draw(Game1.Texturer.light, position,
               new Rectangle(14, 0, 7, 7),
-              new Color(255, 255, 255) * ((float)alpha / 255),
+              new Color(255, 255, 255) * (alpha / 255),
               rotation,
               new Vector2(2, 2), 4f, SpriteEffects.None, zDepth);
                 }
@@ -343,7 +343,7 @@ namespace SYSAZA
                 {
                     spriteBatch.Draw(Game1.whiteSquare, position,
         new Rectangle(0, 0, width, height),
-        new Color((int)colour.R, (int)colour.G, (int)colour.B) * ((float)alpha / 255),
+        new Color((int)colour.R, (int)colour.G, (int)colour.B) * (alpha / 255),
         rotation,
         new Vector2(width / 2, height / 2), 4f, SpriteEffects.None, zDepth);
                 }
@@ -351,7 +351,7 @@ namespace SYSAZA
                 {
                     spriteBatch.Draw(Game1.square, position,
         new Rectangle(0, 0, width, height),
-        new Color((int)colour.R, (int)colour.G, (int)colour.B) * ((float)alpha / 255),
+        new Color((int)colour.R, (int)colour.G, (int)colour.B) * (alpha / 255),
         rotation,
         new Vector2(width / 2, height / 2), 4f, SpriteEffects.None, zDepth);
                 }

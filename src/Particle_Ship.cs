@@ -38,7 +38,7 @@ namespace SYSAZA
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(Game1.Texturer.particleBluejet, this.position, new Rectangle(0, 0, 5, 5), Color.White * ((float)alpha/255), rotation, new Vector2(2), 4, SpriteEffects.None, this.zDepth);
+            spriteBatch.Draw(Game1.Texturer.particleBluejet, this.position, new Rectangle(0, 0, 5, 5), Color.White * (alpha/255), rotation, new Vector2(2), 4, SpriteEffects.None, this.zDepth);
         }
     }
 }

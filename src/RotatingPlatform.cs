@@ -56,7 +56,7 @@ namespace SYSAZA
                 
                 // Feet strip of the 64x64 player: 48 wide from x+8, 12 high from y+56.
                 Rectangle playerRect = new Rectangle((int)Game1.player.position.X + 8, (int)Game1.player.position.Y + 56, 48, 12);
-                Rectangle platRectY = new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)16);
+                Rectangle platRectY = new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, 16);
                 if (platRectY.Intersects(playerRect))
                 {
                     if (touchingMe == 0) {
@@ -119,7 +119,7 @@ namespace SYSAZA
             Position.Y -= 12;
 
             if (bombTimer > 0) {
-                bombTimer -= (int)gameTime.ElapsedGameTime.Milliseconds;
+                bombTimer -= gameTime.ElapsedGameTime.Milliseconds;
                 if (bombTimer < 1) {
                     bombTimer = 0;
                     Game1.playSoundCue("teleport_bombExplode", Position);

@@ -292,7 +292,7 @@ namespace SYSAZA
                 {
                     if (Game1.CurrentLevel.Grid_Collision[y, x] == 1 || Game1.CurrentLevel.Grid_Collision[y, x] == 5 || Game1.CurrentLevel.Grid_Collision[y, x] == 6)
                     {//standard block
-                        Rectangle TileCollisionRectangle = new Rectangle(x * (int)Game1.TileSize, y * (int)Game1.TileSize, Game1.TileSize, Game1.TileSize);
+                        Rectangle TileCollisionRectangle = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
                         if (CollisionRectangle.Intersects(TileCollisionRectangle))
                         {
                             // A tile whose top is above the bot's top edge is treated as a ceiling
@@ -313,7 +313,7 @@ namespace SYSAZA
                     // as one surface; this reads row y - 1 where there is one.
                     if (Game1.CurrentLevel.Grid_Collision[y, x] == 2 && (y == 0 || Game1.CurrentLevel.Grid_Collision[y - 1, x] != 2))
                     {//platform block
-                        Rectangle TileCollisionRectangle = new Rectangle(x * (int)Game1.TileSize, y * (int)Game1.TileSize, Game1.TileSize, Game1.TileSize);
+                        Rectangle TileCollisionRectangle = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
                         if (CollisionRectangle.Intersects(TileCollisionRectangle))
                         {
                             // Platforms only catch a bot whose top is still above the tile,
@@ -341,7 +341,7 @@ namespace SYSAZA
                 {
                     if (Game1.CurrentLevel.Grid_Collision[y, x] == 1 || Game1.CurrentLevel.Grid_Collision[y, x] == 5 || Game1.CurrentLevel.Grid_Collision[y, x] == 6)
                     {//standard block
-                        Rectangle TileCollisionRectangle = new Rectangle(x * (int)Game1.TileSize, y * (int)Game1.TileSize, Game1.TileSize, Game1.TileSize);
+                        Rectangle TileCollisionRectangle = new Rectangle(x * Game1.TileSize, y * Game1.TileSize, Game1.TileSize, Game1.TileSize);
                         if (CollisionRectangle.Intersects(TileCollisionRectangle))
                         {
                             TileCollisionRectangle = new Rectangle((int)Game1.player.position.X + 12, (int)Game1.player.position.Y, 40, 64);
@@ -419,7 +419,7 @@ namespace SYSAZA
         /// </summary>
         public override void Draw(SpriteBatch spriteBatch, Vector2 pos)
         {
-            spriteBatch.Draw(Sprite, pos - new Vector2(0f, 32), new Rectangle((int)Frame * 32, (int)currentAnimation * 32, 32, 32),
+            spriteBatch.Draw(Sprite, pos - new Vector2(0f, 32), new Rectangle(Frame * 32, (int)currentAnimation * 32, 32, 32),
             Color.White, 0f, new Vector2(16f, 16f), 4f, Se, Zdepth);
         }
 
@@ -436,13 +436,13 @@ namespace SYSAZA
                 // DamageHeight of 192 offsets to a second copy of the six animation rows drawn in
                 // white for the hit flash.
                 spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y) - new Vector2(0f, 32),
-                    new Rectangle((int)Frame * 32, DamageHeight + ((int)currentAnimation * 32), 32, 32),
+                    new Rectangle(Frame * 32, DamageHeight + ((int)currentAnimation * 32), 32, 32),
                     Color.White, 0f, new Vector2(16f, 16f), 4f, se, Zdepth);
             }
             else
             {
                 spriteBatch.Draw(Sprite, new Vector2((int)Position.X, (int)Position.Y) - new Vector2(0f, 32),
-                new Rectangle((int)Frame * 32, (int)currentAnimation * 32, 32, 32),
+                new Rectangle(Frame * 32, (int)currentAnimation * 32, 32, 32),
                 Color.White, 0f, new Vector2(16f, 16f), 4f, se, Zdepth);
             }
             if (gunFlashFrame > -1)

@@ -224,8 +224,8 @@ namespace SYSAZA
                         Rectangle tileBounds = new Rectangle(
                           (int)(c * Game1.TileSize),
                           (int)(r * Game1.TileSize),
-                          (int)Game1.TileSize,
-                          (int)Game1.TileSize);
+                          Game1.TileSize,
+                          Game1.TileSize);
 
 
                         if (heroRec.Intersects(tileBounds))

@@ -72,7 +72,7 @@ namespace SYSAZA
             for (int i = 0; i < Game1.CurrentLevel.LevelObjects.Count; i++)
             if (Game1.CurrentLevel.LevelObjects[i] is PillarDoor && ((PillarDoor)Game1.CurrentLevel.LevelObjects[i]).ON)
             {
-                Rectangle pillarDoorRec = new Rectangle((int)(Game1.CurrentLevel.LevelObjects[i].Position.X), (int)(Game1.CurrentLevel.LevelObjects[i].Position.Y), (int)(64), (int)(Game1.CurrentLevel.LevelObjects[i].Size.Y));
+                Rectangle pillarDoorRec = new Rectangle((int)(Game1.CurrentLevel.LevelObjects[i].Position.X), (int)(Game1.CurrentLevel.LevelObjects[i].Position.Y), 64, (int)(Game1.CurrentLevel.LevelObjects[i].Size.Y));
                 if (missileRec.Intersects(pillarDoorRec))
                 {
                     KillProjectile(0, 0);
