@@ -49,8 +49,8 @@ namespace SYSAZA
 
             overridePosition = position;
             overrideZoom = 1f;
-            overrideROC = .115f;
-            overridePOC = .115f;
+            overrideROC = Camera2D.DefaultRate;
+            overridePOC = Camera2D.DefaultRate;
             followPlayerX = false;
             followPlayerY = false;
         }

@@ -474,7 +474,7 @@ namespace SYSAZA
     {
         public bool doit;
         public Vector2 position;
-        public float zoom = 1, roc = .115f, poc = .115f;
+        public float zoom = 1, roc = Camera2D.DefaultRate, poc = Camera2D.DefaultRate;
     }
 
     /// <summary>

@@ -502,7 +502,7 @@ namespace SYSAZA
                     Game1.Camera.Update(Game1.camOverrider.position);
                     // A poc of .115 is treated as the default follow rate, so position is only
                     // overridden when it differs.
-                    if (Game1.camOverrider.poc != .115f)
+                    if (Game1.camOverrider.poc != Camera2D.DefaultRate)
                     {
                         Game1.Camera.OverridePosition(Game1.camOverrider.position, Game1.camOverrider.poc);
                     }
