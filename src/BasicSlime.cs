@@ -590,7 +590,7 @@ namespace SYSAZA
                             // centre.
                             if (Game1.CurrentLevel.Grid_Collision[(int)(Position.Y + 64) / 64, (int)Position.X / 64] != 1)
                             {
-                                Position = new Vector2((int)Position.X / 64 * Game1.TileSize + 32, (int)(Position.Y + 64) / 64 * 64);
+                                Position = new Vector2((int)Position.X / Game1.TileSize * Game1.TileSize + 32, (int)(Position.Y + Game1.TileSize) / Game1.TileSize * Game1.TileSize);
                                 rotation = 1.5707964f;
                                 Velocity = new Vector2(0f, speed);
                                 Frame = 0;
@@ -736,7 +736,7 @@ namespace SYSAZA
                         {
                             if (Game1.CurrentLevel.Grid_Collision[(int)(Position.Y + 64) / 64, (int)Position.X / 64] != 1)
                             {
-                                Position = new Vector2((int)Position.X / 64 * Game1.TileSize + 32, (int)(Position.Y + 64) / 64 * 64);
+                                Position = new Vector2((int)Position.X / Game1.TileSize * Game1.TileSize + 32, (int)(Position.Y + Game1.TileSize) / Game1.TileSize * Game1.TileSize);
                                 rotation = -1.5707964f;
                                 Velocity = new Vector2(0f, speed);
                                 Position += Velocity;

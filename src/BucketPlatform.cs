@@ -91,8 +91,8 @@ namespace SYSAZA
 
             // The platform is also removed once it leaves the level's vertical camera bounds,
             // given in 64-pixel tiles.
-            if (Position.Y > Game1.CurrentLevel.cameraBoundsHeightStart * 64 + Game1.CurrentLevel.cameraBoundsHeight * 64
-                || Position.Y < Game1.CurrentLevel.cameraBoundsHeightStart * 64)
+            if (Position.Y > Game1.CurrentLevel.cameraBoundsHeightStart * Game1.TileSize + Game1.CurrentLevel.cameraBoundsHeight * Game1.TileSize
+                || Position.Y < Game1.CurrentLevel.cameraBoundsHeightStart * Game1.TileSize)
             {
                 Alive = false;
             }

@@ -2550,8 +2550,8 @@ namespace SYSAZA
                         // elevating or hypertubing. Leaving past the left or right edge kills in
                         // any state.
                         if (position.X + 64 + 16 < 0 ||
-                            position.X - 16 > Game1.CurrentLevel.cameraBoundsWidth * Game1.TileSize + (Game1.CurrentLevel.cameraBoundsWidthStart * 64) ||
-                            position.Y - 32 > Game1.CurrentLevel.cameraBoundsHeight * Game1.TileSize + (Game1.CurrentLevel.cameraBoundsHeightStart * 64) && !elevating && !hyperTubing
+                            position.X - 16 > Game1.CurrentLevel.cameraBoundsWidth * Game1.TileSize + (Game1.CurrentLevel.cameraBoundsWidthStart * Game1.TileSize) ||
+                            position.Y - 32 > Game1.CurrentLevel.cameraBoundsHeight * Game1.TileSize + (Game1.CurrentLevel.cameraBoundsHeightStart * Game1.TileSize) && !elevating && !hyperTubing
                             )//break the world
                         {
                             Die();

@@ -212,7 +212,7 @@ namespace SYSAZA
                         // This is the door threshold. With cameraBoundsWidth 20,
                         // cameraBoundsWidthStart 5 and a TileSize of 64, it is 1280 + 320 - 350 =
                         // 1250. The door opens while the first enemy is left of that x.
-                        if ( Game1.CurrentLevel.Enemies[ 0 ].Position.X < Game1.CurrentLevel.cameraBoundsWidth * Game1.TileSize + Game1.CurrentLevel.cameraBoundsWidthStart * 64 - 350 )
+                        if ( Game1.CurrentLevel.Enemies[ 0 ].Position.X < Game1.CurrentLevel.cameraBoundsWidth * Game1.TileSize + Game1.CurrentLevel.cameraBoundsWidthStart * Game1.TileSize - 350 )
                         {
                             // Find the door to open and open it up.
                             for ( int i = 0; i < Game1.CurrentLevel.LevelObjects.Count; i++ )
@@ -308,7 +308,7 @@ namespace SYSAZA
                         // Outside that line, the player is pinned 300 px left of the right camera
                         // bound. With start 5, width 20 and a TileSize of 64, that is 320 + 1280 -
                         // 300 = 1300.
-                        Game1.player.position.X = Game1.CurrentLevel.cameraBoundsWidthStart * Game1.TileSize + Game1.CurrentLevel.cameraBoundsWidth * 64 - 300;
+                        Game1.player.position.X = Game1.CurrentLevel.cameraBoundsWidthStart * Game1.TileSize + Game1.CurrentLevel.cameraBoundsWidth * Game1.TileSize - 300;
                     }
                 }
                 else if ( Game1.Globals.CurrentObjective == Globaler.MainGameObjective.barracks_TCS_talkToNPCGaurd )

@@ -354,9 +354,9 @@ namespace SYSAZA
                 int Y = Game1.CurrentLevel.Grid_Collision.GetLength(1);
 
                 int xMin = (int)(this.Position.X / Game1.TileSize) - 1;
-                int xMax = (int)(this.Position.X / Game1.TileSize) + (int)this.Size.X / 64 + 1;
+                int xMax = (int)(this.Position.X / Game1.TileSize) + (int)this.Size.X / Game1.TileSize + 1;
                 int yMin = (int)(this.Position.Y / Game1.TileSize) - 1;
-                int yMax = (int)(this.Position.Y / Game1.TileSize) + (int)this.Size.Y / 64 + 1;
+                int yMax = (int)(this.Position.Y / Game1.TileSize) + (int)this.Size.Y / Game1.TileSize + 1;
 
                 if (xMin < 0)
                     xMin = 0;
