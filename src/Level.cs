@@ -1278,17 +1278,17 @@ namespace SYSAZA
                                 // going up. Either way, x is shifted 40 pixels left.
                                 if (obj.Velocity.Y > 0)
                                 {
-                                    BucketPlatform blah = new BucketPlatform(obj.Position - new Vector2(TILESIZE / 2 + TILESIZE / 8, 0), obj.Velocity.Y, (int)obj.Size.Y, obj.Zdepth);
-                                    blah.Position.Y += i;
+                                    BucketPlatform bucket = new BucketPlatform(obj.Position - new Vector2(TILESIZE / 2 + TILESIZE / 8, 0), obj.Velocity.Y, (int)obj.Size.Y, obj.Zdepth);
+                                    bucket.Position.Y += i;
 
-                                    LevelObjects.Add(blah);
+                                    LevelObjects.Add(bucket);
                                 }
                                 else
                                 {
-                                    BucketPlatform blah = new BucketPlatform(obj.Position + new Vector2(-(TILESIZE / 2 + TILESIZE / 8), obj.Size.Y), obj.Velocity.Y, (int)obj.Size.Y, obj.Zdepth);
-                                    blah.Position.Y -= i;
+                                    BucketPlatform bucket = new BucketPlatform(obj.Position + new Vector2(-(TILESIZE / 2 + TILESIZE / 8), obj.Size.Y), obj.Velocity.Y, (int)obj.Size.Y, obj.Zdepth);
+                                    bucket.Position.Y -= i;
 
-                                    LevelObjects.Add(blah);
+                                    LevelObjects.Add(bucket);
                                 }
                                 i += (int)(intervalDistance * TILESIZE);
                             }
@@ -2459,187 +2459,187 @@ namespace SYSAZA
 
                             else if (tempGrid[i][j][0] == 3064)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("corridorBG-38x46-4");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE - TILESIZE / 8, TILESIZE + TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("corridorBG-38x46-4");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE - TILESIZE / 8, TILESIZE + TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
                                 // The depth is 11 times the layer number plus a random fraction
                                 // below 1, so tiles stay grouped by layer and their order within a
                                 // layer varies.
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames);
-                                blah.fps = 7;
-                                blah.dim = 1;
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames);
+                                tile.fps = 7;
+                                tile.dim = 1;
 
-                                AnimatedTiles.Add(blah);
+                                AnimatedTiles.Add(tile);
                             }
                             else if(tempGrid[i][j][0] == 11463)
                             {
-                                Emitor blah = new Emitor(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 16, TILESIZE / 16), new Vector2((TILESIZE - TILESIZE / 8 - TILESIZE / 16), (TILESIZE - TILESIZE / 8 - TILESIZE / 16)));
-                                blah.emitorType = SYSAZA.Emitor.EmitorTypes.greenSmoke;
-                                blah.Zdepth = 100;
-                                LevelObjects.Add(blah);
-                                blah.intensity = 1;
-                                blah.speed = 2;
-                                blah.particleSpeed = 3;
-                                blah.save = false;
+                                Emitor emitter = new Emitor(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 16, TILESIZE / 16), new Vector2((TILESIZE - TILESIZE / 8 - TILESIZE / 16), (TILESIZE - TILESIZE / 8 - TILESIZE / 16)));
+                                emitter.emitorType = SYSAZA.Emitor.EmitorTypes.greenSmoke;
+                                emitter.Zdepth = 100;
+                                LevelObjects.Add(emitter);
+                                emitter.intensity = 1;
+                                emitter.speed = 2;
+                                emitter.particleSpeed = 3;
+                                emitter.save = false;
                             }
                             else if (tempGrid[i][j][0] == 5057)
                             {
-                                Emitor blah = new Emitor(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 8 + TILESIZE / 16, TILESIZE / 8 + TILESIZE / 16), new Vector2((TILESIZE - TILESIZE / 4 - TILESIZE / 16), (TILESIZE - TILESIZE / 4 - TILESIZE / 8)));
-                                blah.emitorType = SYSAZA.Emitor.EmitorTypes.smoke;
-                                blah.Zdepth = 100;
-                                LevelObjects.Add(blah);
-                                blah.intensity = 1;
-                                blah.speed = 2;
-                                blah.particleSpeed = 3;
-                                blah.save = false;
+                                Emitor emitter = new Emitor(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 8 + TILESIZE / 16, TILESIZE / 8 + TILESIZE / 16), new Vector2((TILESIZE - TILESIZE / 4 - TILESIZE / 16), (TILESIZE - TILESIZE / 4 - TILESIZE / 8)));
+                                emitter.emitorType = SYSAZA.Emitor.EmitorTypes.smoke;
+                                emitter.Zdepth = 100;
+                                LevelObjects.Add(emitter);
+                                emitter.intensity = 1;
+                                emitter.speed = 2;
+                                emitter.particleSpeed = 3;
+                                emitter.save = false;
                             }
                             else if (tempGrid[i][j][0] == 11464)
                             {
-                                Light blah = LightTypes.ReturnTile("corridorLight-87x56");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE)+ new Vector2(-TILESIZE * 2 - TILESIZE / 4, 0);
-                                blah.intensity = 1;
-                                blah.fadeInSpeed = 2;
-                                blah.fadeOutSpeed = 2;
-                                blah.minOpacity = 255;
-                                blah.maxOpacity = 140;
-                                blah.flickerPercent = 25;
-                                Lights.Add(blah);
+                                Light light = LightTypes.ReturnTile("corridorLight-87x56");
+                                light.dontsave = true;
+                                light.position = new Vector2(j * TILESIZE, i * TILESIZE)+ new Vector2(-TILESIZE * 2 - TILESIZE / 4, 0);
+                                light.intensity = 1;
+                                light.fadeInSpeed = 2;
+                                light.fadeOutSpeed = 2;
+                                light.minOpacity = 255;
+                                light.maxOpacity = 140;
+                                light.flickerPercent = 25;
+                                Lights.Add(light);
                             }
                             else if(tempGrid[i][j][0] == 3785)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/bigSideGoldLight-12x17-3");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.dim = 195;
-                                blah.zDepth = 11;
-                                blah.fps = 4;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                blah.pingPong = true;
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/bigSideGoldLight-12x17-3");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.dim = 195;
+                                tile.zDepth = 11;
+                                tile.fps = 4;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                tile.pingPong = true;
+                                AnimatedTiles.Add(tile);
                             }
                             else if(tempGrid[i][j][0] == 3795)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/bigSideGoldLight-12x17-3");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE -TILESIZE/4, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.dim = 195;
-                                blah.zDepth = 11;
-                                blah.fps = 4;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                blah.pingPong = true;
-                                blah.flipHorizontally = true;
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/bigSideGoldLight-12x17-3");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE -TILESIZE/4, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.dim = 195;
+                                tile.zDepth = 11;
+                                tile.fps = 4;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                tile.pingPong = true;
+                                tile.flipHorizontally = true;
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 3849)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/goldMiddleBig-32x15-2");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.dim = 195;
-                                blah.zDepth = 11;
-                                blah.fps = 4;
-                                blah.startRandom = true;
-                                blah.pingPong = true;
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/goldMiddleBig-32x15-2");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.dim = 195;
+                                tile.zDepth = 11;
+                                tile.fps = 4;
+                                tile.startRandom = true;
+                                tile.pingPong = true;
+                                AnimatedTiles.Add(tile);
                             }
                             else if(tempGrid[i][j][0] == 4329)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/goldMiddleBig-32x15-2");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
-                                blah.scrollPercent =scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 4;
-                                blah.startRandom = true;
-                                blah.pingPong = true;
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/goldMiddleBig-32x15-2");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
+                                tile.scrollPercent =scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 4;
+                                tile.startRandom = true;
+                                tile.pingPong = true;
 
-                                AnimatedTiles.Add(blah);
+                                AnimatedTiles.Add(tile);
                             }
                              else if(tempGrid[i][j][0] == 3905)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 4, TILESIZE / 4 + TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.dim = 195;
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 10;
-                                blah.startRandom = true;
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 4, TILESIZE / 4 + TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.dim = 195;
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 10;
+                                tile.startRandom = true;
 
-                                 AnimatedTiles.Add(blah);
+                                 AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 4385)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 4, TILESIZE / 4 + TILESIZE / 8);
-                                blah.scrollPercent =scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 10;
-                                blah.startRandom = true;
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 4, TILESIZE / 4 + TILESIZE / 8);
+                                tile.scrollPercent =scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 10;
+                                tile.startRandom = true;
 
-                                AnimatedTiles.Add(blah);
+                                AnimatedTiles.Add(tile);
                             }
                            else if(tempGrid[i][j][0] == 3915)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 8, TILESIZE / 4 + TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.dim = 195;
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 10;
-                                blah.startRandom = true;
-                                blah.flipHorizontally = true;
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 8, TILESIZE / 4 + TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.dim = 195;
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 10;
+                                tile.startRandom = true;
+                                tile.flipHorizontally = true;
 
-                                AnimatedTiles.Add(blah);
+                                AnimatedTiles.Add(tile);
                             }
                           else if(tempGrid[i][j][0] == 4395)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 8, TILESIZE / 4 + TILESIZE / 8);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 10;
-                                blah.startRandom = true;
-                                blah.flipHorizontally = true;
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/goldLightSide-17x6-15");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 8, TILESIZE / 4 + TILESIZE / 8);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 10;
+                                tile.startRandom = true;
+                                tile.flipHorizontally = true;
 
-                                AnimatedTiles.Add(blah);
+                                AnimatedTiles.Add(tile);
                             }
                              else if(tempGrid[i][j][0] == 4082||tempGrid[i][j][0] == 4083||tempGrid[i][j][0] == 4085||
                                 tempGrid[i][j][0] == 4086||tempGrid[i][j][0] == 4092|| tempGrid[i][j][0] == 4093||
                                 tempGrid[i][j][0] == 4095 || tempGrid[i][j][0] == 4096|| tempGrid[i][j][0] == 4098||
                                 tempGrid[i][j][0] == 4099)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/floorPanel-16x9-12");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(0, 0);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 4;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                blah.pingPong = true;
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/floorPanel-16x9-12");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(0, 0);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 4;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                tile.pingPong = true;
 
-                                AnimatedTiles.Add(blah);
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 4647)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/fan-64x64-6");
-                                blah.dontsave = true;
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-TILESIZE - TILESIZE/32, -TILESIZE - TILESIZE/4);
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 22;
-                                blah.dim = 90;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/fan-64x64-6");
+                                tile.dontsave = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-TILESIZE - TILESIZE/32, -TILESIZE - TILESIZE/4);
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 22;
+                                tile.dim = 90;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 4810 || tempGrid[i][j][0] == 4812)
                             {
@@ -2653,15 +2653,15 @@ namespace SYSAZA
                                 blahT.frame = Game1.RandomNumber.Next(0, blahT.totalFrames - 1);
                                 AnimatedTiles.Add(blahT);
 
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/flatBlueBlinker-14x3-3");
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 16, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
-                                blah.dontsave = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 4;
-                                blah.frame = Game1.RandomNumber.Next(0, blahT.totalFrames - 1);
-                                blah.pingPong = true;
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/flatBlueBlinker-14x3-3");
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 16, TILESIZE - TILESIZE / 4 - TILESIZE / 8);
+                                tile.dontsave = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 4;
+                                tile.frame = Game1.RandomNumber.Next(0, blahT.totalFrames - 1);
+                                tile.pingPong = true;
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 4872)
                             {
@@ -2675,15 +2675,15 @@ namespace SYSAZA
                                 blahT.frame = Game1.RandomNumber.Next(0, blahT.totalFrames - 1);
                                 AnimatedTiles.Add(blahT);
 
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/flatBlueBlinker-14x3-3");
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 16, TILESIZE / 4 + TILESIZE / 8);
-                                blah.dontsave = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 4;
-                                blah.frame = Game1.RandomNumber.Next(0, blahT.totalFrames - 1);
-                                blah.pingPong = true;
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/flatBlueBlinker-14x3-3");
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 16, TILESIZE / 4 + TILESIZE / 8);
+                                tile.dontsave = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 4;
+                                tile.frame = Game1.RandomNumber.Next(0, blahT.totalFrames - 1);
+                                tile.pingPong = true;
+                                AnimatedTiles.Add(tile);
 
                                 AnimTile blahF = AnimatedTileTypes.ReturnTile("barracks/flatBlueBlinker-14x3-3");
                                 blahF.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 16, TILESIZE - TILESIZE / 4 - TILESIZE / 16);
@@ -2697,71 +2697,71 @@ namespace SYSAZA
                             }
                             else if(tempGrid[i][j][0] == 4998 || tempGrid[i][j][0] == 5002)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/cannister-28x4-13");
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/cannister-28x4-13");
                                 if (tempGrid[i][j][0] == 4998)
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE - TILESIZE / 4 - TILESIZE / 16, TILESIZE / 8);
+                                    tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE - TILESIZE / 4 - TILESIZE / 16, TILESIZE / 8);
                                 }
                                 else
                                 {
-                                    blah.position = new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(TILESIZE/16, TILESIZE/8);
+                                    tile.position = new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(TILESIZE/16, TILESIZE/8);
                                 }
-                                blah.dontsave = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 7;
-                                blah.rotation = 90;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                AnimatedTiles.Add(blah);
+                                tile.dontsave = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 7;
+                                tile.rotation = 90;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                AnimatedTiles.Add(tile);
                             }
                           else if (tempGrid[i][j][0] == 4639 || tempGrid[i][j][0] == 4879)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/cannister-28x4-13");
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/cannister-28x4-13");
                                 if (tempGrid[i][j][0] == 4639)
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE/8, TILESIZE - TILESIZE / 4 - TILESIZE / 16);
+                                    tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE/8, TILESIZE - TILESIZE / 4 - TILESIZE / 16);
                                 }
                                 else
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(TILESIZE/8, TILESIZE/16);
+                                    tile.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(TILESIZE/8, TILESIZE/16);
                                 }
-                                blah.dontsave = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 7;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                AnimatedTiles.Add(blah);
+                                tile.dontsave = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 7;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 5227 ||tempGrid[i][j][0] == 5228)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/stripedGold-12x29-10");
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(TILESIZE / 2 + TILESIZE / 8, TILESIZE - TILESIZE / 4 - TILESIZE / 16);
-                                blah.dontsave = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 7;
-                                blah.pingPong = true;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                AnimatedTiles.Add(blah);
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/stripedGold-12x29-10");
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(TILESIZE / 2 + TILESIZE / 8, TILESIZE - TILESIZE / 4 - TILESIZE / 16);
+                                tile.dontsave = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 7;
+                                tile.pingPong = true;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 4987 || tempGrid[i][j][0] == 5107)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/flatGold-24x4-7");
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/flatGold-24x4-7");
                                 if (tempGrid[i][j][0] == 4987)
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE-TILESIZE/4,TILESIZE/2);
+                                    tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE-TILESIZE/4,TILESIZE/2);
                                 }
                                 else
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE - TILESIZE / 4, TILESIZE/4);
+                                    tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE - TILESIZE / 4, TILESIZE/4);
                                 }
-                                blah.dontsave = true;
-                                blah.pingPong = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 7;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                AnimatedTiles.Add(blah);
+                                tile.dontsave = true;
+                                tile.pingPong = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 7;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                AnimatedTiles.Add(tile);
                             }
                             else if (tempGrid[i][j][0] == 3722||tempGrid[i][j][0] == 3902||tempGrid[i][j][0] == 3739||tempGrid[i][j][0] == 3919||
                                 tempGrid[i][j][0] == 4202||tempGrid[i][j][0] == 4382||tempGrid[i][j][0] == 4219|| tempGrid[i][j][0] == 4399)
@@ -2813,71 +2813,71 @@ namespace SYSAZA
                             else if(tempGrid[i][j][0] == 4150||tempGrid[i][j][0] == 4151||tempGrid[i][j][0] == 3670||
                                 tempGrid[i][j][0] == 3671)
                             {
-                                AnimTile blah = AnimatedTileTypes.ReturnTile("barracks/bg1x1Lights-8x12-5");
+                                AnimTile tile = AnimatedTileTypes.ReturnTile("barracks/bg1x1Lights-8x12-5");
 
                                 if(tempGrid[i][j][0] == 4150||tempGrid[i][j][0] == 3670)
                                 {
-                                    blah.position = new Vector2(j*TILESIZE, i*TILESIZE) +new Vector2(0, TILESIZE/4);
+                                    tile.position = new Vector2(j*TILESIZE, i*TILESIZE) +new Vector2(0, TILESIZE/4);
                                 }
                                 else
                                 {
-                                    blah.position = new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(TILESIZE/2, TILESIZE/4);
-                                    blah.flipHorizontally = true;
+                                    tile.position = new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(TILESIZE/2, TILESIZE/4);
+                                    tile.flipHorizontally = true;
                                 }
 
                                 if (tempGrid[i][j][0] == 3670 || tempGrid[i][j][0] == 3671)
                                 {
-                                    blah.dim = 186;
+                                    tile.dim = 186;
                                 }
-                                blah.dontsave = true;
-                                blah.pingPong = true;
-                                blah.scrollPercent = scrollPercent[z - 1];
-                                blah.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
-                                blah.fps = 7;
-                                blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
-                                AnimatedTiles.Add(blah);
+                                tile.dontsave = true;
+                                tile.pingPong = true;
+                                tile.scrollPercent = scrollPercent[z - 1];
+                                tile.zDepth = (z * 11) + ((Game1.RandomNumber.Next(1000)) / 1000f);
+                                tile.fps = 7;
+                                tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
+                                AnimatedTiles.Add(tile);
                             }
                             else if(tempGrid[i][j][0] == 6301 || tempGrid[i][j][0] == 6361)
                             {
-                                Light blah = LightTypes.ReturnTile("barracks-light-68x43");
-                                blah.dontsave = true;
+                                Light light = LightTypes.ReturnTile("barracks-light-68x43");
+                                light.dontsave = true;
 
                                 if (tempGrid[i][j][0] == 6301)
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(-(TILESIZE+TILESIZE/8), TILESIZE/4);
+                                    light.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(-(TILESIZE+TILESIZE/8), TILESIZE/4);
                                 }
                                 else
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-(TILESIZE/2 + TILESIZE / 8), TILESIZE/4);
+                                    light.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-(TILESIZE/2 + TILESIZE / 8), TILESIZE/4);
                                 }
                                 
-                                blah.intensity = 2;
-                                blah.fadeInSpeed = 2;
-                                blah.fadeOutSpeed = 2;
-                                blah.minOpacity = 255;
-                                blah.maxOpacity = 144;
-                                Lights.Add(blah);
+                                light.intensity = 2;
+                                light.fadeInSpeed = 2;
+                                light.fadeOutSpeed = 2;
+                                light.minOpacity = 255;
+                                light.maxOpacity = 144;
+                                Lights.Add(light);
                             }
                             else if(tempGrid[i][j][0] == 6303 || tempGrid[i][j][0] == 6364)
                             {
-                                Light blah = LightTypes.ReturnTile("barracks-light-90x77");
-                                blah.dontsave = true;
+                                Light light = LightTypes.ReturnTile("barracks-light-90x77");
+                                light.dontsave = true;
 
                                 if (tempGrid[i][j][0] == 6303)
                                 {
-                                    blah.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(-83, TILESIZE/4);
+                                    light.position = new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(-83, TILESIZE/4);
                                 }
                                 else
                                 {
-                                    blah.position = new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(-(TILESIZE - TILESIZE / 8 - TILESIZE / 16), TILESIZE/4);
+                                    light.position = new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(-(TILESIZE - TILESIZE / 8 - TILESIZE / 16), TILESIZE/4);
                                 }
                                
-                                blah.intensity = 1;
-                                blah.fadeInSpeed = 2;
-                                blah.fadeOutSpeed = 2;
-                                blah.minOpacity = 255;
-                                blah.maxOpacity = 140;
-                                Lights.Add(blah);
+                                light.intensity = 1;
+                                light.fadeInSpeed = 2;
+                                light.fadeOutSpeed = 2;
+                                light.minOpacity = 255;
+                                light.maxOpacity = 140;
+                                Lights.Add(light);
                             }
                             else if (tempGrid[i][j][0] == 10825)
                             {
@@ -2886,24 +2886,24 @@ namespace SYSAZA
                                 int amount = Game1.RandomNumber.Next(1, 10);
                                 if (amount > 7)
                                 {
-                                    LightningRobot blah = new LightningRobot(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2 + TILESIZE / 16));
-                                    blah.save = false;
-                                    Enemies.Add(blah);
+                                    LightningRobot robot = new LightningRobot(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2 + TILESIZE / 16));
+                                    robot.save = false;
+                                    Enemies.Add(robot);
                                 }
                             }
                             else if (tempGrid[i][j][0] == 10822 || tempGrid[i][j][0] == 10823)
                             {
-                                FloatingBomb blah;
+                                FloatingBomb bomb;
                                 if (tempGrid[i][j][0] == 10823)
                                 {
-                                    blah = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE/2, 0));
+                                    bomb = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE/2, 0));
                                 }
                                 else
                                 {
-                                     blah = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(0, 0));
+                                     bomb = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(0, 0));
                                 }
-                                blah.save = false;
-                                LevelObjects.Add(blah);
+                                bomb.save = false;
+                                LevelObjects.Add(bomb);
                             }
                             else if (tempGrid[i][j][0] == 10821)
                             {
@@ -2919,38 +2919,38 @@ namespace SYSAZA
                                     // cells below are solid.
                                     if (amount == 1)
                                     {
-                                        BasicSlime blah = new BasicSlime(new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(TILESIZE/2, TILESIZE/2), new Vector2(1.5f, 0), 1);
-                                        blah.rotation = 0;
-                                        blah.save = false;
-                                        Enemies.Add(blah);
+                                        BasicSlime slime = new BasicSlime(new Vector2(j*TILESIZE, i*TILESIZE)+new Vector2(TILESIZE/2, TILESIZE/2), new Vector2(1.5f, 0), 1);
+                                        slime.rotation = 0;
+                                        slime.save = false;
+                                        Enemies.Add(slime);
                                     }
                                     else if(amount == 2)
                                     {
-                                        SlimeSkeleton blah = new SlimeSkeleton(new Vector2(j*TILESIZE, i*TILESIZE) + new Vector2(TILESIZE/2, TILESIZE/2 - 5));
-                                        blah.currentAnimation = SlimeSkeleton.Animations.walk;
-                                        blah.save = false;
-                                        Enemies.Add(blah);
+                                        SlimeSkeleton skeleton = new SlimeSkeleton(new Vector2(j*TILESIZE, i*TILESIZE) + new Vector2(TILESIZE/2, TILESIZE/2 - 5));
+                                        skeleton.currentAnimation = SlimeSkeleton.Animations.walk;
+                                        skeleton.save = false;
+                                        Enemies.Add(skeleton);
                                     }
                                     else if (amount == 3)
                                     {
-                                        BouncingSlime blah = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2-TILESIZE/4, TILESIZE - TILESIZE/4 - 5));
-                                        blah.save = false;
-                                        Enemies.Add(blah);
-                                        BouncingSlime blah2 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE));
-                                        blah2.save = false;
-                                        Enemies.Add(blah2);
-                                        BouncingSlime blah3 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-TILESIZE / 2+TILESIZE/4, TILESIZE - TILESIZE/4 - 5));
-                                        blah3.save = false;
-                                        Enemies.Add(blah3);
+                                        BouncingSlime slime = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2-TILESIZE/4, TILESIZE - TILESIZE/4 - 5));
+                                        slime.save = false;
+                                        Enemies.Add(slime);
+                                        BouncingSlime slime2 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE));
+                                        slime2.save = false;
+                                        Enemies.Add(slime2);
+                                        BouncingSlime slime3 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-TILESIZE / 2+TILESIZE/4, TILESIZE - TILESIZE/4 - 5));
+                                        slime3.save = false;
+                                        Enemies.Add(slime3);
                                     }
                                     else if (amount > 8)
                                     {
                                         if (Grid_Collision[i, j + 1] != 1 && Grid_Collision[i, j - 1] != 1 && Grid_Collision[i + 1, j] == 1
                                             && Grid_Collision[i + 1, j + 1] == 1 && Grid_Collision[i + 1, j - 1] == 1)
                                         {
-                                            SlimePuddleSpawn blah = new SlimePuddleSpawn(new Vector2(j * TILESIZE, i * TILESIZE)+ new Vector2(TILESIZE/2, TILESIZE - TILESIZE / 16));
-                                            blah.save = false;
-                                            Enemies.Add(blah);
+                                            SlimePuddleSpawn puddle = new SlimePuddleSpawn(new Vector2(j * TILESIZE, i * TILESIZE)+ new Vector2(TILESIZE/2, TILESIZE - TILESIZE / 16));
+                                            puddle.save = false;
+                                            Enemies.Add(puddle);
                                         }
                                     }
                                 }
@@ -2958,17 +2958,17 @@ namespace SYSAZA
                                 {
                                     if (amount == 1)
                                     {
-                                        BasicSlime blah = new BasicSlime(new Vector2(j * TILESIZE, i * TILESIZE)+ new Vector2(TILESIZE/2, TILESIZE/2), new Vector2(-1.5f, 0), 1);
-                                        blah.rotation = (float)Math.PI;
-                                        blah.save = false;
-                                        Enemies.Add(blah);
+                                        BasicSlime slime = new BasicSlime(new Vector2(j * TILESIZE, i * TILESIZE)+ new Vector2(TILESIZE/2, TILESIZE/2), new Vector2(-1.5f, 0), 1);
+                                        slime.rotation = (float)Math.PI;
+                                        slime.save = false;
+                                        Enemies.Add(slime);
                                     }
                                    
                                     if (amount < 5)
                                     {
-                                        SlimeBat blah = new SlimeBat(new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(TILESIZE/2 + TILESIZE/4 + 2, 20));
-                                        blah.save = false;
-                                        Enemies.Add(blah);
+                                        SlimeBat bat = new SlimeBat(new Vector2(j * TILESIZE, i * TILESIZE)+new Vector2(TILESIZE/2 + TILESIZE/4 + 2, 20));
+                                        bat.save = false;
+                                        Enemies.Add(bat);
                                     }
 
                                 }
@@ -3021,61 +3021,61 @@ namespace SYSAZA
                     {
                         if (tempGrid[i][j][0] == 3259 || tempGrid[i][j][0] == 3265)
                         {
-                            AnimTile blah = AnimatedTileTypes.ReturnTile("purpleZone/purpleWindowBg-11x10-10");
-                            blah.dontsave = true;
+                            AnimTile tile = AnimatedTileTypes.ReturnTile("purpleZone/purpleWindowBg-11x10-10");
+                            tile.dontsave = true;
 
                             if (tempGrid[i][j][0] == 3259)
                             {
-                                blah.position = new Vector2(j*TILESIZE, i*TILESIZE)+ new Vector2(TILESIZE / 8, TILESIZE / 4);
+                                tile.position = new Vector2(j*TILESIZE, i*TILESIZE)+ new Vector2(TILESIZE / 8, TILESIZE / 4);
                             }
                             else
                             {
-                                blah.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 8+TILESIZE/16, TILESIZE / 4);
-                                blah.flipHorizontally = true;
+                                tile.position = new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 8+TILESIZE/16, TILESIZE / 4);
+                                tile.flipHorizontally = true;
                             }
 
-                            blah.scrollPercent = scrollPercent[z - 1];
-                            blah.zDepth = 11;
-                            blah.fps = 4;
-                            blah.frame = Game1.RandomNumber.Next(0, blah.totalFrames - 1);
+                            tile.scrollPercent = scrollPercent[z - 1];
+                            tile.zDepth = 11;
+                            tile.fps = 4;
+                            tile.frame = Game1.RandomNumber.Next(0, tile.totalFrames - 1);
 
-                            AnimatedTiles.Add(blah);
+                            AnimatedTiles.Add(tile);
                             
                         }
                         else if (tempGrid[i][j][0] == 11465)
                         {
-                            Emitor blah = new Emitor(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 16, TILESIZE / 16), new Vector2((TILESIZE - TILESIZE / 8 - TILESIZE / 16), (TILESIZE - TILESIZE / 8 - TILESIZE / 16)));
-                            blah.emitorType = Emitor.EmitorTypes.smoke;
-                            blah.Zdepth = 100;
-                            LevelObjects.Add(blah);
-                            blah.intensity = 1;
-                            blah.speed = 2;
-                            blah.particleSpeed = 3;
-                            blah.save = false;
+                            Emitor emitter = new Emitor(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 16, TILESIZE / 16), new Vector2((TILESIZE - TILESIZE / 8 - TILESIZE / 16), (TILESIZE - TILESIZE / 8 - TILESIZE / 16)));
+                            emitter.emitorType = Emitor.EmitorTypes.smoke;
+                            emitter.Zdepth = 100;
+                            LevelObjects.Add(emitter);
+                            emitter.intensity = 1;
+                            emitter.speed = 2;
+                            emitter.particleSpeed = 3;
+                            emitter.save = false;
                         }
                         else if (tempGrid[i][j][0] == 10825)
                         {
                             int amount = Game1.RandomNumber.Next(1, 10);
                             if (amount > 7)
                             {
-                                LightningRobot blah = new LightningRobot(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2 + TILESIZE / 16));
-                                blah.save = false;
-                                Enemies.Add(blah);
+                                LightningRobot robot = new LightningRobot(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2 + TILESIZE / 16));
+                                robot.save = false;
+                                Enemies.Add(robot);
                             }
                         }
                         else if (tempGrid[i][j][0] == 10822 || tempGrid[i][j][0] == 10823)
                         {
-                            FloatingBomb blah;
+                            FloatingBomb bomb;
                             if (tempGrid[i][j][0] == 10823)
                             {
-                                blah = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, 0));
+                                bomb = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, 0));
                             }
                             else
                             {
-                                blah = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(0, 0));
+                                bomb = new FloatingBomb(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(0, 0));
                             }
-                            blah.save = false;
-                            LevelObjects.Add(blah);
+                            bomb.save = false;
+                            LevelObjects.Add(bomb);
                         }
                         else if (tempGrid[i][j][0] == 10821)
                         {
@@ -3085,38 +3085,38 @@ namespace SYSAZA
                             {
                                 if (amount == 1)
                                 {
-                                    BasicSlime blah = new BasicSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2), new Vector2(1.5f, 0), 1);
-                                    blah.rotation = 0;
-                                    blah.save = false;
-                                    Enemies.Add(blah);
+                                    BasicSlime slime = new BasicSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2), new Vector2(1.5f, 0), 1);
+                                    slime.rotation = 0;
+                                    slime.save = false;
+                                    Enemies.Add(slime);
                                 }
                                 else if(amount == 2)
                                 {
-                                    SlimeSkeleton blah = new SlimeSkeleton(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2 - 5));
-                                    blah.currentAnimation = SlimeSkeleton.Animations.walk;
-                                    blah.save = false;
-                                    Enemies.Add(blah);
+                                    SlimeSkeleton skeleton = new SlimeSkeleton(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2 - 5));
+                                    skeleton.currentAnimation = SlimeSkeleton.Animations.walk;
+                                    skeleton.save = false;
+                                    Enemies.Add(skeleton);
                                 }
                                 else if (amount == 3)
                                 {
-                                    BouncingSlime blah = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 - TILESIZE / 4, TILESIZE - TILESIZE / 4 - 5));
-                                    blah.save = false;
-                                    Enemies.Add(blah);
-                                    BouncingSlime blah2 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE));
-                                    blah2.save = false;
-                                    Enemies.Add(blah2);
-                                    BouncingSlime blah3 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-TILESIZE / 2 + TILESIZE / 4, TILESIZE - TILESIZE / 4 - 5));
-                                    blah3.save = false;
-                                    Enemies.Add(blah3);
+                                    BouncingSlime slime = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 - TILESIZE / 4, TILESIZE - TILESIZE / 4 - 5));
+                                    slime.save = false;
+                                    Enemies.Add(slime);
+                                    BouncingSlime slime2 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE));
+                                    slime2.save = false;
+                                    Enemies.Add(slime2);
+                                    BouncingSlime slime3 = new BouncingSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(-TILESIZE / 2 + TILESIZE / 4, TILESIZE - TILESIZE / 4 - 5));
+                                    slime3.save = false;
+                                    Enemies.Add(slime3);
                                 }
                                 else if (amount > 8)
                                 {
                                     if (Grid_Collision[i, j + 1] != 1 && Grid_Collision[i, j - 1] != 1 && Grid_Collision[i + 1, j] == 1
                                         && Grid_Collision[i + 1, j + 1] == 1 && Grid_Collision[i + 1, j - 1] == 1)
                                     {
-                                        SlimePuddleSpawn blah = new SlimePuddleSpawn(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE - TILESIZE / 16));
-                                        blah.save = false;
-                                        Enemies.Add(blah);
+                                        SlimePuddleSpawn puddle = new SlimePuddleSpawn(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE - TILESIZE / 16));
+                                        puddle.save = false;
+                                        Enemies.Add(puddle);
                                     }
                                 }
                             }
@@ -3124,17 +3124,17 @@ namespace SYSAZA
                             {
                                 if (amount == 1)
                                 {
-                                    BasicSlime blah = new BasicSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2), new Vector2(-1.5f, 0), 1);
-                                    blah.rotation = (float)Math.PI;
-                                    blah.save = false;
-                                    Enemies.Add(blah);
+                                    BasicSlime slime = new BasicSlime(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2, TILESIZE / 2), new Vector2(-1.5f, 0), 1);
+                                    slime.rotation = (float)Math.PI;
+                                    slime.save = false;
+                                    Enemies.Add(slime);
                                 }
 
                                 if (amount < 5)
                                 {
-                                    SlimeBat blah = new SlimeBat(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 4 + 2, 20));
-                                    blah.save = false;
-                                    Enemies.Add(blah);
+                                    SlimeBat bat = new SlimeBat(new Vector2(j * TILESIZE, i * TILESIZE) + new Vector2(TILESIZE / 2 + TILESIZE / 4 + 2, 20));
+                                    bat.save = false;
+                                    Enemies.Add(bat);
                                 }
 
                             }
