@@ -983,10 +983,10 @@ namespace SYSAZA
                     // is the number of the LAUREN warning conversation further down, and
                     // proxRadius is 100. This runs each time the scene plays, and each run adds
                     // another hologram.
-                    NPC_LaurenHologram thr3w = new NPC_LaurenHologram(new Vector2(728, 700 + 24));
-                    thr3w.proxInt = 770;
-                    thr3w.proxRadius = 100;
-                    Game1.CurrentLevel.LevelObjects.Add(thr3w);
+                    NPC_LaurenHologram hologram = new NPC_LaurenHologram(new Vector2(728, 700 + 24));
+                    hologram.proxInt = 770;
+                    hologram.proxRadius = 100;
+                    Game1.CurrentLevel.LevelObjects.Add(hologram);
                 }
                 else
                 {

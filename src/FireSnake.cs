@@ -200,34 +200,34 @@ namespace SYSAZA
                     if (tileMaxY > maxTileY)
                         tileMaxY = maxTileY;
 
-                    Rectangle mainStageRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
+                    Rectangle snakeRect = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
                     Rectangle rectangle1;
 
                     bool verticalCollision = false;
                     bool horizontalCollision = false;
 
                     // Vertical.
-                    for (int sigmaY = tileY; sigmaY < tileMaxY; sigmaY++)
+                    for (int row = tileY; row < tileMaxY; row++)
                     {
-                        for (int sigmaX = tileX; sigmaX < tileMaxX; sigmaX++)
+                        for (int col = tileX; col < tileMaxX; col++)
                         {
                             // Tile values 1, 2, 5 and 6 count as solid here; any other value lets
                             // the snake pass through.
-                            if (Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 1 || Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 2 || Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 5 || Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 6)
+                            if (Game1.CurrentLevel.Grid_Collision[row, col] == 1 || Game1.CurrentLevel.Grid_Collision[row, col] == 2 || Game1.CurrentLevel.Grid_Collision[row, col] == 5 || Game1.CurrentLevel.Grid_Collision[row, col] == 6)
                             {
-                                rectangle1 = new Rectangle(sigmaX * Game1.TileSize, sigmaY * Game1.TileSize, Game1.TileSize, Game1.TileSize);
+                                rectangle1 = new Rectangle(col * Game1.TileSize, row * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 
-                                if (mainStageRectangle.Intersects(rectangle1))
+                                if (snakeRect.Intersects(rectangle1))
                                 {
                                     // Pushes the box out on the side of the tile its centre is on:
                                     // below the tile if the centre is lower, otherwise above it.
-                                    if (Position.Y > sigmaY * Game1.TileSize)
+                                    if (Position.Y > row * Game1.TileSize)
                                     {
-                                        Position.Y = sigmaY * Game1.TileSize + Game1.TileSize + (int)Size.Y / 2;
+                                        Position.Y = row * Game1.TileSize + Game1.TileSize + (int)Size.Y / 2;
                                     }
                                     else
                                     {
-                                        Position.Y = sigmaY * Game1.TileSize - (int)Size.Y / 2;
+                                        Position.Y = row * Game1.TileSize - (int)Size.Y / 2;
                                     }
 
                                     verticalCollision = true;
@@ -238,7 +238,7 @@ namespace SYSAZA
 
                     // Rebuilt because the tile pass may have moved Position.Y; a stale rectangle
                     // would test doors at the old spot.
-                    mainStageRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
+                    snakeRect = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
 
                     // Level Objects.
                     for (int i = 0; i < Game1.CurrentLevel.LevelObjects.Count; i++)
@@ -249,7 +249,7 @@ namespace SYSAZA
                         {
                             rectangle1 = new Rectangle((int)Game1.CurrentLevel.LevelObjects[i].Position.X, (int)Game1.CurrentLevel.LevelObjects[i].Position.Y, (int)Game1.CurrentLevel.LevelObjects[i].Size.X, (int)Game1.CurrentLevel.LevelObjects[i].Size.Y);
 
-                            if (rectangle1.Intersects(mainStageRectangle))
+                            if (rectangle1.Intersects(snakeRect))
                             {
                                 if (Position.Y > (int)Game1.CurrentLevel.LevelObjects[i].Position.Y)
                                 {
@@ -269,26 +269,26 @@ namespace SYSAZA
                     // a step the 5x5 window still covers the box.
                     Position.X += Velocity.X;
 
-                    mainStageRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
+                    snakeRect = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
 
                     // Horizontal.
-                    for (int sigmaY = tileY; sigmaY < tileMaxY; sigmaY++)
+                    for (int row = tileY; row < tileMaxY; row++)
                     {
-                        for (int sigmaX = tileX; sigmaX < tileMaxX; sigmaX++)
+                        for (int col = tileX; col < tileMaxX; col++)
                         {
-                            if (Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 1 || Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 2 || Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 5 || Game1.CurrentLevel.Grid_Collision[sigmaY, sigmaX] == 6)
+                            if (Game1.CurrentLevel.Grid_Collision[row, col] == 1 || Game1.CurrentLevel.Grid_Collision[row, col] == 2 || Game1.CurrentLevel.Grid_Collision[row, col] == 5 || Game1.CurrentLevel.Grid_Collision[row, col] == 6)
                             {
-                                rectangle1 = new Rectangle(sigmaX * Game1.TileSize, sigmaY * Game1.TileSize, Game1.TileSize, Game1.TileSize);
+                                rectangle1 = new Rectangle(col * Game1.TileSize, row * Game1.TileSize, Game1.TileSize, Game1.TileSize);
 
-                                if (mainStageRectangle.Intersects(rectangle1))
+                                if (snakeRect.Intersects(rectangle1))
                                 {
-                                    if (Position.X > sigmaX * Game1.TileSize)
+                                    if (Position.X > col * Game1.TileSize)
                                     {
-                                        Position.X = sigmaX * Game1.TileSize + Game1.TileSize + (int)Size.X / 2;
+                                        Position.X = col * Game1.TileSize + Game1.TileSize + (int)Size.X / 2;
                                     }
                                     else
                                     {
-                                        Position.X = sigmaX * Game1.TileSize - (int)Size.X / 2;
+                                        Position.X = col * Game1.TileSize - (int)Size.X / 2;
                                     }
 
                                     horizontalCollision = true;
@@ -297,7 +297,7 @@ namespace SYSAZA
                         }
                     }
 
-                    mainStageRectangle = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
+                    snakeRect = new Rectangle((int)Position.X - (int)Size.X / 2, (int)Position.Y - (int)Size.Y / 2, (int)Size.X, (int)Size.Y);
 
                     // Level Objects.
                     for (int i = 0; i < Game1.CurrentLevel.LevelObjects.Count; i++)
@@ -306,7 +306,7 @@ namespace SYSAZA
                         {
                             rectangle1 = new Rectangle((int)Game1.CurrentLevel.LevelObjects[i].Position.X, (int)Game1.CurrentLevel.LevelObjects[i].Position.Y, (int)Game1.CurrentLevel.LevelObjects[i].Size.X, (int)Game1.CurrentLevel.LevelObjects[i].Size.Y);
 
-                            if (rectangle1.Intersects(mainStageRectangle))
+                            if (rectangle1.Intersects(snakeRect))
                             {
                                 if (Position.X > (int)Game1.CurrentLevel.LevelObjects[i].Position.X)
                                 {

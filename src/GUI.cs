@@ -225,51 +225,50 @@ namespace SYSAZA
             if (Game1.makeBelieveTimer > 0)
             {
                 // Splits the millisecond timer into two-digit fields. For example, 125430 ms gives
-                // minutes 2, seconds 5 and hundredths 43. "Small" is the tens digit and "Big" is
-                // the ones digit, so this shows 02:05:43. Minutes above 99 spill into a two-digit
-                // tens value.
+                // minutes 2, seconds 5 and hundredths 43, so this shows 02:05:43. Minutes above 99
+                // spill into a two-digit tens value.
                 int minutes = (int)Game1.makeBelieveTimer / 1000 / 60;
-                int minutesSmall = minutes / 10;
-                int minutesBig = minutes - (minutesSmall * 10);
+                int minutesTens = minutes / 10;
+                int minutesOnes = minutes - (minutesTens * 10);
 
                 int seconds = (int)Game1.makeBelieveTimer % 60000 / 1000;
-                int secondsSmall = seconds / 10;
-                int secondsBig = seconds - (secondsSmall * 10);
+                int secondsTens = seconds / 10;
+                int secondsOnes = seconds - (secondsTens * 10);
 
-                int fantaseconds = (int)Game1.makeBelieveTimer % 1000 / 10;
-                int fantasecondsSmall = fantaseconds / 10;
-                int fantasecondsBig = fantaseconds - (fantasecondsSmall * 10);
+                int hundredths = (int)Game1.makeBelieveTimer % 1000 / 10;
+                int hundredthsTens = hundredths / 10;
+                int hundredthsOnes = hundredths - (hundredthsTens * 10);
 
                 // With more than ten seconds left, the border frame swaps once per second, on
                 // hundredths above 50. Under ten seconds it swaps at the 0/25/50/75 boundaries,
                 // twice as often, as a warning.
                 if (Game1.makeBelieveTimer > 10000)
                 {
-                    if (fantaseconds > 50)
+                    if (hundredths > 50)
                         spriteBatch.Draw(Game1.Texturer.timerBorder, new Vector2(956, 20), new Rectangle(0, 0, 76, 20), Color.White, 0.0f, Vector2.Zero, 4, SpriteEffects.None, 0f);
                     else
                         spriteBatch.Draw(Game1.Texturer.timerBorder, new Vector2(956, 20), new Rectangle(76, 0, 76, 20), Color.White, 0.0f, Vector2.Zero, 4, SpriteEffects.None, 0f);
                 }
                 else
                 {
-                    if ((fantaseconds > 50 && fantaseconds < 75) || (fantaseconds > 0 && fantaseconds < 25))
+                    if ((hundredths > 50 && hundredths < 75) || (hundredths > 0 && hundredths < 25))
                         spriteBatch.Draw(Game1.Texturer.timerBorder, new Vector2(956, 20), new Rectangle(76, 0, 76, 20), Color.White, 0.0f, Vector2.Zero, 4, SpriteEffects.None, 0f);
                     else
                         spriteBatch.Draw(Game1.Texturer.timerBorder, new Vector2(956, 20), new Rectangle(0, 0, 76, 20), Color.White, 0.0f, Vector2.Zero, 4, SpriteEffects.None, 0f);
                 }
 
-                spriteBatch.DrawString(Game1.hudFont, minutesSmall.ToString(), new Vector2(980, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.hudFont, minutesBig.ToString(), new Vector2(1018, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.hudFont, minutesTens.ToString(), new Vector2(980, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.hudFont, minutesOnes.ToString(), new Vector2(1018, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
 
                 spriteBatch.DrawString(Game1.hudFont, ":", new Vector2(1056, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
 
-                spriteBatch.DrawString(Game1.hudFont, secondsSmall.ToString(), new Vector2(1070, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.hudFont, secondsBig.ToString(), new Vector2(1108, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.hudFont, secondsTens.ToString(), new Vector2(1070, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.hudFont, secondsOnes.ToString(), new Vector2(1108, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
 
                 spriteBatch.DrawString(Game1.hudFont, ":", new Vector2(1146, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
 
-                spriteBatch.DrawString(Game1.hudFont, fantasecondsSmall.ToString(), new Vector2(1160, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.hudFont, fantasecondsBig.ToString(), new Vector2(1198, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.hudFont, hundredthsTens.ToString(), new Vector2(1160, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.hudFont, hundredthsOnes.ToString(), new Vector2(1198, 32), Color.White, 0, Vector2.Zero, 2, SpriteEffects.None, 0f);
             }
 
             Vector2 hudOne = new Vector2(0, 0);
@@ -342,17 +341,17 @@ namespace SYSAZA
 
             Vector2 vector = hudOne;
 
-            int yellowHealthOn = 0;
-            // yellowHealthOn picks the sliver texture column: 0 at or above 66% health, 1 below
+            int healthColorColumn = 0;
+            // healthColorColumn picks the sliver texture column: 0 at or above 66% health, 1 below
             // 66%, 2 below 33%. The 33% check runs second so it wins. Column 4 of slivers is the
             // empty-slot graphic.
             if (Game1.player.Health < Game1.player.MaxHealth * 0.66f)
             {
-                yellowHealthOn = 1;
+                healthColorColumn = 1;
             }
             if (Game1.player.Health < Game1.player.MaxHealth * 0.33f)
             {
-                yellowHealthOn = 2;
+                healthColorColumn = 2;
             }
             
             vector += new Vector2(60, 4);
@@ -389,7 +388,7 @@ namespace SYSAZA
                     if ((HealthFlash > 0 && ((int)(HealthFlash / 100)) % 2 == 0) || WhiteHealthTimer > 300)
                         spriteBatch.Draw(Game1.whiteSquare, vector + new Vector2(i * 8, 4), new Rectangle(0, 0, 1, 4), Color.White, 0, Vector2.Zero, 4, SpriteEffects.None, 0f);
                     else
-                        spriteBatch.Draw(Game1.Texturer.slivers, vector + new Vector2(i * 8, 4), new Rectangle(yellowHealthOn, 0, 1, 4), Color.White, 0, Vector2.Zero, 4, SpriteEffects.None, 0f);
+                        spriteBatch.Draw(Game1.Texturer.slivers, vector + new Vector2(i * 8, 4), new Rectangle(healthColorColumn, 0, 1, 4), Color.White, 0, Vector2.Zero, 4, SpriteEffects.None, 0f);
                 }
             }
             int sliverX;

@@ -393,29 +393,29 @@ namespace SYSAZA
                         // frame.
                         Input.byPass = true;
                         Game1.FiveSecINTimer = 0;
-                        string getText = "";
                         string getName = "";
-                        InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber, out getText, out getName);
-                        Game1.infoNoder.addNode(Game1.player.position, getText, getName);
+                        string getText = "";
+                        InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber, out getName, out getText);
+                        Game1.infoNoder.addNode(Game1.player.position, getName, getText);
                         if (Game1.FiveSecINPages > 0)
                         {
-                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 1, out getText, out getName);
-                            Game1.infoNoder.addNode(Game1.player.position, getText, getName);
+                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 1, out getName, out getText);
+                            Game1.infoNoder.addNode(Game1.player.position, getName, getText);
                         }
                         if (Game1.FiveSecINPages > 1)
                         {
-                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 2, out getText, out getName);
-                            Game1.infoNoder.addNode(Game1.player.position, getText, getName);
+                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 2, out getName, out getText);
+                            Game1.infoNoder.addNode(Game1.player.position, getName, getText);
                         }
                         if (Game1.FiveSecINPages > 2)
                         {
-                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 3, out getText, out getName);
-                            Game1.infoNoder.addNode(Game1.player.position, getText, getName);
+                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 3, out getName, out getText);
+                            Game1.infoNoder.addNode(Game1.player.position, getName, getText);
                         }
                         if (Game1.FiveSecINPages > 3)
                         {
-                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 4, out getText, out getName);
-                            Game1.infoNoder.addNode(Game1.player.position, getText, getName);
+                            InfoNodeLibrary.ReturnNode(Game1.FiveSecINNumber + 4, out getName, out getText);
+                            Game1.infoNoder.addNode(Game1.player.position, getName, getText);
                         }
                     }
                 }
@@ -1128,13 +1128,13 @@ namespace SYSAZA
                             }
                             else if (Input.KeyPressed(Keys.I))
                             {
-                                String notename = "";
                                 String notetext = "";
+                                String notename = "";
                                 // Queues nodes 1 to 104 in order.
                                 for (int j = 1; j < 105; j++)
                                 {
-                                    InfoNodeLibrary.ReturnNode(j, out notetext, out notename);
-                                    Game1.infoNoder.addNode(Game1.player.position, notetext, notename);
+                                    InfoNodeLibrary.ReturnNode(j, out notename, out notetext);
+                                    Game1.infoNoder.addNode(Game1.player.position, notename, notetext);
                                 }
                             }
                             else if (Input.KeyPressed(Keys.O))

@@ -16,9 +16,9 @@ namespace SYSAZA
       this.Alive = false;
       // The blast area is a 192x192 square centred on the bomb, reaching 96 px each way. The same
       // square is reused for the level objects below.
-      Rectangle rectangle1 = new Rectangle((int) this.Position.X - 96, (int) this.Position.Y - 96, 192, 192);
-      Rectangle rectangle2 = new Rectangle((int) Game1.player.position.X, (int) Game1.player.position.Y, 64, 64);
-      if (rectangle1.Intersects(rectangle2) || rectangle1.Contains(rectangle2))
+      Rectangle blastArea = new Rectangle((int) this.Position.X - 96, (int) this.Position.Y - 96, 192, 192);
+      Rectangle target = new Rectangle((int) Game1.player.position.X, (int) Game1.player.position.Y, 64, 64);
+      if (blastArea.Intersects(target) || blastArea.Contains(target))
       {
         // Knockback direction comes from the player's centre (X + 32 on a 64 px box) against the
         // bomb. A player centred exactly on the bomb is pushed left.
@@ -35,8 +35,8 @@ namespace SYSAZA
       {
         if (Game1.CurrentLevel.LevelObjects[index].Alive)
         {
-          rectangle2 = new Rectangle((int) Game1.CurrentLevel.LevelObjects[index].Position.X, (int) Game1.CurrentLevel.LevelObjects[index].Position.Y, (int) Game1.CurrentLevel.LevelObjects[index].Size.X, (int) Game1.CurrentLevel.LevelObjects[index].Size.Y);
-          if (rectangle1.Intersects(rectangle2) || rectangle1.Contains(rectangle2))
+          target = new Rectangle((int) Game1.CurrentLevel.LevelObjects[index].Position.X, (int) Game1.CurrentLevel.LevelObjects[index].Position.Y, (int) Game1.CurrentLevel.LevelObjects[index].Size.X, (int) Game1.CurrentLevel.LevelObjects[index].Size.Y);
+          if (blastArea.Intersects(target) || blastArea.Contains(target))
           {
             if (Game1.CurrentLevel.LevelObjects[index] is ExplodingBarrel)
               ((ExplodingBarrel) Game1.CurrentLevel.LevelObjects[index]).Die();
@@ -92,17 +92,17 @@ namespace SYSAZA
     {
       if (!this.stop)
       {
-        float num1 = 0.0f;
+        float trailAlpha = 0.0f;
         // The trail buffer is read oldest first, starting at the slot about to be overwritten.
         // Alpha rises from 0.1 to 0.9 and scale from 3.0 to 3.8, so newer points are brighter and
         // larger.
         for (int index = this.oldPosInt; index < this.oldPosInt + 9; ++index)
         {
-          int num2 = index;
-          if (num2 > 8)
-            num2 -= 9;
-          num1 += 0.1f;
-          spriteBatch.Draw(this.Sprite, this.oldPositions[num2], new Rectangle?(new Rectangle(28, 0, 7, 7)), new Color((int) byte.MaxValue, 0, 0) * num1, MathHelper.ToRadians(this.Rotation), new Vector2(3.5f), (float) (3.0 + (double) (index - this.oldPosInt) / 10.0 * 1.0), SpriteEffects.None, this.ZDepth - 2f + num1);
+          int slot = index;
+          if (slot > 8)
+            slot -= 9;
+          trailAlpha += 0.1f;
+          spriteBatch.Draw(this.Sprite, this.oldPositions[slot], new Rectangle?(new Rectangle(28, 0, 7, 7)), new Color((int) byte.MaxValue, 0, 0) * trailAlpha, MathHelper.ToRadians(this.Rotation), new Vector2(3.5f), (float) (3.0 + (double) (index - this.oldPosInt) / 10.0 * 1.0), SpriteEffects.None, this.ZDepth - 2f + trailAlpha);
         }
       }
       spriteBatch.Draw(this.Sprite, this.Position, new Rectangle?(new Rectangle(this.frame * 16, 0, 16, 16)), Color.White, 0.0f, new Vector2(8f), 4f, SpriteEffects.None, this.ZDepth);

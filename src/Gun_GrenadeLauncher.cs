@@ -273,12 +273,12 @@ namespace SYSAZA
         /// </summary>
         public override void Shoot()
         {
-            Vector2 AddValue = Vector2.Zero;
+            Vector2 wallOffset = Vector2.Zero;
             // Against a wall the spawn point is pushed 8 pixels along the facing direction; only
             // the up and down shots use it.
             if (Game1.player.onLeftWall || Game1.player.onRightWall)
             {
-                AddValue = new Vector2(8, 0) * Game1.player.direction;
+                wallOffset = new Vector2(8, 0) * Game1.player.direction;
             }            
 
             Game1.player.faceCameraTimer = 250;
@@ -294,11 +294,11 @@ namespace SYSAZA
                 Velocity = new Vector2(0, 20);
                 if (Game1.player.direction == 1)
                 {
-                    Pos = Game1.player.position + new Vector2(36, 130) + AddValue;
+                    Pos = Game1.player.position + new Vector2(36, 130) + wallOffset;
                 }
                 else
                 {
-                    Pos = Game1.player.position + new Vector2(28, 130) + AddValue;
+                    Pos = Game1.player.position + new Vector2(28, 130) + wallOffset;
                 }
                 // Firing down while airborne gives the player a 6-unit upward kick, but only while
                 // upward speed is still below 14, so repeated shots cannot build up unlimited
@@ -313,11 +313,11 @@ namespace SYSAZA
                  Velocity = new Vector2(0, -20);
                 if (Game1.player.direction == 1)
                 {
-                    Pos = Game1.player.position + new Vector2(28, -32) + AddValue;
+                    Pos = Game1.player.position + new Vector2(28, -32) + wallOffset;
                 }
                 else
                 {
-                    Pos = Game1.player.position + new Vector2(36, -32) + AddValue;
+                    Pos = Game1.player.position + new Vector2(36, -32) + wallOffset;
                 }
               
             }

@@ -151,12 +151,12 @@ namespace SYSAZA
 
         public override void Shoot()
         {
-            Vector2 XaddToSpawn2 = Vector2.Zero;
+            Vector2 wallOffset = Vector2.Zero;
             if (Game1.player.onLeftWall || Game1.player.onRightWall)
             {
                 // Pushes the spawn point 8 px along the facing direction while the player is on a
                 // wall.
-                XaddToSpawn2 = new Vector2(8, 0) * Game1.player.direction;
+                wallOffset = new Vector2(8, 0) * Game1.player.direction;
             }
 
             Game1.player.faceCameraTimer = 250;
@@ -167,9 +167,9 @@ namespace SYSAZA
             if (Game1.player.gunDirection == 3)
             {
                 if (Game1.player.direction == 1)
-                    spawn = Game1.player.position + new Vector2(9 * 4, 130) + XaddToSpawn2;
+                    spawn = Game1.player.position + new Vector2(9 * 4, 130) + wallOffset;
                 else
-                    spawn = Game1.player.position + new Vector2(7 * 4, 130) + XaddToSpawn2;
+                    spawn = Game1.player.position + new Vector2(7 * 4, 130) + wallOffset;
 
                 // Firing downward in the air lifts the player by 2.5, but only while upward speed
                 // is under 14.
@@ -179,9 +179,9 @@ namespace SYSAZA
             else if (Game1.player.gunDirection == 1)
             {
                 if (Game1.player.direction == 1)
-                    spawn = Game1.player.position + new Vector2(7 * 4, -32) + XaddToSpawn2;
+                    spawn = Game1.player.position + new Vector2(7 * 4, -32) + wallOffset;
                 else
-                    spawn = Game1.player.position + new Vector2(9 * 4, -32) + XaddToSpawn2;
+                    spawn = Game1.player.position + new Vector2(9 * 4, -32) + wallOffset;
             }
             else
             {

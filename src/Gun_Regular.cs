@@ -574,10 +574,10 @@ namespace SYSAZA
 
         public override void Shoot()
         {
-            Vector2 pOffset = Vector2.Zero;
+            Vector2 wallOffset = Vector2.Zero;
             // While clinging to a wall, vertical shots move 8 pixels in the facing direction.
             if (Game1.player.onLeftWall || Game1.player.onRightWall)
-                pOffset = new Vector2(8, 0) * Game1.player.direction;
+                wallOffset = new Vector2(8, 0) * Game1.player.direction;
             Game1.player.faceCameraTimer = 250;
             Vector2 pos = Vector2.Zero;
             Vector2 dirVel = Vector2.Zero;
@@ -591,11 +591,11 @@ namespace SYSAZA
                 dirVel = new Vector2(0, 20);
                 if (Game1.player.direction == 1)
                 {
-                    pos = Game1.player.position + new Vector2(36, 90) + pOffset;
+                    pos = Game1.player.position + new Vector2(36, 90) + wallOffset;
                 }
                 else
                 {
-                    pos = Game1.player.position + new Vector2(28, 90) + pOffset;
+                    pos = Game1.player.position + new Vector2(28, 90) + wallOffset;
                 }
                 // A downward shot in mid-air gives a small upward push, but only while the player
                 // is rising slower than 14. Repeated shots therefore cannot build speed without
@@ -620,11 +620,11 @@ namespace SYSAZA
                 dirVel = new Vector2(0, -20);
                 if (Game1.player.direction == 1)
                 {
-                    pos = Game1.player.position + new Vector2(28, -32) + pOffset;
+                    pos = Game1.player.position + new Vector2(28, -32) + wallOffset;
                 }
                 else
                 {
-                    pos = Game1.player.position + new Vector2(36, -32) + pOffset;
+                    pos = Game1.player.position + new Vector2(36, -32) + wallOffset;
                 }
             }
             else
@@ -685,9 +685,9 @@ namespace SYSAZA
 
         public void ChargedShot()
         {
-            Vector2 pOffset = Vector2.Zero;
+            Vector2 wallOffset = Vector2.Zero;
             if (Game1.player.onLeftWall || Game1.player.onRightWall)
-                pOffset = new Vector2(8, 0) * Game1.player.direction;
+                wallOffset = new Vector2(8, 0) * Game1.player.direction;
             Game1.player.faceCameraTimer = 250;
             Vector2 pos = Vector2.Zero;
             Vector2 dirVel = Vector2.Zero;
@@ -699,11 +699,11 @@ namespace SYSAZA
                 dirVel = new Vector2(0, 20);
                 if (Game1.player.direction == 1)
                 {
-                    pos = Game1.player.position + new Vector2(36, 90) + pOffset;
+                    pos = Game1.player.position + new Vector2(36, 90) + wallOffset;
                 }
                 else
                 {
-                    pos = Game1.player.position + new Vector2(28, 90) + pOffset;
+                    pos = Game1.player.position + new Vector2(28, 90) + wallOffset;
                 }
 
                 // A downward charged shot in mid-air is a charge jump. It counts toward the
@@ -743,11 +743,11 @@ namespace SYSAZA
                 dirVel = new Vector2(0, -20);
                 if (Game1.player.direction == 1)
                 {
-                    pos = Game1.player.position + new Vector2(28, -32) + pOffset;
+                    pos = Game1.player.position + new Vector2(28, -32) + wallOffset;
                 }
                 else
                 {
-                    pos = Game1.player.position + new Vector2(36, -32) + pOffset;
+                    pos = Game1.player.position + new Vector2(36, -32) + wallOffset;
                 }
                 Game1.player.ignoreJumpLimiterTimer = 1000;
             }

@@ -152,12 +152,12 @@ namespace SYSAZA
             Vector2 velocity = Vector2.Zero;
 
             //flip so position is in front
-            Vector2 posFix = Vector2.Zero;
+            Vector2 wallOffset = Vector2.Zero;
             // When clinging to a wall, the spawn is pushed 8 px along the facing direction; the
             // down-shot then overrides X again below.
             if (Game1.player.onLeftWall || Game1.player.onRightWall)
             {
-                posFix = new Vector2(8 * Game1.player.direction, 0);
+                wallOffset = new Vector2(8 * Game1.player.direction, 0);
             }
 
             Game1.player.faceCameraTimer = 250;
@@ -182,11 +182,11 @@ namespace SYSAZA
                 //bullet positions
                 if (Game1.player.direction == 1)
                 {   //direction right
-                    playerPosition = Game1.player.position + new Vector2(52, 100) + posFix;
+                    playerPosition = Game1.player.position + new Vector2(52, 100) + wallOffset;
                 }
                 else
                 {   //direction left
-                    playerPosition = Game1.player.position + new Vector2(8, 100) + posFix;
+                    playerPosition = Game1.player.position + new Vector2(8, 100) + wallOffset;
                 }
                 // Firing down launches the player upward with Y velocity -20 as recoil; up shots
                 // give no recoil.
@@ -209,11 +209,11 @@ namespace SYSAZA
                 //bullet positions
                 if (Game1.player.direction == 1)
                 {   //direction right
-                    playerPosition = Game1.player.position + new Vector2(28, -28) + posFix;
+                    playerPosition = Game1.player.position + new Vector2(28, -28) + wallOffset;
                 }
                 else
                 {   //direction left
-                    playerPosition = Game1.player.position + new Vector2(34, -28) + posFix;
+                    playerPosition = Game1.player.position + new Vector2(34, -28) + wallOffset;
                 }
             }
             else

@@ -170,12 +170,12 @@ namespace SYSAZA
 
         public override void Shoot()
         {
-            Vector2 adjust = Vector2.Zero;
+            Vector2 wallOffset = Vector2.Zero;
             if (Game1.player.onLeftWall || Game1.player.onRightWall)
             {
                 // On a wall the vertical shots shift 8 pixels along the facing direction;
-                // horizontal shots ignore this adjust.
-                adjust = new Vector2(8, 0) * Game1.player.direction;
+                // horizontal shots ignore this wallOffset.
+                wallOffset = new Vector2(8, 0) * Game1.player.direction;
             }
             Game1.player.faceCameraTimer = 250;
             Vector2 bulletSpawn = Vector2.Zero;
@@ -192,11 +192,11 @@ namespace SYSAZA
                 bulletVel = new Vector2(0, 20);
                 if (Game1.player.direction == 1)
                 {
-                    bulletSpawn = Game1.player.position + new Vector2(36, 130) + adjust;
+                    bulletSpawn = Game1.player.position + new Vector2(36, 130) + wallOffset;
                 }
                 else
                 {
-                    bulletSpawn = Game1.player.position + new Vector2(28, 130) + adjust;
+                    bulletSpawn = Game1.player.position + new Vector2(28, 130) + wallOffset;
                 }
                 // Shooting down while airborne pushes the player upward by 6, but only while
                 // upward speed is under 14, which caps the recoil boost.
@@ -209,11 +209,11 @@ namespace SYSAZA
                 bulletVel = new Vector2(0, -20);
                 if (Game1.player.direction == 1)
                 {
-                    bulletSpawn = Game1.player.position + new Vector2(32, -48) + adjust;
+                    bulletSpawn = Game1.player.position + new Vector2(32, -48) + wallOffset;
                 }
                 else
                 {
-                    bulletSpawn = Game1.player.position + new Vector2(36, -48) + adjust;
+                    bulletSpawn = Game1.player.position + new Vector2(36, -48) + wallOffset;
                 }
             }
             else

@@ -251,17 +251,17 @@ namespace SYSAZA
 
                 // Eye cell 0 on odd frames 1 to 5, cell 1 on even frames 0 to 4, and cell 2 from
                 // frame 6 on while firing.
-                int Walk = 2;
+                int eyeCell = 2;
                 if (Frame == 1 || Frame == 3 || Frame == 5)
-                    Walk = 0;
+                    eyeCell = 0;
                 if (Frame == 0 || Frame == 2 || Frame == 4)
-                    Walk = 1;
+                    eyeCell = 1;
 
                 //DRAW EYE
                 if (direction == 1)
-                    spriteBatch.Draw(eye, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(Walk * 17, 0, 17, 17), Color.White, 0, new Vector2(9, 20), 4, SpriteEffects.None, Zdepth + 1);
+                    spriteBatch.Draw(eye, new Vector2((int)Position.X, (int)Position.Y), new Rectangle(eyeCell * 17, 0, 17, 17), Color.White, 0, new Vector2(9, 20), 4, SpriteEffects.None, Zdepth + 1);
                 else
-                    spriteBatch.Draw(eye, new Vector2((int)Position.X + 4, (int)Position.Y), new Rectangle(Walk * 17, 0, 17, 17), Color.White, 0, new Vector2(9, 20), 4, SpriteEffects.None, Zdepth + 1);
+                    spriteBatch.Draw(eye, new Vector2((int)Position.X + 4, (int)Position.Y), new Rectangle(eyeCell * 17, 0, 17, 17), Color.White, 0, new Vector2(9, 20), 4, SpriteEffects.None, Zdepth + 1);
 
                 if(Frame > 6)
                 {
