@@ -50,20 +50,20 @@ namespace SYSAZA
                 // ChildNodes[1] is taken as the map's root element, with the XML declaration at
                 // index 0. A file whose root is the first node, or that has a comment before the
                 // root, makes this index point at the wrong node.
-                for (int beginner = 0; beginner < xmlDocument.ChildNodes[1].ChildNodes.Count; beginner++)
+                for (int childIndex = 0; childIndex < xmlDocument.ChildNodes[1].ChildNodes.Count; childIndex++)
                 {
                     // A group qualifies only when its first attribute holds "LevelObjects", so the
                     // attribute order in the file matters. The Name test comes first, which keeps
                     // Attributes from being read on text or comment nodes.
-                    if (xmlDocument.ChildNodes[1].ChildNodes[beginner].Name == "objectgroup" &&
-                        xmlDocument.ChildNodes[1].ChildNodes[beginner].Attributes[0].Value == "LevelObjects")
+                    if (xmlDocument.ChildNodes[1].ChildNodes[childIndex].Name == "objectgroup" &&
+                        xmlDocument.ChildNodes[1].ChildNodes[childIndex].Attributes[0].Value == "LevelObjects")
                     {
                         // Every child of the group is removed, not only the object elements. Any
                         // group-level properties element is dropped too, and the group is rebuilt
                         // purely from the objects in memory. Without this step, each save would
                         // duplicate every object.
-                        while (xmlDocument.ChildNodes[1].ChildNodes[beginner].FirstChild != null)
-                            xmlDocument.ChildNodes[1].ChildNodes[beginner].RemoveChild(xmlDocument.ChildNodes[1].ChildNodes[beginner].FirstChild);
+                        while (xmlDocument.ChildNodes[1].ChildNodes[childIndex].FirstChild != null)
+                            xmlDocument.ChildNodes[1].ChildNodes[childIndex].RemoveChild(xmlDocument.ChildNodes[1].ChildNodes[childIndex].FirstChild);
 
                         // Order in the file follows the order of CurrentLevel.LevelObjects. The
                         // parallax controller always comes last.
@@ -721,7 +721,7 @@ namespace SYSAZA
                             // The properties element goes inside the object, and the object is
                             // added to the cleared group.
                             objectGroup.AppendChild(objectProperties);
-                            xmlDocument.ChildNodes[1].ChildNodes[beginner].AppendChild(objectGroup);
+                            xmlDocument.ChildNodes[1].ChildNodes[childIndex].AppendChild(objectGroup);
 
 
                         }
@@ -778,7 +778,7 @@ namespace SYSAZA
                         objectProperties2.AppendChild(createObjectProperty(xmlDocument, "properName", Game1.CurrentLevel.properName));
 
                         objectGroup2.AppendChild(objectProperties2);
-                        xmlDocument.ChildNodes[1].ChildNodes[beginner].AppendChild(objectGroup2);
+                        xmlDocument.ChildNodes[1].ChildNodes[childIndex].AppendChild(objectGroup2);
                         // Only the first "LevelObjects" group is rewritten. If the file has none,
                         // the loop ends without change and the file is still saved under
                         // returnName with its objects untouched.

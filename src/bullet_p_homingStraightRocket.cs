@@ -64,7 +64,7 @@ namespace SYSAZA
                     Frame = 0;
             }
 
-             #region Pillaor CoOlisions
+             #region Pillar collisions
             // A 16x16 hit box centred on Position is used against active pillar doors.
             Rectangle missileRec = new Rectangle((int)(Position.X - 8),
             (int)(Position.Y - 8), 16, 16);
