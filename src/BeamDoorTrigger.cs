@@ -74,9 +74,18 @@ namespace SYSAZA
                 }
             }
 
-            //save switch and door states
+            SaveStates();
+        }
+
+        /// <summary>
+        /// Saves the state of every door, switch and trigger in the level.
+        /// </summary>
+        private void SaveStates()
+        {
             for (int i = 0; i < Game1.Globals.BeamDoor_Status.Count; i++)
             {
+                // Removes every saved entry for this level before writing new ones; i-- keeps
+                // the index on the element that shifted into the removed slot.
                 if (Game1.Globals.BeamDoor_Status[i].LevelName == Game1.CurrentLevel.name)
                 {
                     Game1.Globals.BeamDoor_Status.RemoveAt(i);
@@ -84,6 +93,8 @@ namespace SYSAZA
                 }
             }
 
+            // Rewrites the state of every door, switch and trigger in the level, keyed by
+            // level name and position, so objects at the same position cannot be told apart.
             foreach (LevelObject l in Game1.CurrentLevel.LevelObjects)
             {
                 if (l is BeamDoor)
@@ -150,35 +161,7 @@ namespace SYSAZA
                     }
                 }
 
-                //save switch and door states
-                for (int i = 0; i < Game1.Globals.BeamDoor_Status.Count; i++)
-                {
-                    // Removes every saved entry for this level before writing new ones; i-- keeps
-                    // the index on the element that shifted into the removed slot.
-                    if (Game1.Globals.BeamDoor_Status[i].LevelName == Game1.CurrentLevel.name)
-                    {
-                        Game1.Globals.BeamDoor_Status.RemoveAt(i);
-                        i--;
-                    }
-                }
-
-                // Rewrites the state of every door, switch and trigger in the level, keyed by
-                // level name and position, so objects at the same position cannot be told apart.
-                foreach (LevelObject l in Game1.CurrentLevel.LevelObjects)
-                {
-                    if (l is BeamDoor)
-                    {
-                        Game1.Globals.BeamDoor_Status.Add(new ObjectListItem(Game1.CurrentLevel.name, ((BeamDoor)l).ON.ToString(), l.Position));
-                    }
-                    if (l is BeamDoorSwitch)
-                    {
-                        Game1.Globals.BeamDoor_Status.Add(new ObjectListItem(Game1.CurrentLevel.name, ((BeamDoorSwitch)l).ON.ToString(), l.Position));
-                    }
-                    if (l is BeamDoorTrigger)
-                    {
-                        Game1.Globals.BeamDoor_Status.Add(new ObjectListItem(Game1.CurrentLevel.name, ((BeamDoorTrigger)l).ON.ToString(), l.Position));
-                    }
-                }
+                SaveStates();
             }
         }
 
