@@ -141,11 +141,11 @@ namespace SYSAZA
                     }
                     else if (Velocity.Y > 0)
                     {
-                        Game1.Camera.OverridePosition(new Vector2(Game1.player.position.X, Position.Y - 200), 1);
+                        Game1.Camera.OverridePosition(new Vector2(Game1.player.position.X, Position.Y + 200), 1);
                     }
                     else if (Velocity.Y < 0)
                     {
-                        Game1.Camera.OverridePosition(new Vector2(Game1.player.position.X, Position.Y + 200), 1);
+                        Game1.Camera.OverridePosition(new Vector2(Game1.player.position.X, Position.Y - 200), 1);
                     }
 
 

@@ -524,10 +524,9 @@ namespace SYSAZA
                 SpriteEffects.None, Zdepth - 0.4f);
             }
 
-            // The left flag draws using Lright and the right flag uses Lleft. The rotations below
-            // also map to the opposite sides, so the drawn beam and its length line up with the
-            // checked hit box.
-            if (left)
+            // A quarter turn anticlockwise points the beam right, and clockwise points it left, so
+            // each side's beam is drawn with its own length over its checked hit box.
+            if (right)
             {
                 spriteBatch.Draw(laser,
                 new Vector2((int)Position.X + 32, (int)Position.Y + 32),
@@ -538,7 +537,7 @@ namespace SYSAZA
                 SpriteEffects.None, Zdepth - 0.2f);
             }
 
-            if (right)
+            if (left)
             {
                 spriteBatch.Draw(laser,
                 new Vector2((int)Position.X + 32, (int)Position.Y + 32),

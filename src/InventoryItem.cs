@@ -403,7 +403,7 @@ namespace SYSAZA
                         {
                             Game1.gui.AddTickerMessage("Hold " + Game1.pauser.KeyName(Input.showGunSwitcherKey.ToString()) + " to equip.", new Microsoft.Xna.Framework.Color(255, 255, 255));
                         }
-                        Game1.player.GunsHas.Add(new Gun_GrenadeLauncher());
+                        Game1.player.GunsHas.Add(new Gun_LightRevolver());
                         Game1.gui.AddTickerMessage("You found the LIGHT REVOLVER!", new Microsoft.Xna.Framework.Color(255, 255, 255));
                     }
                     else if (GLOBALid == 30)

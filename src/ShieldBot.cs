@@ -61,8 +61,7 @@ namespace SYSAZA
                 {
                     Game1.playSoundCue("hero_takeDamage", Position);
                     DamageTimer = 60;
-                    // Any landed hit is fatal no matter how much health remains.
-                    Health = 0;
+                    Health -= projectile.Power;
                     projectile.KillProjectile(0, 0);
 
                 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 using static SYSAZA.Tests.GameFixture;
@@ -139,6 +140,8 @@ namespace SYSAZA.Tests
                 Run(8); Tap(Keys.C); // once the shared shot wait has run out
                 Assert.Contains(shot[gun.GetType().Name], Game1.allProjectiles.Select(p => p.GetType().Name).Concat(Game1.allGrenades.Select(g => g.GetType().Name)));
             }
+            var bot = new ShieldBot(P.position); // a shot from above takes one shot's power from a shield bot
+            bot.ProjectileCollision(new Projectile { Velocity = new Vector2(0, 12), Power = 4 }); Assert.Equal(1, bot.Health);
             P.Bombs = 2; Tap(Keys.V); // grenade
             Assert.Contains(Game1.allGrenades, g => g is Grenade_Player);
             Assert.Equal(1, P.Bombs);
@@ -157,6 +160,30 @@ namespace SYSAZA.Tests
             Tap(Keys.P); Assert.True(Game1.sfx_MarioStar.IsPaused);
             Tap(Keys.P); Run(2); Assert.True(P.MarioStarTIME > 0);
             Game1.sfx_MarioStar.Stop(AudioStopOptions.Immediate); Run(2); Assert.Equal(0, P.MarioStarTIME);
+            P.GunsHas.RemoveAll(g => g is Gun_LightRevolver); // the light revolver pickup (id 15) hands it over
+            Game1.CurrentLevel.LevelObjects.Add(new InventoryItem(P.position) { GLOBALid = 15 });
+            Assert.True(Wait(() => P.GunsHas.Any(g => g is Gun_LightRevolver), 30));
+        }
+
+        [Fact]
+        public void ADoomWallLeadsTheCameraAndAOneSidedLaserIsDrawnWhereItKills()
+        {
+            Play("captains-quarters.tmx", 42);
+            var wall = new DoomLaserBeam(new Vector2(0, 100)) { Velocity = new Vector2(0, 1), running = true };
+            wall.Update(new GameTime()); Assert.Equal(wall.Position.Y + 200, Game1.Camera.Center.Y); // ahead of a wall sweeping down
+            var laser = new FourWayLaser(P.position + new Vector2(200, 0)) { pattern = 4, up = false, down = false, right = false };
+            Game1.CurrentLevel.LevelObjects.Add(laser);
+            Assert.True(Wait(() => P.disintegrateTimer > 0, 10)); // its left beam reaches the player
+            var target = new RenderTarget2D(G.GraphicsDevice, 1280, 720);
+            var batch = new SpriteBatch(G.GraphicsDevice);
+            G.GraphicsDevice.SetRenderTarget(target); G.GraphicsDevice.Clear(Color.Transparent);
+            laser.Zdepth = 0.5f;
+            batch.Begin(transformMatrix: Matrix.CreateTranslation(640 - laser.Position.X, 360 - laser.Position.Y, 0));
+            laser.Draw(batch); batch.End(); G.GraphicsDevice.SetRenderTarget(null);
+            var pixels = new Color[1280 * 720]; target.GetData(pixels);
+            Assert.NotEqual(Color.Transparent, pixels[392 * 1280 + 540]); // 132 px left of its centre
+            Assert.Equal(Color.Transparent, pixels[392 * 1280 + 804]); // 132 px right
+            Game1.CurrentLevel.LevelObjects.Remove(laser);
         }
 
         [Fact]
