@@ -8,6 +8,8 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using System.Xml;
 using System.Xml.Linq;
+using System.Collections;
+using System.Reflection;
 
 namespace SYSAZA
 {
@@ -726,8 +728,8 @@ namespace SYSAZA
                                                 mousePosition.X = newPosX;
                                                 mousePosition.Y = newPosY;
                                             }
-                                            // Each copied enemy keeps only its offset from the
-                                            // cursor, not its type. Example: cursor at (400,300)
+                                            // Each copied enemy is held at its offset from the
+                                            // cursor. Example: cursor at (400,300)
                                             // and enemy at (448,320) gives (-48,-20) here, then
                                             // (48,20) after the negation below. Placing the copies
                                             // later adds this offset to the new cursor position.
@@ -742,7 +744,7 @@ namespace SYSAZA
 
                                             enemy.Position *= -1;
                                             
-                                            Game1.pasteEnemies.Add(enemy);
+                                            Game1.pasteEnemies.Add(Copy(Game1.CurrentLevel.Enemies[index], enemy.Position - Game1.CurrentLevel.Enemies[index].Position));
                                         }
                                         // The selection is cleared so that the placement branch,
                                         // which only runs with nothing selected, uses the held
@@ -898,11 +900,6 @@ namespace SYSAZA
                             {
                                 foreach (Enemy enemy in Game1.pasteEnemies)
                                 {
-                                    // A copied enemy is placed as a plain Enemy holding only a
-                                    // position, because the copy stores offsets and not the
-                                    // original type.
-                                    Enemy spawnEnemy = new Enemy();
-
                                     // Copies are placed at the cursor plus their stored offset.
                                     // They are then snapped to 64 with Shift and always to 4. The
                                     // 4-snap runs after the 64-snap and leaves a 64-aligned value
@@ -917,8 +914,7 @@ namespace SYSAZA
                                     newPosX = (newPosX / 4) * 4;
                                     newPosY = (newPosY / 4) * 4;
 
-                                    spawnEnemy.Position.X = newPosX;
-                                    spawnEnemy.Position.Y = newPosY;
+                                    Enemy spawnEnemy = Copy(enemy, new Vector2(newPosX, newPosY) - enemy.Position);
                                     Game1.CurrentLevel.Enemies.Add(spawnEnemy);
                                 }
                             }
@@ -1727,6 +1723,35 @@ namespace SYSAZA
         /// Builds a &lt;property name=".." value=".."/&gt; element in the tile-map property format.
         /// The caller is responsible for appending it.
         /// </summary>
+        private static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// A copy of the enemy with its type and settings and its own lists (a CactusBot's neck, a
+        /// FireSnake's healths), moved by offset as the arrow keys move an enemy.
+        /// </summary>
+        private static Enemy Copy(Enemy enemy, Vector2 offset)
+        {
+            Enemy copy = (Enemy)memberwiseClone.Invoke(enemy, null);
+            foreach (FieldInfo f in copy.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (f.GetValue(copy) is IList list && !(list is Array))
+                {
+                    IList own = (IList)Activator.CreateInstance(list.GetType());
+                    foreach (object item in list)
+                        own.Add(item is ValueType ? item : memberwiseClone.Invoke(item, null));
+                    f.SetValue(copy, own);
+                }
+            }
+            copy.Position += offset;
+            copy.StartPosition += offset;
+            if (copy is WallBot)
+            {
+                ((WallBot)copy).startPosition += offset;
+                ((WallBot)copy).endPosition += offset;
+            }
+            return copy;
+        }
+
         private XmlElement createObjectProperty(XmlDocument xDoc, string name, string value)
         {
             XmlElement property = xDoc.CreateElement("property");

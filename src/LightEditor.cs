@@ -181,10 +181,6 @@ namespace SYSAZA {
                                         if (i == Game1.selectedIndexes[j])
                                         {
 
-                                            // A is tested before the blue-channel branch further
-                                            // down, which also checks A. So while A is held this
-                                            // branch takes it and the blue branch is never
-                                            // reached.
                                             if (Input.IsKeyDown(Keys.A))
                                             {
                                                 float val = 0.01f;
@@ -298,7 +294,7 @@ namespace SYSAZA {
                                                 }
                                             }
                                             // blue
-                                            else if (Input.IsKeyDown(Keys.A))
+                                            else if (Input.IsKeyDown(Keys.Y))
                                             {
                                                 if (Input.KeyPressed(Keys.Up))
                                                 {

@@ -129,6 +129,11 @@ namespace SYSAZA.Tests
             Select(ed, P1, a);
             Press(Keys.LeftShift, Keys.Right);
             Assert.Equal(from + new Vector2(64, 0), ed.Pos(a));
+            if (a is Light light)
+            {
+                Press(Keys.Y, Keys.Down); // Q W Y step red, green and blue
+                Assert.Equal(new Color(255, 255, 250), light.colour);
+            }
 
             Select(ed, P2, b);
             Press(Keys.OemMinus);
@@ -136,13 +141,20 @@ namespace SYSAZA.Tests
             Assert.DoesNotContain(b, items.Cast<object>());
             Assert.Empty(Game1.selectedIndexes);
 
+            // A copy of a pasted where b stood is a's type.
+            Select(ed, new Point(P1.X + 64, P1.Y), a);
+            Press(Keys.C);
+            Click(P2, 1);
+            Assert.Equal(before + 2, items.Count);
+            Assert.Equal(ed.Type(a), ed.Type(items[items.Count - 1]));
+
             Press(Keys.S);
             byte[] saved = File.ReadAllBytes(Room);
             Assert.NotEqual(map, saved);
             Press(Keys.F6);
             IList reloaded = ed.Items();
             Assert.NotSame(items, reloaded);
-            Assert.Equal(before + 1, reloaded.Count);
+            Assert.Equal(before + 2, reloaded.Count);
             Assert.Single(reloaded.Cast<object>(), o => ed.Type(o) == ed.Type(a) && ed.Pos(o) == ed.Pos(a));
             Assert.DoesNotContain(reloaded.Cast<object>(), o => ed.Type(o) == ed.Type(b) && ed.Pos(o) == ed.Pos(b));
             // What was written loads back as it was: saving the reloaded room writes the same file.
