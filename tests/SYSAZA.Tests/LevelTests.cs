@@ -122,7 +122,7 @@ namespace SYSAZA.Tests
             if (x > 0)
                 P.position.X = x; // the slime's fight starts right of x 900
             Assert.True(Wait(() => Game1.dialoguer.DLines.Count > 0, 600), "no dialogue");
-            for (int i = 0; i < 200 && !Game1.gui.showBossHealthBar; i++)
+            for (int i = 0; i < 400 && !Game1.gui.showBossHealthBar; i++) // the slime's intro runs on game time: about 70-120 presses, more when frames draw fast
                 Press(Keys.Space);
             Assert.True(Game1.gui.showBossHealthBar);
             Enemy e = Game1.gui.boss;

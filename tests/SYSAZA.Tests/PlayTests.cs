@@ -174,8 +174,8 @@ namespace SYSAZA.Tests
             var laser = new FourWayLaser(P.position + new Vector2(200, 0)) { pattern = 4, up = false, down = false, right = false };
             Game1.CurrentLevel.LevelObjects.Add(laser);
             Assert.True(Wait(() => P.disintegrateTimer > 0, 10)); // its left beam reaches the player
-            var target = new RenderTarget2D(G.GraphicsDevice, 1280, 720);
-            var batch = new SpriteBatch(G.GraphicsDevice);
+            using var target = new RenderTarget2D(G.GraphicsDevice, 1280, 720);
+            using var batch = new SpriteBatch(G.GraphicsDevice);
             G.GraphicsDevice.SetRenderTarget(target); G.GraphicsDevice.Clear(Color.Transparent);
             laser.Zdepth = 0.5f;
             batch.Begin(transformMatrix: Matrix.CreateTranslation(640 - laser.Position.X, 360 - laser.Position.Y, 0));
