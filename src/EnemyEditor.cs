@@ -1719,10 +1719,6 @@ namespace SYSAZA
             }
         }
 
-        /// <summary>
-        /// Builds a &lt;property name=".." value=".."/&gt; element in the tile-map property format.
-        /// The caller is responsible for appending it.
-        /// </summary>
         private static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
         /// <summary>
@@ -1752,6 +1748,10 @@ namespace SYSAZA
             return copy;
         }
 
+        /// <summary>
+        /// Builds a &lt;property name=".." value=".."/&gt; element in the tile-map property format.
+        /// The caller is responsible for appending it.
+        /// </summary>
         private XmlElement createObjectProperty(XmlDocument xDoc, string name, string value)
         {
             XmlElement property = xDoc.CreateElement("property");
