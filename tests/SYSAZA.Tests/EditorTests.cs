@@ -141,7 +141,7 @@ namespace SYSAZA.Tests
             Assert.DoesNotContain(b, items.Cast<object>());
             Assert.Empty(Game1.selectedIndexes);
 
-            // A copy of a pasted where b stood is a's type.
+            // A copy of a, pasted where b stood, is of a's type.
             Select(ed, new Point(P1.X + 64, P1.Y), a);
             Press(Keys.C);
             Click(P2, 1);
